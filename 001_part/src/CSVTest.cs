@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class CSVTest : MonoBehaviour 
+{
+	void Start ()
+	{
+		ReadCSV ();
+	}
+
+	void ReadCSV ()
+	{
+		CSVTable table = transform.GetComponent<CSVTable> ();
+
+		if (table) 
+		{
+			// Throws when the id is missing, because Find_id returns null; float.Parse also uses
+			// the current culture's decimal separator.
+			Debug.Log (float.Parse (table.Find_id ("Sound_Volume").value));
+		}
+	}
+
+	void Update ()
+	{
+		
+	}
+}

@@ -1,0 +1,75 @@
+using UnityEngine;
+using System.Collections;
+
+public class ZombieAnim : MonoBehaviour {
+
+	void Start () {
+	
+	}
+
+	public ZombieController zom;
+
+	public int animState;
+
+	public float wait;
+
+	IEnumerator Wait()
+	{
+		yield return new WaitForSeconds(wait);
+		
+		zom.spit = false;
+		zom.walk = false;
+		animState = 1;
+	}
+	
+	/// <summary>
+	/// Later checks override earlier ones, so priority runs walk, bite, hit, spit, then eat; bite
+	/// and hit are one-frame flags cleared here.
+	/// </summary>
+	void Update () 
+	{
+		if (zom.walk == true) 
+		{
+			animState = 1;
+		}
+
+		else 
+		{
+			animState = 0;
+		}
+
+		if (zom.bite == true) 
+		{
+			animState = 2;
+			zom.bite = false;
+		}
+
+		if (zom.hit == true) 
+		{
+			animState = 3;
+			zom.hit = false;
+		}
+
+		// spit stays set until Wait ends, so a new Wait coroutine starts every frame until then.
+		if (zom.spit == true) 
+		{
+			animState = 2;
+			StartCoroutine ("Wait");
+		}
+
+		if (zom.eat == true) 
+		{
+			animState = 4;
+		}
+
+		if (zom.walk == false && zom.bite == false && zom.hit == false && zom.spit == false && zom.eat == false) 
+		{
+			animState = 0;
+		}
+		
+	if (GetComponent<Animator> () != null) 
+	{	
+		GetComponent<Animator> ().SetInteger ("state", animState);
+	}
+}
+}
