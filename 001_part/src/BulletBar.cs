@@ -10,7 +10,7 @@ public class BulletBar : MonoBehaviour {
     public GameObject bar;
 
     // The player
-    public Survivor player;
+    public Camp player;
 
     // Update is called once per frame
     void Update () {

@@ -1323,7 +1323,7 @@ public partial class Car : MonoBehaviour {
 					npc1.transform.position = slot5.position;
 					npc1.transform.localScale = slot5.localScale;
 					if(gas <= 0 || Monolith.endgame == true || MapManager.targetMap == 0){
-						npc1.transform.position = exit4.position;
+						npc1.transform.position = exit5.position;
 						npc1.transform.localScale=new Vector3(1,1,1);
 						npc1 = null;
 						npcincar1=false;
@@ -1455,7 +1455,7 @@ public partial class Car : MonoBehaviour {
 					npc2.transform.position = slot5.position;
 					npc2.transform.localScale = slot5.localScale;
 					if(gas <= 0 || Monolith.endgame == true || MapManager.targetMap == 0){
-						npc2.transform.position = exit4.position;
+						npc2.transform.position = exit5.position;
 						npc2.transform.localScale=new Vector3(1,1,1);
 						npc2 = null;
 						npcincar2=false;
@@ -1583,7 +1583,7 @@ public partial class Car : MonoBehaviour {
 					npc3.transform.position = slot5.position;
 					npc3.transform.localScale = slot5.localScale;
 					if(gas <= 0 || Monolith.endgame == true || MapManager.targetMap == 0){
-						npc3.transform.position = exit4.position;
+						npc3.transform.position = exit5.position;
 						npc3.transform.localScale=new Vector3(1,1,1);
 						npc3 = null;
 						npcincar3=false;
@@ -1711,7 +1711,7 @@ public partial class Car : MonoBehaviour {
 					npc4.transform.position = slot5.position;
 					npc4.transform.localScale = slot5.localScale;
 					if(gas <= 0 || Monolith.endgame == true || MapManager.targetMap == 0){
-						npc4.transform.position = exit4.position;
+						npc4.transform.position = exit5.position;
 						npc4.transform.localScale=new Vector3(1,1,1);
 						npc4 = null;
 						npcincar4=false;
@@ -1840,7 +1840,7 @@ public partial class Car : MonoBehaviour {
 					npc5.transform.position = slot5.position;
 					npc5.transform.localScale = slot5.localScale;
 					if(gas <= 0 || Monolith.endgame == true || MapManager.targetMap == 0){
-						npc5.transform.position = exit4.position;
+						npc5.transform.position = exit5.position;
 						npc5.transform.localScale=new Vector3(1,1,1);
 						npc5 = null;
 						npcincar5=false;
@@ -1967,7 +1967,7 @@ public partial class Car : MonoBehaviour {
 					npc6.transform.position = slot5.position;
 					npc6.transform.localScale = slot5.localScale;
 					if(gas <= 0 || Monolith.endgame == true || MapManager.targetMap == 0){
-						npc6.transform.position = exit4.position;
+						npc6.transform.position = exit5.position;
 						npc6.transform.localScale=new Vector3(1,1,1);
 						npc6 = null;
 						npcincar6=false;
@@ -2095,7 +2095,7 @@ public partial class Car : MonoBehaviour {
 					npc7.transform.position = slot5.position;
 					npc7.transform.localScale = slot5.localScale;
 					if(gas <= 0 || Monolith.endgame == true || MapManager.targetMap == 0){
-						npc7.transform.position = exit4.position;
+						npc7.transform.position = exit5.position;
 						npc7.transform.localScale=new Vector3(1,1,1);
 						npc7 = null;
 						npcincar7=false;
@@ -2876,7 +2876,7 @@ public partial class Car : MonoBehaviour {
 					npc1.transform.position = slot5.position;
 					npc1.transform.localScale = slot5.localScale;
 					if(gas <= 0 || Monolith.endgame == true || MapManager.targetMap == 0){
-						npc1.transform.position = exit4.position;
+						npc1.transform.position = exit5.position;
 						npc1.transform.localScale=new Vector3(1,1,1);
 						npc1 = null;
 						npcincar1=false;
@@ -3002,7 +3002,7 @@ public partial class Car : MonoBehaviour {
 					npc2.transform.position = slot5.position;
 					npc2.transform.localScale = slot5.localScale;
 					if(gas <= 0 || Monolith.endgame == true || MapManager.targetMap == 0){
-						npc2.transform.position = exit4.position;
+						npc2.transform.position = exit5.position;
 						npc2.transform.localScale=new Vector3(1,1,1);
 						npc2 = null;
 						npcincar2=false;
@@ -3127,7 +3127,7 @@ public partial class Car : MonoBehaviour {
 					npc3.transform.position = slot5.position;
 					npc3.transform.localScale = slot5.localScale;
 					if(gas <= 0 || Monolith.endgame == true || MapManager.targetMap == 0){
-						npc3.transform.position = exit4.position;
+						npc3.transform.position = exit5.position;
 						npc3.transform.localScale=new Vector3(1,1,1);
 						npc3 = null;
 						npcincar3=false;
@@ -3253,7 +3253,7 @@ public partial class Car : MonoBehaviour {
 					npc4.transform.position = slot5.position;
 					npc4.transform.localScale = slot5.localScale;
 					if(gas <= 0 || Monolith.endgame == true || MapManager.targetMap == 0){
-						npc4.transform.position = exit4.position;
+						npc4.transform.position = exit5.position;
 						npc4.transform.localScale=new Vector3(1,1,1);
 						npc4 = null;
 						npcincar4=false;
@@ -3379,7 +3379,7 @@ public partial class Car : MonoBehaviour {
 					npc5.transform.position = slot5.position;
 					npc5.transform.localScale = slot5.localScale;
 					if(gas <= 0 || Monolith.endgame == true || MapManager.targetMap == 0){
-						npc5.transform.position = exit4.position;
+						npc5.transform.position = exit5.position;
 						npc5.transform.localScale=new Vector3(1,1,1);
 						npc5 = null;
 						npcincar5=false;
@@ -3506,7 +3506,7 @@ public partial class Car : MonoBehaviour {
 					npc6.transform.position = slot5.position;
 					npc6.transform.localScale = slot5.localScale;
 					if(gas <= 0 || Monolith.endgame == true || MapManager.targetMap == 0){
-						npc6.transform.position = exit4.position;
+						npc6.transform.position = exit5.position;
 						npc6.transform.localScale=new Vector3(1,1,1);
 						npc6 = null;
 						npcincar6=false;
@@ -3632,7 +3632,7 @@ public partial class Car : MonoBehaviour {
 					npc7.transform.position = slot5.position;
 					npc7.transform.localScale = slot5.localScale;
 					if(gas <= 0 || Monolith.endgame == true || MapManager.targetMap == 0){
-						npc7.transform.position = exit4.position;
+						npc7.transform.position = exit5.position;
 						npc7.transform.localScale=new Vector3(1,1,1);
 						npc7 = null;
 						npcincar7=false;
@@ -4406,7 +4406,7 @@ public partial class Car : MonoBehaviour {
 					npc1.transform.position = slot5.position;
 					npc1.transform.localScale = slot5.localScale;
 					if(gas <= 0 || Monolith.endgame == true || MapManager.targetMap == 0){
-						npc1.transform.position = exit4.position;
+						npc1.transform.position = exit5.position;
 						npc1.transform.localScale=new Vector3(1,1,1);
 						npc1 = null;
 						npcincar1=false;
@@ -4531,7 +4531,7 @@ public partial class Car : MonoBehaviour {
 					npc2.transform.position = slot5.position;
 					npc2.transform.localScale = slot5.localScale;
 					if(gas <= 0 || Monolith.endgame == true || MapManager.targetMap == 0){
-						npc2.transform.position = exit4.position;
+						npc2.transform.position = exit5.position;
 						npc2.transform.localScale=new Vector3(1,1,1);
 						npc2 = null;
 						npcincar2=false;
@@ -4657,7 +4657,7 @@ public partial class Car : MonoBehaviour {
 					npc3.transform.position = slot5.position;
 					npc3.transform.localScale = slot5.localScale;
 					if(gas <= 0 || Monolith.endgame == true || MapManager.targetMap == 0){
-						npc3.transform.position = exit4.position;
+						npc3.transform.position = exit5.position;
 						npc3.transform.localScale=new Vector3(1,1,1);
 						npc3 = null;
 						npcincar3=false;
@@ -4782,7 +4782,7 @@ public partial class Car : MonoBehaviour {
 					npc4.transform.position = slot5.position;
 					npc4.transform.localScale = slot5.localScale;
 					if(gas <= 0 || Monolith.endgame == true || MapManager.targetMap == 0){
-						npc4.transform.position = exit4.position;
+						npc4.transform.position = exit5.position;
 						npc4.transform.localScale=new Vector3(1,1,1);
 						npc4 = null;
 						npcincar4=false;
@@ -4907,7 +4907,7 @@ public partial class Car : MonoBehaviour {
 					npc5.transform.position = slot5.position;
 					npc5.transform.localScale = slot5.localScale;
 					if(gas <= 0 || Monolith.endgame == true || MapManager.targetMap == 0){
-						npc5.transform.position = exit4.position;
+						npc5.transform.position = exit5.position;
 						npc5.transform.localScale=new Vector3(1,1,1);
 						npc5 = null;
 						npcincar5=false;
@@ -5032,7 +5032,7 @@ public partial class Car : MonoBehaviour {
 					npc6.transform.position = slot5.position;
 					npc6.transform.localScale = slot5.localScale;
 					if(gas <= 0 || Monolith.endgame == true || MapManager.targetMap == 0){
-						npc6.transform.position = exit4.position;
+						npc6.transform.position = exit5.position;
 						npc6.transform.localScale=new Vector3(1,1,1);
 						npc6 = null;
 						npcincar6=false;
@@ -5158,7 +5158,7 @@ public partial class Car : MonoBehaviour {
 					npc7.transform.position = slot5.position;
 					npc7.transform.localScale = slot5.localScale;
 					if(gas <= 0 || Monolith.endgame == true || MapManager.targetMap == 0){
-						npc7.transform.position = exit4.position;
+						npc7.transform.position = exit5.position;
 						npc7.transform.localScale=new Vector3(1,1,1);
 						npc7 = null;
 						npcincar7=false;
@@ -5914,7 +5914,7 @@ public partial class Car : MonoBehaviour {
 					npc1.transform.position = slot5.position;
 					npc1.transform.localScale = slot5.localScale;
 					if(gas <= 0 || Monolith.endgame == true || MapManager.targetMap == 0){
-						npc1.transform.position = exit4.position;
+						npc1.transform.position = exit5.position;
 						npc1.transform.localScale=new Vector3(1,1,1);
 						npc1 = null;
 						npcincar1=false;
@@ -6039,7 +6039,7 @@ public partial class Car : MonoBehaviour {
 					npc2.transform.position = slot5.position;
 					npc2.transform.localScale = slot5.localScale;
 					if(gas <= 0 || Monolith.endgame == true || MapManager.targetMap == 0){
-						npc2.transform.position = exit4.position;
+						npc2.transform.position = exit5.position;
 						npc2.transform.localScale=new Vector3(1,1,1);
 						npc2 = null;
 						npcincar2=false;
@@ -6164,7 +6164,7 @@ public partial class Car : MonoBehaviour {
 					npc3.transform.position = slot5.position;
 					npc3.transform.localScale = slot5.localScale;
 					if(gas <= 0 || Monolith.endgame == true || MapManager.targetMap == 0){
-						npc3.transform.position = exit4.position;
+						npc3.transform.position = exit5.position;
 						npc3.transform.localScale=new Vector3(1,1,1);
 						npc3 = null;
 						npcincar3=false;
@@ -6289,7 +6289,7 @@ public partial class Car : MonoBehaviour {
 					npc4.transform.position = slot5.position;
 					npc4.transform.localScale = slot5.localScale;
 					if(gas <= 0 || Monolith.endgame == true || MapManager.targetMap == 0){
-						npc4.transform.position = exit4.position;
+						npc4.transform.position = exit5.position;
 						npc4.transform.localScale=new Vector3(1,1,1);
 						npc4 = null;
 						npcincar4=false;
@@ -6416,7 +6416,7 @@ public partial class Car : MonoBehaviour {
 					npc5.transform.position = slot5.position;
 					npc5.transform.localScale = slot5.localScale;
 					if(gas <= 0 || Monolith.endgame == true || MapManager.targetMap == 0){
-						npc5.transform.position = exit4.position;
+						npc5.transform.position = exit5.position;
 						npc5.transform.localScale=new Vector3(1,1,1);
 						npc5 = null;
 						npcincar5=false;
@@ -6542,7 +6542,7 @@ public partial class Car : MonoBehaviour {
 					npc6.transform.position = slot5.position;
 					npc6.transform.localScale = slot5.localScale;
 					if(gas <= 0 || Monolith.endgame == true || MapManager.targetMap == 0){
-						npc6.transform.position = exit4.position;
+						npc6.transform.position = exit5.position;
 						npc6.transform.localScale=new Vector3(1,1,1);
 						npc6 = null;
 						npcincar6=false;
@@ -6668,7 +6668,7 @@ public partial class Car : MonoBehaviour {
 					npc7.transform.position = slot5.position;
 					npc7.transform.localScale = slot5.localScale;
 					if(gas <= 0 || Monolith.endgame == true || MapManager.targetMap == 0){
-						npc7.transform.position = exit4.position;
+						npc7.transform.position = exit5.position;
 						npc7.transform.localScale=new Vector3(1,1,1);
 						npc7 = null;
 						npcincar7=false;

@@ -197,6 +197,8 @@ public partial class Car : MonoBehaviour
             CrashAttack();
             Drive();
             rb.isKinematic = false;
+            currentPos = transform.position;
+            currentRot = transform.eulerAngles;
         }
         else
         {

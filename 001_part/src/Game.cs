@@ -20,6 +20,14 @@ public class Game : MonoBehaviour {
 	public static float time;
 	public static int language;
 
+	/// <summary>
+	/// Values of language; 0 (not yet chosen) reads as English.
+	/// </summary>
+	public static class LANGUAGE {
+		public const int ENGLISH = 1;
+		public const int SPANISH = 2;
+	}
+
 	public static bool saveA, saveB, saveC, reset;
 
 	public static Game instance = null;

@@ -304,11 +304,13 @@ public class Gun : MonoBehaviour {
                         }
                         //LOCKS from other attacks
                         Players.p3R1 = false;
+                        Players.p3R2 = false;
                     }
                     else
                     {
                         Click();
                         Players.p3R1 = false;
+                        Players.p3R2 = false;
                     }
                 }   
             }

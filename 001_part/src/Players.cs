@@ -98,7 +98,7 @@ public class Players : MonoBehaviour {
 		armoryentrance3 = new Vector3(0.5f, 1, -6.5f),
 		armoryentrance4 = new Vector3(2.5f, 1, -6.5f),
 		armoryentranceRot = new Vector3(0, 180, 0),
-		world_busentrance1 = new Vector3(270.5f, 11f, -117.5f),
+		world_busentrance1 = new Vector3(-270.5f, 11f, -117.5f),
 		world_busentrance2 = new Vector3(-272f, 11f, -117.5f),
 		world_busentrance3 = new Vector3(-273.5f, 11f, -117.5f),
 		world_busentrance4 = new Vector3(-275f, 11f, -117.5f),

@@ -145,13 +145,13 @@ public class ReDead : NetworkBehaviour
         {
             followNoise = true;
             seesPlayer = true;
-            StartCoroutine ("StopF");
+            StartCoroutine ("StopF", followMe);
         }
     }
 
     /// <summary>
-    /// StartCoroutine by name passes no argument, so followSound starting this coroutine needs a
-    /// one-argument overload to run it.
+    /// followSound passes the current target, the sound source; it is followed for six seconds,
+    /// then dropped.
     /// </summary>
     IEnumerator StopF (GameObject audio)
     {

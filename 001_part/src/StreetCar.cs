@@ -231,6 +231,7 @@ public class StreetCar : MonoBehaviour {
                             if (DrunkQuest.started == true) {
                                 DrunkQuest.gas = true;
                             }
+                            TutorialQuest.gas = true;
                         }
                     }
                 }

@@ -9,7 +9,7 @@ public class TestBite : MonoBehaviour
     {
         if (player.CompareTag("Player"))
         {
-            player.SendMessage("healthDown");
+            player.SendMessage("healthDown", 1.0f);
         }
     }
 }

@@ -109,7 +109,7 @@ public class TestZombie : NetworkBehaviour
         {
             followNoise = true;
             seesPlayer = true;
-            StartCoroutine("StopF");
+            StartCoroutine("StopF", followMe);
         }
     }
 

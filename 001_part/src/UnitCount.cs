@@ -14,11 +14,11 @@ public class UnitCount : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The name differs from Unity's OnEnable, so this is not called by the engine when the object
-	/// is enabled.
+	/// Hides the count each time the object is enabled; the first call comes before Start, when
+	/// render is not yet set.
 	/// </summary>
-	void OnEnabled(){
-		render.enabled = false;
+	void OnEnable(){
+		if (render != null) render.enabled = false;
 	}
 
 	void Update () {

@@ -253,7 +253,7 @@ public class Zombie : MonoBehaviour {
 
 	void followSound(){
 		seesPlayer = true;
-		StartCoroutine ("StopF");
+		StartCoroutine ("StopF", followMe);
 	}
 
 	/// <summary>

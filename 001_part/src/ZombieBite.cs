@@ -216,4 +216,9 @@ public class ZombieBite : MonoBehaviour {
 		yield return new WaitForSeconds(2.0f);
 		cool = false;
 	}
+	IEnumerator SwingTime()
+	{
+		yield return new WaitForSeconds(swingLength + coolDown);
+		canSwing = true;
+	}
 }

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Bullet pickups collected.
+/// </summary>
+public class BulletPickup : MonoBehaviour {
+
+	public static int count;
+}

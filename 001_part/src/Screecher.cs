@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Raised to reset this enemy type (herd reset, map change) and cleared again shortly after.
+/// </summary>
+public class Screecher : MonoBehaviour {
+
+	public static bool reset;
+}
