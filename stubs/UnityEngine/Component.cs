@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -24,9 +25,29 @@ namespace UnityEngine
         public bool CompareTag(string t) { return owner.CompareTag(t); }
 
         public T GetComponent<T>() { return owner.GetComponent<T>(); }
-        public T GetComponentInChildren<T>() { return transform.GetComponentInChildren<T>(); }
-        public T[] GetComponentsInChildren<T>() { return transform.GetComponentsInChildren<T>(); }
-        public T GetComponentInParent<T>() { return transform.GetComponentInParent<T>(); }
+        public T GetComponentInChildren<T>()
+        {
+            foreach (var t in transform.Descendants())
+                if (t == transform || t.gameObject.activeInHierarchy)
+                {
+                    var c = t.gameObject.GetComponent<T>();
+                    if (c != null) return c;
+                }
+            return default(T);
+        }
+        public T[] GetComponentsInChildren<T>()
+        {
+            return transform.Descendants().SelectMany(t => t.gameObject.components.OfType<T>()).Where(c => !((Object)(object)c).destroyed).ToArray();
+        }
+        public T GetComponentInParent<T>()
+        {
+            for (Transform t = transform; t != null; t = t.parent)
+            {
+                var c = t.gameObject.GetComponent<T>();
+                if (c != null) return c;
+            }
+            return default(T);
+        }
 
         public void SendMessage(string methodName) { owner.SendMessage(methodName); }
         public void SendMessage(string methodName, object value) { owner.SendMessage(methodName, value); }

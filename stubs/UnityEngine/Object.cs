@@ -112,8 +112,9 @@ namespace UnityEngine
         {
             if (fieldCache.TryGetValue(type, out var fields)) return fields;
             var list = new List<FieldInfo>();
-            for (Type t = type; t != null && t != typeof(Object) && t != typeof(Component) && t != typeof(MonoBehaviour); t = t.BaseType)
-                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+            for (Type t = type; t != null && t != typeof(Object); t = t.BaseType)
+                if (t != typeof(Component) && t != typeof(MonoBehaviour))
+                    foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     if (t != typeof(Behaviour) || f.Name == nameof(Behaviour.enabledField)) list.Add(f);
             return fieldCache[type] = list.ToArray();
         }

@@ -103,29 +103,5 @@ namespace UnityEngine
             foreach (var c in children.ToArray())
                 foreach (var d in c.Descendants()) yield return d;
         }
-
-        public T GetComponentInChildren<T>()
-        {
-            foreach (var t in Descendants())
-                if (t == this || t.gameObject.activeInHierarchy)
-                {
-                    var c = t.gameObject.GetComponent<T>();
-                    if (c != null) return c;
-                }
-            return default(T);
-        }
-        public T[] GetComponentsInChildren<T>()
-        {
-            return Descendants().SelectMany(t => t.gameObject.components.OfType<T>()).Where(c => !((Object)(object)c).destroyed).ToArray();
-        }
-        public T GetComponentInParent<T>()
-        {
-            for (Transform t = this; t != null; t = t.parentField)
-            {
-                var c = t.gameObject.GetComponent<T>();
-                if (c != null) return c;
-            }
-            return default(T);
-        }
     }
 }
