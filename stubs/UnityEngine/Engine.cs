@@ -31,6 +31,9 @@ namespace UnityEngine
             return go;
         }
 
+        // The live root objects of the running scene and the kept ones (the host's "show").
+        public static GameObject[] Roots() { return gameObjects.Where(g => !g.destroyed && !g.asset && g.transform.parent == null).ToArray(); }
+
         public static void Run(int frames) { for (int i = 0; i < frames && !quit; i++) Frame(); }
 
         public static void Frame()

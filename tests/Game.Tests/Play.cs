@@ -1,0 +1,30 @@
+using System;
+using System.IO;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+// Starts the game the way the host does (its scene table, its input lines) with fresh saves.
+public static class Play
+{
+    public static string DataPath;
+
+    // Runs the splash's first frame (Parsons resets the game's statics), then loads the scene asked for.
+    public static void Start(int scene)
+    {
+        Engine.Reset();
+        Rewired.ReInput.Reset();
+        DataPath = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+        Environment.SetEnvironmentVariable("GAME_DATA_PATH", DataPath);
+        Scenes.Register();
+        SceneManager.LoadScene(0);
+        Frames(1);
+        if (scene != 0) { SceneManager.LoadScene(scene); Frames(1); }
+    }
+
+    // One frame per call holding the given host tokens ("X", "p2:Vertical=1", "key:c").
+    public static void Frame(params string[] tokens) { Program.Frame(tokens); }
+    public static void Frames(int n, params string[] tokens) { for (int i = 0; i < n; i++) Program.Frame(tokens); }
+    public static void Press(string token) { Frame(token); Frame(); }
+}
