@@ -96,12 +96,18 @@ public static partial class Scenes
         tm.areyousure = Prefab("AreYouSure", p => Label("Text", p, "DELETE SAVE? triangle: yes  circle: no"));
         tm.toneA = Prefab("ToneA", p => p.AddComponent<AudioSource>());
         tm.toneB = Prefab("ToneB", p => p.AddComponent<AudioSource>());
+
+        // the music: kept across loads, the theme on the title, fading out in the game; its volume is the music option
+        GameObject music = Obj("Music");
+        music.AddComponent<AudioSource>();
+        Script<Audio>(music);
+        Script<SoundVolume>(music);
         Fill(tm);
     }
 
-    static void Flag(Options o, string name)
+    static void Flag(Component o, string name)
     {
-        typeof(Options).GetField(name).SetValue(o, true);
+        o.GetType().GetField(name).SetValue(o, true);
     }
 
     static GameObject Slot(GameObject parent, string letter, out GameObject empty, out GameObject save, out Renderer box, out GameObject diff)
@@ -175,39 +181,81 @@ public static partial class Scenes
         for (int i = 0; i < rooms.Length; i++) rooms[i] = Obj(i.ToString(), map).transform;
         Script<MapManager>(map, m => { m.map = rooms; m.camTarget = target; });
 
-        // the saved world state lives under WorldConstant/Hide
-        GameObject hide = Obj("Hide", Obj("WorldConstant"));
+        // the saved world state lives under WorldConstant/Hide, kept across the interiors and shown on the overworld only
+        GameObject world = Obj("WorldConstant");
+        GameObject hide = Obj("Hide", world);
+        Script<DontDestroyShed>(world, d => { d.hidden = hide; d.hide = true; d.activeScene = 2; });
         foreach (string part in new[] { "Gas", "BUILD", "Farm", "Trash", "Trees" }) Obj(part, hide);
 
         // the herd: its timer and the horde it sends when the timer runs low
-        Script<HerdSystem>(Obj("TheHerd"), h => h.zombies = HerdPrefab());
+        // (its game-over title is the end screen: the herd wins, restart or quit)
+        GameObject herd = Obj("TheHerd");
+        GameObject gameOver = Obj("GameOver", herd, false);
+        gameOver.AddComponent<AudioSource>();
+        Script<EndGame>(gameOver, e => e.single = true);
+        Script<HerdSystem>(herd, h => { h.zombies = HerdPrefab(); h.gameovertitle = gameOver; });
 
-        GameObject home = Obj("Home");
+        GameObject home = Obj("Home", null, false);
+        home.AddComponent<CSVTable>().file = Table("Home.csv");   // the stock, food and level a new game starts with
+        home.SetActive(true);
         Script<Home>(home);
         Script<BuildHealth>(home);
+        GameObject house = Obj("HouseHealth", hud);
+        Script<HouseHealth>(house, h => { h.health = Obj("Bar", house); h.healthbarcolor = h.health.AddComponent<MeshRenderer>(); });
+        Script<HouseDanger>(house);
+
+        // a trash bag by the camp: a hit breaks it into wood
+        GameObject bag = Obj("TrashBag", hide.transform.Find("Trash").gameObject);
+        bag.transform.position = new Vector3(-2.5f, 1, -2.8f);
+        bag.AddComponent<BoxCollider>();
+        Script<Collect>(bag, c => c.obj = Prefab("Wood", w => { w.AddComponent<Rigidbody>(); w.AddComponent<BoxCollider>(); w.AddComponent<MeshRenderer>(); Script<WorldResources>(w, r => r.wood = true); }));
 
         // the truck (CameraPan looks for "Truck"), the street cars and the survivors and dog
-        Script<Car>(Solid("Truck"));
-        GameObject streetCar = Solid("StreetCar");
+        GameObject truck = Solid("Truck");
+        BoxCollider door = truck.AddComponent<BoxCollider>();   // the boarding zone around the truck
+        door.isTrigger = true; door.size = new Vector3(4, 2, 6);
+        Script<Car>(truck, c => { c.maxMotorTorque = 1500; c.maxSteeringAngle = 30; c.axleInfos = new List<AxleInfo> { new AxleInfo { leftWheel = truck.AddComponent<WheelCollider>(), rightWheel = truck.AddComponent<WheelCollider>(), motor = true, steering = true } }; }).needle = null;   // found on the HUD by its path
+        GameObject streetCar = Sense(Solid("StreetCar"), 2);
+        streetCar.transform.position = new Vector3(-10, 1, 10);
         Script<StreetCar>(streetCar, c => { c.mat = new[] { new Material { name = "paint" } }; c.rend = new Renderer[] { streetCar.AddComponent<MeshRenderer>() }; });
-        Script<Dog>(Solid("Dog"));
-        Script<NPCController2>(Solid("Survivor"));
+        Dog dog = Script<Dog>(Sense(Solid("Dog"), 5), d => { d.minDist = 2; d.health = 1; });
+        dog.targetPlayer = dog.targetZombie = dog.targetLook = null;   // what it meets in play
+        GameObject rescue = Sense(Solid("Survivor"), 3);
+        rescue.transform.position = new Vector3(0, 1, 5);
+        NPCController2 npc = Script<NPCController2>(rescue, n => { n.character = 1; n.npcSpeed = 10; n.minDist = 2; n.cooldown = 1; });
+        npc.dialog = npc.targetPlayer = npc.targetZombie = npc.targetLook = null;   // a rescue (no quest talk); its targets come in play
+
+        // a built tower with the sheriff on it as gunner (its range follows the tower's item)
+        GameObject tower = Obj("Tower");
+        tower.transform.position = new Vector3(15, 1, -15);
+        Script<BuildHealth>(tower, b => b.item = 13);
+        GameObject gunner = Sense(Obj("TowerNPC"), 1);
+        gunner.transform.position = tower.transform.position;
+        Script<TowerNPC>(gunner, t => { t.tower = tower; t.cooldown = 0.5f; t.character = 1; }).target = null;
 
         // a map marker: players standing on it send the camera to its room
-        Script<MapChooser>(Obj("Marker"), m => { m.level = 1; m.gameObject.AddComponent<BoxCollider>(); });
+        Script<MapChooser>(Obj("Marker"), m => { m.level = 1; m.gameObject.AddComponent<BoxCollider>().isTrigger = true; m.transform.position = new Vector3(10, 1, 10); });
 
         // the tutorial: Cutscene decides whether it runs; the guide walks the players to camp
         GameObject cutscene = Obj("Cutscene");
         GameObject guide = Solid("Guide");
         GameObject[] nodes = Enumerable.Range(0, 3).Select(i => Obj("Node" + i, cutscene)).ToArray();
         for (int i = 0; i < nodes.Length; i++) nodes[i].transform.position = new Vector3(0, 1, 10 + 10 * i);
-        guide.transform.position = new Vector3(0, 1, 5);
-        Script<TutorialNPC>(guide, n => { n.col = guide.AddComponent<SphereCollider>(); n.Nodes = nodes; n.speed = 5; n.dialog = Label("Dialog", guide, "", false); });
-        Script<TutorialQuest>(guide, q => q.text = guide.GetComponent<TutorialNPC>().dialog.GetComponent<TextMesh>());
+        guide.transform.position = new Vector3(0, 1, 0);   // the survivor comes to in reach of the guide's trigger
+        SphereCollider reach = guide.AddComponent<SphereCollider>();
+        reach.isTrigger = true;
+        Script<TutorialNPC>(guide, n => { n.col = reach; n.Nodes = nodes; n.speed = 5; n.dialog = Label("Dialog", guide, "", false); }).player = null;   // the trigger finds the player
+        // the dialog holds the button prompt (ButtonOverlay closes the dialog on the press); six zombies wait at the broken wall
+        GameObject overlay = Obj("ButtonOverlay", guide.GetComponent<TutorialNPC>().dialog, false);
+        Script<ButtonOverlay>(Obj("Buttons", overlay));
+        GameObject[] wallZombies = Enumerable.Range(0, 6).Select(i => UnityEngine.Object.Instantiate(ZombiePrefab(), new Vector3(-5 + 2 * i, 1, 36), Quaternion.identity)).ToArray();
+        foreach (GameObject z in wallZombies) z.SetActive(false);
+        Script<TutorialQuest>(guide, q => { q.text = guide.GetComponent<TutorialNPC>().dialog.GetComponent<TextMesh>(); q.buttonoverlay = overlay; q.zombie = wallZombies; });
         GameObject survivor = UnityEngine.Object.Instantiate(Character("Survivor"));
         survivor.name = "CutsceneSurvivor";
         survivor.GetComponent<Camp>().player = 1;
         survivor.transform.position = new Vector3(-2.5f, 1, -3.5f);
+        survivor.SetActive(false);   // the tutorial's Cinematic shows it; a game without the tutorial never does
         Script<Cutscene>(cutscene, c =>
         {
             c.tutorial = true; c.cutscenesurvivor = survivor;
@@ -215,11 +263,33 @@ public static partial class Scenes
         });
 
         GameObject pause = Obj("PauseScreen", hud);
-        Script<PauseScreen>(pause, ps => ps.survivors = Objs(pause, "Survivor", 12, true).Select(g => g.AddComponent<SpriteRenderer>()).ToArray());
-        Script<Cheats>(Obj("Cheats"));
+        GameObject pauseOptions = Obj("OptionsBox", pause, false);   // a label and a value row per option
+        foreach (string row in new[] { "music", "sfx", "shake", "blur", "blood", "difficulty", "language", "horde" })
+        {
+            string name = row;
+            Script<PauseOptions>(Label(name + "Title", pauseOptions, ""), o => { Flag(o, name); o.title = true; });
+            Script<PauseOptions>(Label(name + "Value", pauseOptions, ""), o => Flag(o, name));
+        }
+        Script<PauseScreen>(pause, ps => { ps.survivors = Objs(pause, "Survivor", 12, true).Select(g => g.AddComponent<SpriteRenderer>()).ToArray(); ps.optionsbox = pauseOptions; });
+        // the monolith east of camp: a player standing at it shows the shards; all three raise the ball and the ending
         GameObject monolith = Obj("Monolith");
-        Script<Monolith>(monolith, m => { m.caveShard = Objs(monolith, "CaveShard", 2); m.cryptShard = Objs(monolith, "CryptShard", 2); m.hospitalShard = Objs(monolith, "HospitalShard", 2); });
-        Script<TheEnd>(Obj("TheEnd"));
+        monolith.transform.position = new Vector3(12, 1, 0);
+        BoxCollider stand = monolith.AddComponent<BoxCollider>();
+        stand.isTrigger = true; stand.size = new Vector3(6, 4, 6);
+        GameObject top = Obj("Top", monolith);
+        top.transform.localPosition = new Vector3(0, 1, 0);
+        Script<Monolith>(monolith, m => { m.top = top; m.caveShard = Objs(monolith, "CaveShard", 2); m.cryptShard = Objs(monolith, "CryptShard", 2); m.hospitalShard = Objs(monolith, "HospitalShard", 2); });
+        // the ending: the stats screen, then the credits; X at their end goes back to the logo
+        GameObject end = Obj("TheEnd");
+        GameObject screen = Obj("TheEndScreen", end, false);
+        Script<TheEndStats>(screen, t => { t.values = Label("Values", screen, "").GetComponent<TextMesh>(); t.percent = Label("Percent", screen, "").GetComponent<TextMesh>(); });
+        Script<TheEnd>(end, t => { t.theend = screen; t.survivors = Objs(end, "Survivor", 12); t.hud = Label("Hud", end, "X: back to the title", false); t.creds = Label("Credits", end, "CREDITS", false); });
+    }
+
+    /// <summary>A tuning table from 001_part/data (copied beside the host), as the TextAsset the inspector holds.</summary>
+    static TextAsset Table(string file)
+    {
+        return new TextAsset(System.IO.File.ReadAllText(System.IO.Path.Combine(AppContext.BaseDirectory, "data", file))) { name = System.IO.Path.GetFileNameWithoutExtension(file) };
     }
 
     static GameObject[] Objs(GameObject parent, string name, int n, bool active = false)
@@ -236,28 +306,79 @@ public static partial class Scenes
         return go;
     }
 
+    /// <summary>What a body notices around it: a trigger sphere of the given radius.</summary>
+    static GameObject Sense(GameObject go, float radius)
+    {
+        SphereCollider sense = go.AddComponent<SphereCollider>();
+        sense.isTrigger = true; sense.radius = radius;
+        return go;
+    }
+
     static readonly string[] characterNames = { "Survivor", "Sheriff", "Farmer", "Counselor", "Drunk", "Housewife", "Jock", "Nurse", "GirlScout", "Gravedigger", "MountainMan", "Grimkey" };
 
     /// <summary>Players.characters: index = PlayerManager.playerOne (chosen + 1), so 1 to 12.</summary>
-    static GameObject[] Characters()
+    static GameObject[] Characters(int slot)
     {
         GameObject[] list = new GameObject[13];
-        for (int i = 0; i < 12; i++) list[i + 1] = Character(characterNames[i]);
+        for (int i = 0; i < 12; i++) list[i + 1] = Character(characterNames[i], slot);
         list[0] = list[1];
         return list;
     }
 
-    static GameObject Character(string name)
+    /// <summary>
+    /// A survivor as seat `slot` gets it: each seat's Players.characters holds its own prefabs, since
+    /// Death.player and Melee.player (which Gun copies) are inspector numbers that nothing sets at
+    /// run time (Camp hands its number only to the bow, the animation and the HUD).
+    /// </summary>
+    static GameObject Character(string name, int slot = 1)
     {
-        return Prefab(name, p =>
+        return Prefab(slot == 1 ? name : name + slot, p =>
         {
             p.tag = "Player";
-            Obj("Model", p);
+            Script<BigHeads>(Obj("Head", Obj("Model", p)));
             p.AddComponent<Rigidbody>();
             p.AddComponent<BoxCollider>();
             Players players = p.AddComponent<Players>();
-            Death death = Script<Death>(p, d => { d.health = 12; d.character = p.transform.Find("Model").gameObject; });
-            Script<Camp>(p, c => { c.PlayerFunctions = players; c.deathScript = death; c.speed = 400; c.rotateSpeed = 10; });
+            Death death = Script<Death>(p, d => { d.health = 12; d.player = slot; d.character = p.transform.Find("Model").gameObject; d.deadModel = Prefab("Corpse", b => b.tag = "PlayerBody"); d.zombieModel = PlayerZombie(); });
+
+            // the weapons: melee swing and dash with the gun beside it (Melee pushes the body), the bow
+            // (the model faces -forward; weapons push and shoot along their up, so they are turned to face that way)
+            GameObject arms = Obj("Arms", p);
+            arms.transform.localRotation = Quaternion.Euler(-90, 0, 0);
+            GameObject gun = Obj("Gun", arms, false);
+            GameObject aim = Obj("Aim", gun);
+            aim.transform.localRotation = Quaternion.Euler(90, 0, 0);
+            aim.AddComponent<LineRenderer>();
+            Script<Aim>(aim, a => a.lit = Obj("Lit", aim).AddComponent<Light>().transform);
+            GameObject hudObj = Obj("HUD", p);
+            Script<Melee>(arms, m => { m.player = slot; m.weapon = Obj("Weapon", arms, false); m.weapon.AddComponent<BoxCollider>(); m.hud = Script<MeleeHUD>(Obj("MeleeBar", hudObj), h => h.coolBar = Obj("Bar", h.gameObject)); m.hud.coolBar.AddComponent<MeshRenderer>(); });
+            Script<Gun>(arms, g => { g.gun = gun; g.aim = aim; g.coolDown = 0.2f; g.reload = 0.1f; });
+            GameObject bowObj = Obj("Bow", arms);
+            bowObj.transform.localPosition = new Vector3(0, 1, 0);        // out in front of the body
+            Bow bow = Script<Bow>(bowObj, b => { b.coolDown = 0.5f; b.hud = Script<BowHUD>(Obj("BowBar", hudObj)); b.bullet = Prefab("Arrow", a => { a.AddComponent<Rigidbody>(); a.AddComponent<SphereCollider>(); Script<Arrow>(a); }); });
+
+            // the health bar over the head and the six bullet icons (resources and build box unset)
+            GameObject bar = Obj("Health", hudObj);
+            GameObject pointer = Obj("Pointer", hudObj);
+            PlayerHUD hud = Script<PlayerHUD>(hudObj, h => { h.DeathScript = death; h.health = bar; h.healthbarcolor = bar.AddComponent<MeshRenderer>(); h.home = Obj("Home", pointer, false); h.compass = Obj("Compass", pointer, false); });
+            hud.resources = null; hud.buildBox = null;
+            for (int i = 1; i <= 6; i++) { int n = i; GameObject icon = Obj("Bullet" + n, hudObj); icon.AddComponent<MeshRenderer>(); Script<BulletHud>(icon, b => { b.hud = hud; b.bullet = n; }); }
+            Camp camp = Script<Camp>(p, c => { c.PlayerFunctions = players; c.deathScript = death; c.speed = 400; c.rotateSpeed = 10; c.weaponScript = bow; c.hudScript = hud; });
+            Script<BulletBar>(hudObj, b => b.player = camp);
+        });
+    }
+
+    /// <summary>What a survivor rises as when killed away from camp: a playable zombie (Death.player 0).</summary>
+    static GameObject PlayerZombie()
+    {
+        return Prefab("PlayerZombie", p =>
+        {
+            p.tag = "Zombie";
+            p.AddComponent<Rigidbody>();
+            p.AddComponent<BoxCollider>();
+            Players players = p.AddComponent<Players>();
+            Death death = Script<Death>(p, d => { d.zombie = true; d.health = 3; d.character = Obj("Model", p); d.deadModel = Prefab("Corpse", b => b.tag = "PlayerBody"); });
+            Script<Camp>(p, c => { c.zombie = true; c.PlayerFunctions = players; c.deathScript = death; c.speed = 400; c.rotateSpeed = 10; });
         });
     }
 
@@ -282,7 +403,30 @@ public static partial class Scenes
             p.tag = "Zombie";
             p.AddComponent<Rigidbody>();
             p.AddComponent<BoxCollider>();
-            Script<ZombieController>(p);
+            ZombieController zc = Script<ZombieController>(p, z => { z.speed = 2; z.wanderTime = 3; z.fovDist = 10; z.fovAngle = 60; z.proximityDist = 3; z.escapeDist = 20; z.bone = BonePrefab(); z.blood = BloodPrefab(); });
+            Script<ZombieAnim>(p, a => a.zom = zc);
+            Script<zomRise>(p, r => { r.yPos = 1; r.riseSpeed = 0.1f; r.coolDown = 0.5f; });   // herd zombies come up out of the ground
+            GameObject bite = Obj("Bite", p);
+            bite.AddComponent<SphereCollider>().isTrigger = true;
+            Script<ZombieBite>(bite, b => b.zom = zc);
+        });
+    }
+
+    /// <summary>The blood a hit spills: BloodSwitch drops it with the blood option off, or swaps in confetti under that cheat.</summary>
+    static GameObject BloodPrefab()
+    {
+        return Prefab("Blood", p => Script<BloodSwitch>(p, b => b.confetti = Prefab("Confetti", c => { })));
+    }
+
+    static GameObject BonePrefab()
+    {
+        return Prefab("Bone", p =>
+        {
+            p.AddComponent<Rigidbody>();
+            SphereCollider pick = p.AddComponent<SphereCollider>();   // reaches down to the ground it would fall to (no gravity here)
+            pick.isTrigger = true; pick.radius = 3;
+            p.AddComponent<MeshRenderer>();
+            Script<Bone>(p);
         });
     }
 
@@ -297,23 +441,37 @@ public static partial class Scenes
         GameObject cameras = Obj("Cameras");
         GameObject camera = Obj("Camera", cameras);
         camera.AddComponent<Camera>(); camera.tag = "MainCamera";
+        camera.AddComponent<CameraShake>();
         GameObject hudCam = Obj("HUD CAM", cameras);
         hudCam.AddComponent<Camera>();
         Transitions(hudCam).rogue = rogue;
+        Script<Letterboxes>(Obj("Letterboxes", hudCam)).transform.localScale = new Vector3(1, 2, 1);   // the bars narrow while someone talks
+        // the cheats, in every gameplay scene: each code shows its notice (in check order) on the HUD camera
+        string[] notices = { "INVULNERABLE", "BIG BULLETS", "BIG HEADS", "MAX RESOURCES", "MAX HEARTS", "MAX AMMO", "HERD PLUS", "HERD MINUS", "ALL GAS", "ALL SURVIVORS", "ALL ORBS", "CONFETTI", "HEAL ALL", "RESET CAR" };
+        Script<Cheats>(Obj("Cheats"), c => { c.cam = hudCam; c.cheat = notices.Select(n => Prefab("Cheat " + n, p => Label("Text", p, n))).ToArray(); });
         Obj("Save", hudCam).AddComponent<SaveLoadUtility>();
         GameObject hud = Obj("HUD", hudCam);
         Obj("Needle", Obj("GasHud", Obj("Gas", hud)));
         for (int i = 1; i <= 4; i++)
         {
             int player = i;
-            Script<CharacterSelect>(Obj("Player" + i + "Settings", hud), cs =>
+            CharacterSelect select = Script<CharacterSelect>(Obj("Player" + i + "Settings", hud), cs =>
             {
                 cs.player = player; cs.maxCharacters = 11;
                 cs.sprite = Sprites(12); cs.sprite1 = Sprites(12); cs.sprite2 = Sprites(12); cs.sprite3 = Sprites(12); cs.stats = Sprites(12);
             });
+            // the wheel of the twelve faces around the box
+            for (int c = 0; c < 12; c++) { int face = c; Script<CharacterSelectWheel>(Obj("Wheel" + face, select.gameObject), w => { w.chars = select; w.character = face; w.gameObject.AddComponent<SpriteRenderer>(); }); }
         }
 
         Script<FPSCounter>(Label("FPS", hud, ""));   // SpawnHerd only spawns while FPSCounter.fps > 10
+
+        // the counts: each seat's carried stock (PlayerResources also caps it by home level), the four-seat panel, the home totals and the bones
+        for (int i = 1; i <= 4; i++) { int seat = i; Script<PlayerResources>(Obj("Player" + seat + "Resources", hud), r => r.player = seat); }
+        Script<ResourceHud>(Obj("Resources", hud));
+        Script<ResourceCount>(Label("ResourceCount", hud, ""));
+        Script<FoodCount>(Label("FoodCount", hud, ""));
+        Script<BoneCount>(Label("BoneCount", hud, ""));
 
         GameObject map = Obj("Map");
         Transform target = Obj("CameraTarget", map).transform;
@@ -322,11 +480,10 @@ public static partial class Scenes
 
         GameObject players = Obj("Players");
         PlayerManager pm = players.AddComponent<PlayerManager>();
-        GameObject[] characters = Characters();
         for (int i = 1; i <= 4; i++)
         {
             Players slot = Obj("Player" + i, players).AddComponent<Players>();
-            slot.playerId = i - 1; slot.pm = pm; slot.characters = characters;
+            slot.playerId = i - 1; slot.pm = pm; slot.characters = Characters(i);
         }
         return hud;
     }
@@ -368,7 +525,7 @@ public static partial class Scenes
             m.Exit = new[] { Piece("Exit", 0) };
         });
         string name = InteriorName(index);
-        Script<Shards>(Obj("Shard"), sh => { sh.caveBall = name == "Cave"; sh.cryptBall = name == "Crypt"; sh.hospitalBall = name == "Hospital"; });
+        Script<Shards>(Obj("Shard"), sh => { sh.gameObject.AddComponent<SphereCollider>(); sh.caveBall = name == "Cave"; sh.cryptBall = name == "Crypt"; sh.hospitalBall = name == "Hospital"; });
         Script<DeathReset>(Obj("DeathReset"), d => d.entrance = index);
     }
 
@@ -384,7 +541,7 @@ public static partial class Scenes
             zombie.tag = "Zombie";
             zombie.AddComponent<Rigidbody>();
             zombie.AddComponent<BoxCollider>();
-            Script<ZombieController>(zombie);
+            Script<ZombieController>(zombie, z => z.blood = BloodPrefab());
         });
     }
 

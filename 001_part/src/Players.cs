@@ -1949,7 +1949,7 @@ public class Players : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Any player's Start toggles the shared pause flag. The last instance to run while paused
+	/// Any player's Start toggles the shared pause flag. The instance whose Start opened the pause
 	/// records itself as the pausing player.
 	/// </summary>
 	void Pause() {
@@ -1959,7 +1959,7 @@ public class Players : MonoBehaviour {
 			PauseScreen.paused = !PauseScreen.paused;
 		}
 		
-		if(PauseScreen.paused) {
+		if(PauseScreen.paused && rewiredplayer.GetButtonDown("Start")) {
 			if(plyr == 1)
 				PauseScreen.player = 1;
 			else if(plyr == 2)

@@ -65,7 +65,7 @@ namespace UnityEngine
         public static void Reset()
         {
             foreach (var go in gameObjects.ToArray()) if (go.transform.parent == null) DestroyNow(go);
-            gameObjects.Clear(); behaviours.Clear(); coroutines.Clear(); invocations.Clear(); pendingDestroys.Clear();
+            gameObjects.Clear(); behaviours.Clear(); coroutines.Clear(); invocations.Clear(); pendingDestroys.Clear(); Physics.touching.Clear();
             Time.time = Time.unscaledTime = Time.realtimeSinceStartup = 0f; Time.frameCount = 0; Time.timeScale = 1f;
             quit = false;
             SceneManager.ResetState();

@@ -120,7 +120,7 @@ namespace UnityEngine
     public static class Physics
     {
         public const int DefaultRaycastLayers = ~4;
-        static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+        internal static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
         static List<Collider> Live()
         {

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -9,12 +12,26 @@ using UnityEngine.SceneManagement;
 public static class Play
 {
     public static string DataPath;
+    static Dictionary<FieldInfo, object> firstStatics;
+
+    // Each test plays as a freshly started game: the game's statics go back to the values they had
+    // before the first test ran (options and language too, which the splash does not reset).
+    static void FreshStatics()
+    {
+        var fields = typeof(Parsons).Assembly.GetTypes().Where(t => !t.IsGenericTypeDefinition)
+            .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+            .Where(f => !f.IsLiteral && !f.IsInitOnly);
+        if (firstStatics == null) { firstStatics = fields.ToDictionary(f => f, f => Copy(f.GetValue(null))); return; }
+        foreach (var pair in firstStatics) pair.Key.SetValue(null, Copy(pair.Value));
+    }
+    static object Copy(object value) { return value is Array a ? a.Clone() : value; }
 
     // Runs the splash's first frame (Parsons resets the game's statics), then loads the scene asked for.
     public static void Start(int scene)
     {
         Engine.Reset();
         Rewired.ReInput.Reset();
+        FreshStatics();
         DataPath = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
         Environment.SetEnvironmentVariable("GAME_DATA_PATH", DataPath);
         Scenes.Register();

@@ -1,22 +1,26 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
-
 
 public class TuningTableTests
 {
+    // job 24: a new game's home reads its stock, food and level from 001_part/data/Home.csv as the host hands it in
     [Fact]
-    public void TableLoadsIdsAndValuesIncludingQuotedCells()
+    public void NewGameHomeReadsItsStartFromTheTable()
     {
-        Engine.Reset();
-        var go = new GameObject("Table");
-        go.SetActive(false);
-        var table = go.AddComponent<CSVTable>();
-        table.file = new TextAsset("id,value\r\nZombie_Speed,\"1,5\"\r\nSay,\"he said \"\"run\"\"\"\r\n");
-        go.SetActive(true);
+        Play.Start(0);
+        Game.newGame = true;                                 // a new game picked on the title
+        Home.resource = 120; Home.food = 30; Home.level = 2; // whatever the statics held before
+        SceneManager.LoadScene(2);
+        Play.Frames(2);
 
+        CSVTable table = GameObject.Find("/Home").GetComponent<CSVTable>();
         Assert.True(table.IsLoaded());
-        Assert.Equal(2, table.NumRows());
-        Assert.Equal("1,5", table.Find_id("Zombie_Speed").value);
-        Assert.Equal("he said \"run\"", table.Find_id("Say").value);
+        Assert.Equal(3, table.NumRows());
+        Assert.Equal(int.Parse(table.Find_id("Home_Resource").value), Home.resource);
+        Assert.Equal(int.Parse(table.Find_id("Home_Food").value), Home.food);
+        Assert.Equal(int.Parse(table.Find_id("Home_Level").value), Home.level);
+        Assert.Equal(1, Home.level);
+        Assert.Equal(3f, Home.healthMax);                    // level 1: three hearts
     }
 }

@@ -1,0 +1,240 @@
+using System.IO;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+// Title menu, intro, save slots, pause menu, game over: driven by player 1's input frames.
+public class MenuTests : System.IDisposable
+{
+    // The settings these tests change live on in statics: leave them as a launch has them.
+    public void Dispose()
+    {
+        Game.language = 0; SaveOptions.difficulty = 1; SaveOptions.music = 7;
+        SaveOptions.shake = true; HerdHorde.horde = false;
+    }
+
+    static int Scene() { return SceneManager.GetActiveScene().buildIndex; }
+    static string Text(string path) { return GameObject.Find(path).GetComponent<TextMesh>().text; }
+    static bool Shown(string path) { return GameObject.Find(path) != null; }
+
+    // The title as a fresh launch finds it: no language picked yet, the default difficulty.
+    static void Title()
+    {
+        Game.language = 0; SaveOptions.difficulty = 1;
+        Play.Start(1);
+    }
+
+    [Fact]
+    public void TitleNewGameInAnEmptySlotPicksDifficultyAndOpensTheIntro()
+    {
+        Title();
+        Play.Frame("X", "key:space");                 // English, chosen on the keyboard
+        Play.Frame();
+        Assert.Equal(1, Game.language);
+        Assert.True(Shown("TitleMenu/Start"));
+        Assert.True(Shown("TitleMenu/Hud/PC"));
+        Play.Press("X");                              // Start (a pad press from here on)
+        Assert.True(Shown("TitleMenu/Hud/PS4"));
+        Assert.Equal("SLOT A: NEW GAME", Text("TitleMenu/Slots/SlotA/Empty"));
+        Play.Press("X");                              // slot A is empty: pick a difficulty
+        Assert.True(Shown("TitleMenu/Slots/SlotA/Difficulty"));
+        Play.Press("Horizontal=1");
+        Play.Press("Horizontal=1");
+        Assert.Equal(100, GameObject.Find("TitleMenu/Slots/SlotA/Difficulty/Hardcore").GetComponent<TextMesh>().fontSize);
+        Play.Press("X");
+        Play.Frames(3);
+
+        Assert.Equal(16, Scene());
+        Assert.Equal(3, SaveOptions.difficulty);
+        Assert.True(Game.saveA && Game.newGame && !Cutscene.started);
+    }
+
+    [Fact]
+    public void IntroSkipsToTheOverworldOnlyWhileAButtonIsHeld()
+    {
+        Play.Start(16);
+        Play.Frames(30, "p3:Square");
+        Assert.True(Shown("Cinematic/Skip"));
+        Play.Frame();                                 // letting go starts the hold over
+        Assert.False(Shown("Cinematic/Skip"));
+        Play.Frames(60, "X");
+        Assert.Equal(16, Scene());
+        Play.Frames(10, "X");                         // held long enough: the cover slides in, then scene 2 loads
+        Play.Frames(90);
+        Assert.Equal(2, Scene());
+        Assert.NotNull(GameObject.Find("/Players/Player1"));
+    }
+
+    [Fact]
+    public void PauseMenuShowsStatsOpensItsBoxesAndQuitsToTheTitle()
+    {
+        Play.Start(2);
+        SaveOptions.difficulty = 1;
+        Play.Press("X");                              // player 1 joins
+        Home.resource = 12; HerdSystem.level = 3; Game.time = 3725; Gas.res1 = true;
+        PauseScreen ps = GameObject.Find("Cameras/HUD CAM/HUD/PauseScreen").GetComponent<PauseScreen>();
+
+        Play.Press("Start");
+        Assert.True(PauseScreen.paused && ps.pause.activeSelf);
+        Assert.Equal(0f, Time.timeScale);
+        Assert.Equal(new[] { "3", "12", "1:02:05", "5.5" }, new[] { ps.herd.text, ps.resource.text, ps.time.text, ps.percent.text });
+        Assert.True(ps.gas1.activeSelf);
+
+        Play.Press("Vertical=-1");                    // Controls
+        Play.Press("X");
+        Assert.True(ps.contbox.activeSelf);
+        Play.Press("Circle");
+        Assert.False(ps.contbox.activeSelf);
+        Play.Press("Vertical=-1"); Play.Press("Vertical=-1");
+        Play.Press("X");                              // Options
+        Assert.True(ps.optionsbox.activeSelf);
+        for (int i = 0; i < 5; i++) Play.Press("Vertical=-1");
+        Play.Press("Horizontal=1");                   // difficulty row: Normal -> Hard
+        Assert.Equal(2, SaveOptions.difficulty);
+        Play.Frame();
+        Assert.Equal("Hard", Text("Cameras/HUD CAM/HUD/PauseScreen/OptionsBox/difficultyValue"));
+        Play.Press("Circle"); Play.Press("Circle");   // out of options, then resume
+        Play.Frame();
+        Assert.False(PauseScreen.paused);
+        Assert.Equal(1f, Time.timeScale);
+
+        Play.Press("Start");
+        Play.Press("Vertical=1");                     // wraps to Quit to Main Menu
+        Play.Press("X");
+        Play.Press("Triangle");
+        Play.Frame();
+        Assert.Equal(0, Scene());
+        Assert.Equal(0, Home.resource);
+    }
+
+    // From the title: a new game in slot A (Onslaught, no tutorial), through the intro to the overworld.
+    static void NewGameInSlotA()
+    {
+        Title();
+        Play.Press("X"); Play.Press("X"); Play.Press("X");
+        for (int i = 0; i < 5; i++) Play.Press("Horizontal=1");
+        Play.Press("X");
+        Play.Frames(4);
+        Play.Frames(70, "X");
+        Play.Frames(90);
+    }
+
+    // Pause menu: Save, then Quit to Main Menu; the logo, then the title with the language kept.
+    static void SaveAndQuitToTheTitle()
+    {
+        Play.Press("Start");
+        Play.Press("Vertical=-1"); Play.Press("Vertical=-1");
+        Play.Press("X");                              // Save
+        Play.Frame();
+        Assert.True(File.Exists(Play.DataPath + "/Saved Games/DBMB_SaveA.sav"));
+        Assert.True(File.Exists(Play.DataPath + "/Saved Games/DBMB_Slot_A.sav"));
+        Play.Press("Start");
+        Play.Press("Vertical=1");                     // Quit to Main Menu
+        Play.Press("X");
+        Play.Press("Triangle");
+        Play.Frames(101);                             // the logo fades in
+        Play.Press("X");
+        Play.Frames(101);
+        Assert.Equal(1, Scene());
+    }
+
+    [Fact]
+    public void PauseMenuSaveFillsTheSlotAndContinueRestoresIt()
+    {
+        NewGameInSlotA();
+        Assert.Equal(2, Scene());
+        Play.Press("X");                              // player 1 joins
+        Home.resource = 42; HerdSystem.level = 3; Car.gas = 55;
+
+        SaveAndQuitToTheTitle();
+        Assert.Equal(0, Home.resource);
+
+        Play.Press("X");                              // Start: slot A is full
+        Assert.True(Shown("TitleMenu/Slots/SlotA/Saved"));
+        Assert.False(Shown("TitleMenu/Slots/SlotA/Empty"));
+        Play.Press("X");                              // continue
+        Play.Frames(4);
+        Assert.Equal(2, Scene());
+        Assert.Equal(new object[] { 42, 3, 55f }, new object[] { Home.resource, HerdSystem.level, Car.gas });
+    }
+
+    [Fact]
+    public void GameOverAboveHardEndsTheRunDeletesTheSlotAndRestartsAtTheIntro()
+    {
+        NewGameInSlotA();
+        Play.Press("X");
+        Play.Press("Start"); Play.Press("Vertical=-1"); Play.Press("Vertical=-1"); Play.Press("X");
+        Play.Frame();
+        Assert.True(File.Exists(Play.DataPath + "/Saved Games/DBMB_SaveA.sav"));
+        Home.resource = 42;
+        CharacterSelect.survivorDead = true;          // the only survivor fell (Onslaught keeps the dead)
+
+        Play.Frames(155);                             // "destroyed" for 3 s, then the game-over title
+        GameObject over = GameObject.Find("TheHerd/GameOver");
+        Assert.NotNull(over);
+        Assert.Equal("THE HERD WINS", over.GetComponent<EndGame>().winner.text);
+        Assert.Equal(0, Home.resource);
+        Play.Frames(150);
+
+        Assert.Equal(16, Scene());
+        Assert.False(File.Exists(Play.DataPath + "/Saved Games/DBMB_SaveA.sav"));
+        Assert.False(File.Exists(Play.DataPath + "/Saved Games/DBMB_Slot_A.sav"));
+        Assert.True(Game.newGame);
+        Assert.Equal(1, HerdSystem.level);
+    }
+
+    [Fact]
+    public void TitleDeletesAFullSlotOnlyAfterTheQuestion()
+    {
+        NewGameInSlotA();
+        Play.Press("X");
+        SaveAndQuitToTheTitle();
+        Play.Press("X");                              // Start
+        Play.Press("Square");
+        Assert.True(Shown("TitleMenu/Slots/SlotA/PS4"));   // "delete save?" under slot A
+        Play.Press("Circle");                         // no
+        Assert.True(File.Exists(Play.DataPath + "/Saved Games/DBMB_SaveA.sav"));
+        Play.Press("Square");
+        Play.Press("Triangle");                       // yes
+        Play.Frame();
+        Assert.False(File.Exists(Play.DataPath + "/Saved Games/DBMB_SaveA.sav"));
+        Assert.False(File.Exists(Play.DataPath + "/Saved Games/DBMB_Slot_A.sav"));
+        Assert.True(Shown("TitleMenu/Slots/SlotA/Empty"));
+        Assert.False(Shown("TitleMenu/Slots/SlotA/PS4"));
+    }
+
+    [Fact]
+    public void TitleOptionsRowsChangeTheSettingsAndQuitAsksFirst()
+    {
+        Title();
+        SaveOptions.music = 7; SaveOptions.shake = true; HerdHorde.horde = false;
+        Play.Press("X");
+        Play.Press("Vertical=-1");                    // Options
+        Play.Press("X");
+        Assert.True(Shown("TitleMenu/OptionBox"));
+        Play.Press("Horizontal=1");                   // music 7 -> 8
+        Assert.Equal("--------|-", Text("TitleMenu/OptionBox/musicValue"));
+        Play.Press("Vertical=-1"); Play.Press("Vertical=-1");
+        Play.Press("X");                              // camera shake
+        Assert.False(SaveOptions.shake);
+        for (int i = 0; i < 3; i++) Play.Press("Vertical=-1");
+        Play.Press("Horizontal=-1");                  // language -> Spanish
+        Assert.Equal(2, Game.language);
+        Assert.Equal("Idioma:", Text("TitleMenu/OptionBox/languageTitle"));
+        Assert.True(Shown("TitleMenu/Opciones") && !Shown("TitleMenu/Options"));
+        Play.Press("Vertical=-1");
+        Play.Press("X");                              // herd / horde
+        Assert.True(HerdHorde.horde);
+        Play.Press("Vertical=-1");
+        Play.Press("X");                              // credits
+        Assert.True(Shown("TitleMenu/CreditBox"));
+        Play.Press("Circle");
+        Assert.False(Shown("TitleMenu/CreditBox"));
+        Play.Press("Vertical=-1");
+        Assert.Equal("SALIR DE JUEGO", Text("TitleMenu/OptionBox/Quit"));
+        Play.Press("X");                              // quit asks first; Triangle confirms
+        Assert.False(Engine.quit);
+        Play.Press("Triangle");
+        Assert.True(Engine.quit);
+    }
+}

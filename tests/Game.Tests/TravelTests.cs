@@ -1,0 +1,158 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class TravelTests
+{
+    // Overworld with player 1 joined (X opens the seat, X confirms the character).
+    static GameObject Join()
+    {
+        Play.Start(2);
+        // the splash leaves these behind: the last room, and where the last interior sent the players
+        MapManager.currentMap = MapManager.targetMap = 0;
+        Players.currentscene = 0; Players.worldPos1 = new Vector3(-2.5f, 1, -3.5f);
+        Play.Press("X"); Play.Frames(3); Play.Press("X"); Play.Frames(3);
+        GameObject p1 = GameObject.Find("/Players/Player1");
+        p1.GetComponent<Rigidbody>().velocity = Vector3.zero;   // the confirming X also swung a dash
+        return p1;
+    }
+
+    [Fact]
+    public void CarBoardsDrivesBurnsFuelAndLetsOut()
+    {
+        GameObject p1 = Join();
+        GameObject truck = GameObject.Find("Truck");
+        Car car = truck.GetComponent<Car>();
+        Car.gas = 50f;
+        p1.transform.position = truck.transform.position + new Vector3(1.5f, 0, 0);
+        Play.Frames(2);
+        Assert.True(car.options.activeSelf);            // the boarding prompt
+        Play.Press("Circle");                              // Circle takes the wheel
+        Play.Frame();
+        Assert.Equal(1, Car.driver);
+        Assert.Equal(car.slot1.position, p1.transform.position);
+
+        Play.Frames(25, "Vertical=1", "Horizontal=-1");
+        Assert.Equal(50f - 25 * 0.02f * 0.75f, Car.gas, 3);
+        Assert.Equal(Car.gas * 1.62f, GameObject.Find("Cameras/HUD CAM/HUD/Gas/GasHud/Needle").transform.localEulerAngles.z, 1);
+        Assert.Equal(1500f, car.axleInfos[0].leftWheel.motorTorque);
+        Assert.Equal(-30f, car.axleInfos[0].leftWheel.steerAngle);
+        truck.transform.position += new Vector3(0, 0, 20);   // where the wheels took it
+        Play.Frame("Vertical=1");
+        Assert.True(Vector3.Distance(truck.transform.position, Car.currentPos) < 1f);
+        Assert.True(Car.currentPos.z > car.startPos.z + 19f);
+
+        Car.gas = 0.01f;                                   // the tank runs dry: the driver is put out
+        Play.Frames(3, "Vertical=1");
+        Assert.Equal(0, Car.driver);
+        Assert.True(Vector3.Distance(car.exit1.position, p1.transform.position) < 1f);
+        Assert.True(car.nogas.activeSelf);
+    }
+
+    static SceneTransition Transition() { return GameObject.Find("/Cameras/HUD CAM/SceneTransition").GetComponent<SceneTransition>(); }
+
+    static void RunUntilScene(int index)
+    {
+        for (int i = 0; i < 200 && SceneManager.GetActiveScene().buildIndex != index; i++) Play.Frame();
+        Play.Frames(20);
+    }
+
+    [Fact]
+    public void MarkerSendsTheCameraAndPlayersAreSetAtEachEntrance()
+    {
+        GameObject p1 = Join();
+        Transform room = GameObject.Find("Map/1").transform;
+        room.position = new Vector3(30, 0, 0);
+        GameObject.Find("Marker").transform.position = p1.transform.position;   // player 1 stands on the marker
+        MapManager.currentMap = MapManager.targetMap = 0;
+        Play.Frames(5);
+        Assert.Equal(1, MapManager.currentMap);
+        Assert.Equal(room.position, GameObject.Find("Map/CameraTarget").transform.position);
+
+        // Nothing in the game's code hands a marker's choice to SceneTransition (see the report):
+        // the interior is handed over here the way DeathReset and Cinematic hand theirs.
+        Transition().targetScene = 3;
+        RunUntilScene(3);
+        Assert.Equal(3, SceneManager.GetActiveScene().buildIndex);
+        Assert.True(MapManager.started);                                    // the rooms are laid
+        Assert.NotNull(GameObject.Find("Map/1"));
+        Assert.Equal(new Vector3(-2.5f, 1, -6.5f), GameObject.Find("/Players/Player1").transform.position);
+        Assert.Equal(1, MapManager.worldPos);
+
+        Transition().targetScene = 2;
+        RunUntilScene(2);
+        Assert.Equal(new Vector3(1.5f, 1, 45), Players.worldPos1);        // the overworld side of the cave door
+        Assert.Equal(1, MapManager.targetMap);
+    }
+
+    [Fact]
+    public void RescuedSurvivorFollowsHomeAndUnlocksTheCharacter()
+    {
+        GameObject p1 = Join();
+        NPCController2 npc = GameObject.Find("NPC").GetComponent<NPCController2>();
+        Assert.False(CharacterSelect.sheriff);
+        p1.transform.position = npc.transform.position + new Vector3(1.5f, 0, 0);   // player 1 reaches the survivor
+        Play.Frames(2);
+        Assert.Same(p1, npc.targetPlayer);
+        Play.Frames(60);                                     // at camp (target map 0) it walks home
+        Assert.True(npc == null);
+        Assert.True(CharacterSelect.sheriff);
+    }
+
+    [Fact]
+    public void DogEatsABoneFollowsAndBitesAZombie()
+    {
+        GameObject p1 = Join();
+        Dog dog = GameObject.Find("Companion NPC").GetComponent<Dog>();
+        Play.Press("p2:Circle"); Play.Press("p3:Circle"); Play.Press("p4:Circle");   // the empty seats are left: their select boxes close
+        PlayerResources.bones = 2;
+        p1.transform.position = dog.transform.position + new Vector3(0.8f, 0, 0);   // player 1 touches the dog
+        Play.Frames(2);
+        Assert.True(dog.options.activeSelf);
+        Play.Press("Circle");                                // feed a bone
+        Assert.Equal(1, PlayerResources.bones);
+        Assert.Equal(2f, dog.health);
+
+        p1.transform.position = dog.transform.position + new Vector3(4, 0, 0);
+        Play.Frames(40);
+        Assert.True(Vector3.Distance(dog.transform.position, p1.transform.position) < 2.5f);   // it followed
+
+        GameObject zombie = new GameObject("Zombie") { tag = "Zombie" };
+        zombie.AddComponent<Rigidbody>(); zombie.AddComponent<BoxCollider>();
+        zombie.transform.position = dog.transform.position + new Vector3(0, 0, 3);
+        Play.Frames(2);
+        Assert.Same(zombie, dog.targetZombie);
+        Assert.True(dog.teeth.activeSelf);                   // the first bite
+    }
+
+    [Fact]
+    public void HoldingCircleAtAStreetCarDrainsItsFuelIntoTheTruck()
+    {
+        GameObject p1 = Join();
+        GameObject street = GameObject.Find("StreetCar");
+        Car.gas = 10f;
+        p1.transform.position = street.transform.position + new Vector3(1.5f, 0, 0);
+        Play.Frames(2);
+        Play.Frames(5, "Circle");
+        Assert.Equal(14f, Car.gas, 3);                       // a unit a frame from the frame after the press
+    }
+
+    [Fact]
+    public void TowerGunnerAimsAtAZombieAndStepsDownWhenTheTowerFalls()
+    {
+        Play.Start(2);
+        BuildHealth.sheriff = true;                          // the sheriff is stationed on the tower
+        TowerNPC gunner = GameObject.Find("TowerNPC").GetComponent<TowerNPC>();
+        GameObject zombie = new GameObject("Zombie") { tag = "Zombie" };
+        zombie.AddComponent<Rigidbody>(); zombie.AddComponent<BoxCollider>();
+        zombie.transform.position = gunner.transform.position + new Vector3(0, 0, 12);   // in the 15-unit range of item 13
+        Play.Frames(3);
+        Assert.Same(zombie, gunner.target);
+        Assert.Equal(180f, gunner.transform.eulerAngles.y, 1);   // faces the zombie (the model looks down -z)
+
+        UnityEngine.Object.Destroy(GameObject.Find("Tower"));
+        Play.Frames(2);
+        Assert.False(BuildHealth.sheriff);
+        Assert.True(gunner == null);
+    }
+}

@@ -1,0 +1,126 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The world: zombies, herd waves, home base and gathering (issue 9, jobs 9 to 12).
+public class WorldTests
+{
+    // Player 1 joins the overworld with the first character. Players.currentscene outlives the
+    // splash's reset, so on a scene loaded again the joined player would stay where its slot is.
+    static GameObject Join()
+    {
+        Players.currentscene = 0;
+        Play.Frames(2); Play.Press("X"); Play.Frames(2);
+        return GameObject.Find("/Players/Player1");
+    }
+
+    static GameObject[] Zombies() { return GameObject.FindGameObjectsWithTag("Zombie"); }
+
+    static void Type(string word) { foreach (char c in word) Play.Press("key:" + c); }
+
+    static string Text(string path) { return GameObject.Find(path).GetComponent<TextMesh>().text; }
+
+    static string SlotFile() { return Path.Combine(Play.DataPath, "Saved Games", "DBMB_Slot_A.sav"); }
+
+    [Fact]
+    public void HerdZombieRisesChasesBitesAndDiesToTheMeleeDroppingABone()
+    {
+        Play.Start(2);
+        GameObject p1 = Join();
+        Death player = p1.GetComponent<Death>();
+        Random.InitState(3);
+        HerdSystem.time = 15.1f;                        // skip the countdown: the herd comes
+        Play.Frames(12);
+        GameObject zombie = Zombies()[0];
+        zombie.GetComponent<ZombieController>().dropRate = 200;   // make the bone drop sure
+        Assert.True(zombie.transform.position.y < 0.2f);
+        Play.Frames(40);
+        Assert.Equal(1f, zombie.transform.position.y, 3);          // risen out of the ground
+        Assert.Null(zombie.GetComponent<zomRise>());
+        float far = Vector3.Distance(zombie.transform.position, p1.transform.position);
+
+        for (int i = 0; i < 100 && player.health == 12; i++) Play.Frame();
+        Assert.Equal(11, player.health);                // bitten once (difficulty 1)
+        Assert.True(Vector3.Distance(zombie.transform.position, p1.transform.position) < far);
+
+        for (int i = 0; i < 300 && zombie != null; i++) Play.Frame(i % 20 == 0 ? "R2" : "");
+        Assert.True(zombie == null);                    // two low hits kill it
+        Assert.Equal(1, HerdSystem.zomAmount);
+        Play.Frames(2);
+        Assert.Equal(1, PlayerResources.bones);         // the bone it dropped is picked up
+        Assert.Equal("1", Text("HUD CAM/HUD/BoneCount"));
+    }
+
+    [Fact]
+    public void HerdClearedRaisesTheLevelAndAutosaves()
+    {
+        Play.Start(2);
+        Join();
+        Game.saveA = true;                              // slot A in play, as the title sets it
+        Play.Frames(10);
+        Assert.True(HerdSystem.time < 180f);
+        Assert.Equal(Mathf.Round(HerdSystem.time).ToString(), Text("TheHerd/text"));
+        HerdSystem.time = 15.1f;                        // skip the countdown
+        Play.Frames(40);
+        GameObject[] herd = Zombies();
+        Assert.Equal(2, herd.Length);
+        Assert.Equal("2", Text("TheHerd/zombiewave"));
+        foreach (GameObject z in herd) z.GetComponent<ZombieController>().health = 0;
+        Play.Frames(2);
+        Assert.Equal(2, HerdSystem.level);
+        Assert.Equal(180f, HerdSystem.time);
+        Assert.Equal(4, HerdSystem.zomAmount);
+        Assert.False(File.Exists(SlotFile()));
+        Play.Frames(360);
+        Assert.True(File.Exists(SlotFile()));
+        Assert.Equal("2", Text("TheHerd/wave"));
+    }
+
+    [Fact]
+    public void AFailedWaveHalvesTheLevelAndEmptiesTheStock()
+    {
+        Play.Start(2);
+        Join();
+        HerdSystem.level = 5;
+        Type("gather");
+        PlayerResources.player1resource = 40;
+        HerdSystem.fail = true;                         // what a lost camp raises (difficulty 1)
+        Play.Frame();
+        Assert.True(GameObject.Find("TheHerd").GetComponent<HerdSystem>().destroyed.activeSelf);
+        Play.Frames(180);
+        Assert.Equal(2, HerdSystem.level);              // 5 / 2 in integers
+        Assert.Equal(2, HerdSystem.zomAmount);
+        Assert.Equal(0, Home.resource);
+        Assert.Equal(0, PlayerResources.player1resource);
+        Assert.True(MapChooser.player1Dead);            // every player is sent back
+    }
+
+    [Fact]
+    public void HomeCapsItsStockByLevelAndShowsItsHealth()
+    {
+        Play.Start(2);
+        Type("gather");                                 // the keyboard cheats fill the home stock
+        Type("supper");
+        Play.Frames(2);
+        Assert.Equal(250, Home.resource);               // level 1 caps: 250 resources, 50 food
+        Assert.Equal(50, Home.food);
+        Assert.Equal("250", Text("HUD CAM/HUD/ResourceCount"));
+        Assert.Equal("50", Text("HUD CAM/HUD/FoodCount"));
+        Assert.Equal(3f, Home.health);
+        Assert.Equal(0.07f, GameObject.Find("HUD CAM/HUD/HouseHealth/Bar").transform.localScale.x, 4);
+    }
+
+    [Fact]
+    public void AHitBreaksTheTrashBagIntoWoodThatThePlayerCarriesAndTheHudCounts()
+    {
+        Play.Start(2);
+        Join();
+        Assert.NotNull(GameObject.Find("WorldConstant/Hide/Trash/TrashBag"));
+        Play.Press("R2");                               // swing at the bag beside the camp
+        Play.Frames(6);
+        Assert.True(GameObject.Find("WorldConstant/Hide/Trash/TrashBag") == null);
+        Assert.Equal(1, PlayerResources.player1resource);
+        Assert.Equal("1", Text("HUD CAM/HUD/Resources/p1Resource"));
+        Assert.Equal("1", Text("HUD CAM/HUD/Player1Resources/resourceText"));
+    }
+}
