@@ -8,9 +8,6 @@ public class TravelTests
     static GameObject Join()
     {
         Play.Start(2);
-        // the splash leaves these behind: the last room, and where the last interior sent the players
-        MapManager.currentMap = MapManager.targetMap = 0;
-        Players.currentscene = 0; Players.worldPos1 = new Vector3(-2.5f, 1, -3.5f);
         Play.Press("X"); Play.Frames(3); Play.Press("X"); Play.Frames(3);
         GameObject p1 = GameObject.Find("/Players/Player1");
         p1.GetComponent<Rigidbody>().velocity = Vector3.zero;   // the confirming X also swung a dash
@@ -64,7 +61,6 @@ public class TravelTests
         Transform room = GameObject.Find("Map/1").transform;
         room.position = new Vector3(30, 0, 0);
         GameObject.Find("Marker").transform.position = p1.transform.position;   // player 1 stands on the marker
-        MapManager.currentMap = MapManager.targetMap = 0;
         Play.Frames(5);
         Assert.Equal(1, MapManager.currentMap);
         Assert.Equal(room.position, GameObject.Find("Map/CameraTarget").transform.position);
@@ -154,5 +150,23 @@ public class TravelTests
         Play.Frames(2);
         Assert.False(BuildHealth.sheriff);
         Assert.True(gunner == null);
+    }
+
+    [Fact]
+    public void MarkerWaitsForEveryLivingPlayer()
+    {
+        GameObject p1 = Join();
+        Play.Press("p2:X"); Play.Frames(3); Play.Press("p2:X"); Play.Frames(3);
+        GameObject p2 = GameObject.Find("/Players/Player2");
+        p2.GetComponent<Rigidbody>().velocity = Vector3.zero;
+        Assert.Equal(2, MapChooser.neededPlayers);
+        GameObject marker = GameObject.Find("Marker");
+        p1.transform.position = marker.transform.position;
+        p2.transform.position = marker.transform.position + new Vector3(0, 0, 5);
+        Play.Frames(3);
+        Assert.Equal(0, MapManager.targetMap);               // player 2 is not on it yet
+        p2.transform.position = marker.transform.position;
+        Play.Frames(3);
+        Assert.Equal(1, MapManager.targetMap);
     }
 }
