@@ -339,7 +339,7 @@ public static partial class Scenes
             p.AddComponent<Rigidbody>();
             p.AddComponent<BoxCollider>();
             Players players = p.AddComponent<Players>();
-            Death death = Script<Death>(p, d => { d.health = 12; d.player = slot; d.character = p.transform.Find("Model").gameObject; d.deadModel = Prefab("Corpse", b => b.tag = "PlayerBody"); d.zombieModel = PlayerZombie(); });
+            Death death = Script<Death>(p, d => { d.health = 12; d.player = slot; d.character = p.transform.Find("Model").gameObject; d.deadModel = Prefab("Corpse", b => b.tag = "PlayerBody"); d.zombieModel = PlayerZombie(slot); });
 
             // the weapons: melee swing and dash with the gun beside it (Melee pushes the body), the bow
             // (the model faces -forward; weapons push and shoot along their up, so they are turned to face that way)
@@ -369,9 +369,9 @@ public static partial class Scenes
     }
 
     /// <summary>What a survivor rises as when killed away from camp: a playable zombie (Death.player 0).</summary>
-    static GameObject PlayerZombie()
+    static GameObject PlayerZombie(int slot)
     {
-        return Prefab("PlayerZombie", p =>
+        return Prefab("PlayerZombie" + slot, p =>
         {
             p.tag = "Zombie";
             p.AddComponent<Rigidbody>();
@@ -379,6 +379,9 @@ public static partial class Scenes
             Players players = p.AddComponent<Players>();
             Death death = Script<Death>(p, d => { d.zombie = true; d.health = 3; d.character = Obj("Model", p); d.deadModel = Prefab("Corpse", b => b.tag = "PlayerBody"); });
             Script<Camp>(p, c => { c.zombie = true; c.PlayerFunctions = players; c.deathScript = death; c.speed = 400; c.rotateSpeed = 10; });
+            GameObject bite = Obj("Bite", p);
+            bite.AddComponent<SphereCollider>().isTrigger = true;
+            Script<ZombieBite>(bite, b => b.player = slot);
         });
     }
 

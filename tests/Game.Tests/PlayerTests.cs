@@ -146,6 +146,13 @@ public class PlayerTests
         Assert.Equal(0, PlayerResources.player1resource);
         Assert.True(MapChooser.player1Dead);
         Assert.Equal(0, PlayerManager.playersactive);
+
+        // the player's zombie bites on R2, then may bite again once its bite and cooldown are over
+        ZombieBite bite = zombie.GetComponentInChildren<ZombieBite>();
+        Play.Frames(2, "R2");
+        Assert.False(bite.canSwing);
+        Play.Frames((int)((bite.swingLength + bite.coolDown) / Time.deltaTime) + 2);
+        Assert.True(bite.canSwing);
     }
 
     static void Explode(GameObject player)
