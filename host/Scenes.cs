@@ -336,7 +336,7 @@ public static partial class Scenes
         {
             p.tag = "Player";
             Script<BigHeads>(Obj("Head", Obj("Model", p)));
-            p.AddComponent<Rigidbody>();
+            p.AddComponent<Rigidbody>().drag = 5;   // the ground's friction: a push or a dash dies down
             p.AddComponent<BoxCollider>();
             Players players = p.AddComponent<Players>();
             Death death = Script<Death>(p, d => { d.health = 12; d.player = slot; d.character = p.transform.Find("Model").gameObject; d.deadModel = Prefab("Corpse", b => b.tag = "PlayerBody"); d.zombieModel = PlayerZombie(slot); });

@@ -59,7 +59,7 @@ public class PlayerTests
         Assert.Equal(270, p1.transform.eulerAngles.y, 0);           // the model faces away from the stick
         Assert.Same(p1.transform, cameras.GetComponent<SmoothFollow2D>().target);
         Play.Frames(60);
-        Assert.InRange(cameras.transform.position.x, start.x + 5, p1.transform.position.x);
+        Assert.InRange(cameras.transform.position.x, start.x + 1, p1.transform.position.x);
 
         Transform camera = cameras.transform.Find("Camera");
         Explode(p1);                                                  // a blast shakes the camera for half a second
