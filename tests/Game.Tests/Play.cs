@@ -32,6 +32,7 @@ public static class Play
         Engine.Reset();
         Rewired.ReInput.Reset();
         FreshStatics();
+        UnityEngine.Random.InitState(1);
         DataPath = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
         Environment.SetEnvironmentVariable("GAME_DATA_PATH", DataPath);
         Scenes.Register();
