@@ -72,7 +72,6 @@ namespace UnityEngine
                 }
             }
         }
-        public bool isActiveAndEnabled { get { return enabledField && owner != null && owner.activeInHierarchy; } }
     }
 
     public class YieldInstruction { }

@@ -9,7 +9,7 @@ namespace UnityEngine
 {
     public static class Time
     {
-        public static float deltaTime = 0.02f, time, timeScale = 1f, fixedDeltaTime = 0.02f, unscaledDeltaTime = 0.02f, unscaledTime, realtimeSinceStartup;
+        public static float deltaTime = 0.02f, time, timeScale = 1f, fixedDeltaTime = 0.02f, unscaledDeltaTime = 0.02f;
         public static int frameCount;
     }
 
@@ -31,7 +31,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Engine.log(message == null ? "Null" : message.ToString()); }
-        public static void LogWarning(object message) { Log(message); }
         public static void LogError(object message) { Log("Error: " + message); }
     }
 

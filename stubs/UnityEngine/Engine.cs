@@ -44,8 +44,6 @@ namespace UnityEngine
             Time.deltaTime = frameTime * Time.timeScale;
             Time.fixedDeltaTime = frameTime;
             Time.time += Time.deltaTime;
-            Time.unscaledTime += frameTime;
-            Time.realtimeSinceStartup += frameTime;
 
             RunStarts();
             if (Time.timeScale > 0f)
@@ -66,7 +64,7 @@ namespace UnityEngine
         {
             foreach (var go in gameObjects.ToArray()) if (go.transform.parent == null) DestroyNow(go);
             gameObjects.Clear(); behaviours.Clear(); coroutines.Clear(); invocations.Clear(); pendingDestroys.Clear(); Physics.touching.Clear();
-            Time.time = Time.unscaledTime = Time.realtimeSinceStartup = 0f; Time.frameCount = 0; Time.timeScale = 1f;
+            Time.time = 0f; Time.frameCount = 0; Time.timeScale = 1f;
             quit = false;
             SceneManager.ResetState();
         }

@@ -100,7 +100,6 @@ namespace UnityEngine
             return null;
         }
         public static GameObject FindWithTag(string tag) { return Live().FirstOrDefault(g => g.tag == tag); }
-        public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
         public static GameObject[] FindGameObjectsWithTag(string tag) { return Live().Where(g => g.tag == tag).ToArray(); }
     }
 }

@@ -8,7 +8,6 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
     [Flags]
     public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
 
@@ -65,22 +64,10 @@ namespace UnityEngine
     {
         public Vector3 velocity, angularVelocity, centerOfMass;
         public float mass = 1f, drag;
-        public bool isKinematic, useGravity = true;
+        public bool isKinematic;
         public RigidbodyConstraints constraints;
 
-        public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
-        public void AddForce(Vector3 force, ForceMode mode)
-        {
-            if (isKinematic) return;
-            float dt = Time.fixedDeltaTime;
-            switch (mode)
-            {
-                case ForceMode.Force: velocity += force * (dt / mass); break;
-                case ForceMode.Acceleration: velocity += force * dt; break;
-                case ForceMode.Impulse: velocity += force / mass; break;
-                default: velocity += force; break;
-            }
-        }
+        public void AddForce(Vector3 force) { if (!isKinematic) velocity += force * (Time.fixedDeltaTime / mass); }
         public void AddTorque(Vector3 torque) { if (!isKinematic) angularVelocity += torque * (Time.fixedDeltaTime / mass); }
 
         internal void Integrate(float dt)
@@ -102,7 +89,6 @@ namespace UnityEngine
     {
         public Collider collider;
         public ContactPoint[] contacts;
-        public Vector3 relativeVelocity;
         public GameObject gameObject { get { return collider.gameObject; } }
         public Transform transform { get { return collider.transform; } }
         public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
@@ -176,8 +162,7 @@ namespace UnityEngine
             if (!trigger)
             {
                 Vector3 point = (self.transform.position + other.transform.position) * 0.5f;
-                Rigidbody orb = other.attachedRigidbody;
-                arg = new Collision { collider = other, contacts = new[] { new ContactPoint { point = point } }, relativeVelocity = (orb != null ? orb.velocity : Vector3.zero) - (rb != null ? rb.velocity : Vector3.zero) };
+                arg = new Collision { collider = other, contacts = new[] { new ContactPoint { point = point } } };
             }
             Engine.Send(targets, (trigger ? "OnTrigger" : "OnCollision") + phase, arg, true, SendMessageOptions.DontRequireReceiver);
         }

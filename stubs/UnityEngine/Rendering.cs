@@ -19,7 +19,6 @@ namespace UnityEngine
         Material materialField;
         public bool enabled { get { return enabledField; } set { enabledField = value; } }
         public Material material { get { return materialField ?? (materialField = new Material()); } set { materialField = value; } }
-        public Material sharedMaterial { get { return material; } set { material = value; } }
         public Material[] materials = new Material[0];
         public string sortingLayerName = "Default";
         public int sortingOrder;
@@ -64,12 +63,11 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public static Camera main { get { var go = GameObject.FindWithTag("MainCamera"); return go != null ? go.GetComponent<Camera>() : null; } }
-        public float fieldOfView = 60f;
         // A plain perspective projection onto a 1920x1080 screen.
         public Vector3 WorldToScreenPoint(Vector3 position)
         {
             Vector3 p = transform.InverseTransformPoint(position);
-            float f = 540f / (float)Math.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+            float f = 540f / (float)Math.Tan(30f * Mathf.Deg2Rad);   // a 60 degree field of view
             float z = Mathf.Abs(p.z) < 1e-5f ? 1e-5f : p.z;
             return new Vector3(960f + p.x * f / z, 540f + p.y * f / z, p.z);
         }
@@ -79,7 +77,7 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public float volume = 1f, pitch = 1f;
-        public bool loop, mute, playOnAwake = true;
+        public bool loop;
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = true; }
         public void Stop() { isPlaying = false; }
@@ -94,12 +92,6 @@ namespace UnityEngine
         public readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
         public float speed = 1f;
         public void SetInteger(string name, int value) { parameters[name] = value; }
-        public void SetFloat(string name, float value) { parameters[name] = value; }
-        public void SetBool(string name, bool value) { parameters[name] = value; }
-        public void SetTrigger(string name) { parameters[name] = true; }
-        public int GetInteger(string name) { return parameters.TryGetValue(name, out var v) ? (int)v : 0; }
-        public bool GetBool(string name) { return parameters.TryGetValue(name, out var v) && (bool)v; }
-        public float GetFloat(string name) { return parameters.TryGetValue(name, out var v) ? (float)v : 0f; }
     }
 
     // Legacy animation: keeps the clip last asked for.
@@ -148,7 +140,6 @@ namespace UnityEngine
         public bool isPlaying { get; private set; }
         public EmissionModule emission { get { return new EmissionModule { system = this }; } }
         public MainModule main { get { return new MainModule { system = this }; } }
-        public int particleCount { get { return particles.Length; } }
         public void Play() { isPlaying = true; }
         public void Stop() { isPlaying = false; }
         public void Clear() { particles = new Particle[0]; }
