@@ -14,11 +14,10 @@ public class UnitCount : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Hides the count each time the object is enabled; the first call comes before Start, when
-	/// render is not yet set.
+	/// Hides the count each time the object is enabled.
 	/// </summary>
 	void OnEnable(){
-		if (render != null) render.enabled = false;
+		render.enabled = false;
 	}
 
 	void Update () {
