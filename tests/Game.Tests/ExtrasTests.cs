@@ -180,7 +180,6 @@ public class ExtrasTests
     {
         Play.Start(0);
         Game.newGame = true;   // a new game picked on the title
-        TutorialQuest.joined = false;   // no reset clears it (see the report): the first game of a session
         UnityEngine.SceneManagement.SceneManager.LoadScene(2);
         Play.Frames(2);
         GameObject guide = GameObject.Find("/Guide");

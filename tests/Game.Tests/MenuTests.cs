@@ -4,15 +4,8 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 // Title menu, intro, save slots, pause menu, game over: driven by player 1's input frames.
-public class MenuTests : System.IDisposable
+public class MenuTests
 {
-    // The settings these tests change live on in statics: leave them as a launch has them.
-    public void Dispose()
-    {
-        Game.language = 0; SaveOptions.difficulty = 1; SaveOptions.music = 7;
-        SaveOptions.shake = true; HerdHorde.horde = false;
-    }
-
     static int Scene() { return SceneManager.GetActiveScene().buildIndex; }
     static string Text(string path) { return GameObject.Find(path).GetComponent<TextMesh>().text; }
     static bool Shown(string path) { return GameObject.Find(path) != null; }
@@ -20,7 +13,6 @@ public class MenuTests : System.IDisposable
     // The title as a fresh launch finds it: no language picked yet, the default difficulty.
     static void Title()
     {
-        Game.language = 0; SaveOptions.difficulty = 1;
         Play.Start(1);
     }
 
@@ -69,7 +61,6 @@ public class MenuTests : System.IDisposable
     public void PauseMenuShowsStatsOpensItsBoxesAndQuitsToTheTitle()
     {
         Play.Start(2);
-        SaveOptions.difficulty = 1;
         Play.Press("X");                              // player 1 joins
         Home.resource = 12; HerdSystem.level = 3; Game.time = 3725; Gas.res1 = true;
         PauseScreen ps = GameObject.Find("Cameras/HUD CAM/HUD/PauseScreen").GetComponent<PauseScreen>();

@@ -7,7 +7,6 @@ public class PlayerTests
     static GameObject Join()
     {
         Play.Start(2);
-        SaveOptions.difficulty = 1;                  // Normal, as the title menu set it
         Play.Frames(2);
         Play.Press("X");
         Play.Frames(2);
@@ -18,7 +17,6 @@ public class PlayerTests
     public void StickPicksAmongUnlockedCharactersXCreatesThePlayerCircleLeaves()
     {
         Play.Start(2);
-        SaveOptions.difficulty = 1;
         CharacterSelect.sheriff = true;     // rescued survivors: the sheriff and the drunk
         CharacterSelect.drunk = true;
         Play.Frames(2);

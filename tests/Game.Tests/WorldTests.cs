@@ -5,11 +5,9 @@ using Xunit;
 // The world: zombies, herd waves, home base and gathering (issue 9, jobs 9 to 12).
 public class WorldTests
 {
-    // Player 1 joins the overworld with the first character. Players.currentscene outlives the
-    // splash's reset, so on a scene loaded again the joined player would stay where its slot is.
+    // Player 1 joins the overworld with the first character.
     static GameObject Join()
     {
-        Players.currentscene = 0;
         Play.Frames(2); Play.Press("X"); Play.Frames(2);
         return GameObject.Find("/Players/Player1");
     }
