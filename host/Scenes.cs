@@ -102,6 +102,7 @@ public static partial class Scenes
         music.AddComponent<AudioSource>();
         Script<Audio>(music);
         Script<SoundVolume>(music);
+        TitleDressing(tm);
         Fill(tm);
     }
 
@@ -284,6 +285,9 @@ public static partial class Scenes
         GameObject screen = Obj("TheEndScreen", end, false);
         Script<TheEndStats>(screen, t => { t.values = Label("Values", screen, "").GetComponent<TextMesh>(); t.percent = Label("Percent", screen, "").GetComponent<TextMesh>(); });
         Script<TheEnd>(end, t => { t.theend = screen; t.survivors = Objs(end, "Survivor", 12); t.hud = Label("Hud", end, "X: back to the title", false); t.creds = Label("Credits", end, "CREDITS", false); });
+
+        OverworldMap(map, hud, hide);
+        Gathering(hide, hud);
     }
 
     /// <summary>A tuning table from 001_part/data (copied beside the host), as the TextAsset the inspector holds.</summary>
@@ -363,6 +367,7 @@ public static partial class Scenes
             PlayerHUD hud = Script<PlayerHUD>(hudObj, h => { h.DeathScript = death; h.health = bar; h.healthbarcolor = bar.AddComponent<MeshRenderer>(); h.home = Obj("Home", pointer, false); h.compass = Obj("Compass", pointer, false); });
             hud.resources = null; hud.buildBox = null;
             for (int i = 1; i <= 6; i++) { int n = i; GameObject icon = Obj("Bullet" + n, hudObj); icon.AddComponent<MeshRenderer>(); Script<BulletHud>(icon, b => { b.hud = hud; b.bullet = n; }); }
+            CharacterHud(p, hudObj, hud, slot);
             Camp camp = Script<Camp>(p, c => { c.PlayerFunctions = players; c.deathScript = death; c.speed = 400; c.rotateSpeed = 10; c.weaponScript = bow; c.hudScript = hud; });
             Script<BulletBar>(hudObj, b => b.player = camp);
         });
@@ -488,6 +493,7 @@ public static partial class Scenes
             Players slot = Obj("Player" + i, players).AddComponent<Players>();
             slot.playerId = i - 1; slot.pm = pm; slot.characters = Characters(i);
         }
+        Hud(hud, rogue);
         return hud;
     }
 
