@@ -64,6 +64,9 @@ public class TravelTests
         Play.Frames(5);
         Assert.Equal(1, MapManager.currentMap);
         Assert.Equal(room.position, GameObject.Find("Map/CameraTarget").transform.position);
+        Assert.Equal(1, MapManager.square["1"]);                             // the map view marks the room visited
+        Play.Frames(2, "Select");
+        Assert.True(room.GetComponent<SpriteRenderer>().enabled);            // and shows while player 1 holds Select
 
         // Nothing in the game's code hands a marker's choice to SceneTransition (see the report):
         // the interior is handed over here the way DeathReset and Cinematic hand theirs.
@@ -108,6 +111,9 @@ public class TravelTests
         Play.Press("Circle");                                // feed a bone
         Assert.Equal(1, PlayerResources.bones);
         Assert.Equal(2f, dog.health);
+        CompanionHUD bar = GameObject.Find("CompanionHUD").GetComponent<CompanionHUD>();
+        Assert.Same(bar.one, bar.healthbarcolor.material);   // its health bar follows
+        Assert.Equal(2f.Remap(0, 3.05f, 0, 1.5f), bar.health.transform.localScale.x, 3);
 
         p1.transform.position = dog.transform.position + new Vector3(4, 0, 0);
         Play.Frames(40);

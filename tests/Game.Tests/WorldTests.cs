@@ -29,6 +29,8 @@ public class WorldTests
         Random.InitState(3);
         HerdSystem.time = 15.1f;                        // skip the countdown: the herd comes
         Play.Frames(12);
+        Assert.True(GameObject.Find("CampSeal").GetComponent<BoxCollider>().enabled);   // the camp's seals are up
+        Assert.Null(GameObject.Find("CaveEntrance"));   // the interiors' doors shut
         GameObject zombie = Zombies()[0];
         zombie.GetComponent<ZombieController>().dropRate = 200;   // make the bone drop sure
         Assert.True(zombie.transform.position.y < 0.2f);
