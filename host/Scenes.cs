@@ -92,8 +92,8 @@ public static partial class Scenes
 
         tm.hud = Obj("Hud", menu, false);
         tm.hudbuttons = new[] { Obj("PC", tm.hud), Obj("PC", tm.hud) };
-        tm.quitsure = Prefab("QuitSure", p => Label("Text", p, "QUIT? triangle: yes  circle: no"));
-        tm.areyousure = Prefab("AreYouSure", p => Label("Text", p, "DELETE SAVE? triangle: yes  circle: no"));
+        tm.quitsure = Prefab("QuitSure", p => Sure(Label("Text", p, "QUIT? triangle: yes  circle: no"), l => l.quitSure = true));
+        tm.areyousure = Prefab("AreYouSure", p => Sure(Label("Text", p, "DELETE SAVE? triangle: yes  circle: no"), l => l.deleteSure = true));
         tm.toneA = Prefab("ToneA", p => p.AddComponent<AudioSource>());
         tm.toneB = Prefab("ToneB", p => p.AddComponent<AudioSource>());
 
@@ -194,7 +194,7 @@ public static partial class Scenes
         GameObject gameOver = Obj("GameOver", herd, false);
         gameOver.AddComponent<AudioSource>();
         Script<EndGame>(gameOver, e => e.single = true);
-        Script<HerdSystem>(herd, h => { h.zombies = HerdPrefab(); h.gameovertitle = gameOver; });
+        Script<HerdSystem>(herd, h => { h.zombies = HerdPrefab(); h.gameovertitle = gameOver; HerdMarker(h, hud); });
 
         GameObject home = Obj("Home", null, false);
         home.AddComponent<CSVTable>().file = Table("Home.csv");   // the stock, food and level a new game starts with
@@ -248,7 +248,7 @@ public static partial class Scenes
         Script<TutorialNPC>(guide, n => { n.col = reach; n.Nodes = nodes; n.speed = 5; n.dialog = Label("Dialog", guide, "", false); }).player = null;   // the trigger finds the player
         // the dialog holds the button prompt (ButtonOverlay closes the dialog on the press); six zombies wait at the broken wall
         GameObject overlay = Obj("ButtonOverlay", guide.GetComponent<TutorialNPC>().dialog, false);
-        Script<ButtonOverlay>(Obj("Buttons", overlay));
+        Script<ButtonOverlay>(Obj("Buttons", overlay), TutorialButtons);
         GameObject[] wallZombies = Enumerable.Range(0, 6).Select(i => UnityEngine.Object.Instantiate(ZombiePrefab(), new Vector3(-5 + 2 * i, 1, 36), Quaternion.identity)).ToArray();
         foreach (GameObject z in wallZombies) z.SetActive(false);
         Script<TutorialQuest>(guide, q => { q.text = guide.GetComponent<TutorialNPC>().dialog.GetComponent<TextMesh>(); q.buttonoverlay = overlay; q.zombie = wallZombies; });
@@ -259,7 +259,7 @@ public static partial class Scenes
         survivor.SetActive(false);   // the tutorial's Cinematic shows it; a game without the tutorial never does
         Script<Cutscene>(cutscene, c =>
         {
-            c.tutorial = true; c.cutscenesurvivor = survivor;
+            c.tutorial = true; c.cutscenesurvivor = survivor; c.arrow = TruckArrow(truck);
             c.herd = GameObject.Find("TheHerd");
         });
 

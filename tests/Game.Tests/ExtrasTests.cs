@@ -92,6 +92,11 @@ public class ExtrasTests
         Play.Frame();
         Assert.True(Cheats.bighead);
         Assert.Equal(new Vector3(2, 2, 2), GameObject.Find("/Players/Player1/Model/Head").transform.localScale);
+
+        Type("getgas");                               // all gas: the gauge shows the four reserve cans and full bars
+        Play.Frame();
+        Assert.True(Enumerable.Range(0, 4).All(i => GameObject.Find("Cameras/HUD CAM/HUD/Gas/Reserve" + i) != null));
+        Assert.Equal(1.15f, GameObject.Find("Cameras/HUD CAM/HUD/Gas/Fill3").transform.localScale.y, 3);
     }
 
     // job 20: with the three shards found, standing at the monolith raises the ball and runs the ending:
@@ -169,8 +174,8 @@ public class ExtrasTests
         SaveOptions.shake = true;
         Play.Frame();
         Assert.NotEqual(still, cam.localPosition);
-        Play.Frames(30);
-        Assert.Equal(still, cam.localPosition);
+        Play.Frames(60);
+        Assert.True(Vector3.Distance(still, cam.localPosition) < 0.01f);   // CarCam eases it back to its pose
     }
 
     // job 17: a new game opens on the tutorial: the guide walks the survivor to camp talking, waits for a
@@ -207,6 +212,9 @@ public class ExtrasTests
         Play.Press("X");                         // yes
         Assert.Equal(11, TutorialQuest.objective);
         Assert.Equal(6, GameObject.FindGameObjectsWithTag("Zombie").Length);
+        for (int i = 0; i < 600 && TutorialQuest.objective == 11; i++) Play.Frame();
+        Play.Frames(2);
+        Assert.Equal("ATTACK", GameObject.Find("/Guide/Dialog/PC/Buttons/Attack/Caption").GetComponent<TextMesh>().text);   // the prompt for the fight
     }
 
     // jobs 19 and 23: a hit's blood turns to confetti under the "partypeople" code, and spills nothing with the blood option off

@@ -26,7 +26,7 @@ public class MenuTests
         Assert.True(Shown("TitleMenu/Start"));
         Assert.True(Shown("TitleMenu/Hud/PC"));
         Play.Press("X");                              // Start (a pad press from here on)
-        Assert.True(Shown("TitleMenu/Hud/PS4"));
+        Assert.True(Shown("TitleMenu/Hud/PS4/Button/ps4"));   // its hints show the pad's buttons
         Assert.Equal("SLOT A: NEW GAME", Text("TitleMenu/Slots/SlotA/Empty"));
         Play.Press("X");                              // slot A is empty: pick a difficulty
         Assert.True(Shown("TitleMenu/Slots/SlotA/Difficulty"));
@@ -183,6 +183,7 @@ public class MenuTests
         Play.Press("X");                              // Start
         Play.Press("Square");
         Assert.True(Shown("TitleMenu/Slots/SlotA/PS4"));   // "delete save?" under slot A
+        Assert.Equal("ARE YOU SURE YOU WANT TO DELETE", Text("TitleMenu/Slots/SlotA/PS4/Text"));
         Play.Press("Circle");                         // no
         Assert.True(File.Exists(Play.DataPath + "/Saved Games/DBMB_SaveA.sav"));
         Play.Press("Square");
@@ -216,6 +217,7 @@ public class MenuTests
         Play.Press("Vertical=-1");
         Play.Press("X");                              // herd / horde
         Assert.True(HerdHorde.horde);
+        Assert.True(Shown("TitleMenu/Titulo/Horde") && !Shown("TitleMenu/Titulo/Herd"));   // the logo follows
         Play.Press("Vertical=-1");
         Play.Press("X");                              // credits
         Assert.True(Shown("TitleMenu/CreditBox"));
@@ -225,6 +227,7 @@ public class MenuTests
         Assert.Equal("SALIR DE JUEGO", Text("TitleMenu/OptionBox/Quit"));
         Play.Press("X");                              // quit asks first; Triangle confirms
         Assert.False(Engine.quit);
+        Assert.Equal("ESTAS SEGURO SALIR", Text("TitleMenu/Slots/PS4/Text"));
         Play.Press("Triangle");
         Assert.True(Engine.quit);
     }

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -21,6 +22,7 @@ public class PlayerTests
         CharacterSelect.drunk = true;
         Play.Frames(2);
         CharacterSelect box = GameObject.Find("Cameras/HUD CAM/HUD/Player1Settings").GetComponent<CharacterSelect>();
+        Assert.True(box.transform.Find("PC/Button/pc").gameObject.activeSelf);   // its prompts, named after the seat's controller (no pad: PC)
 
         Play.Press("Horizontal=1");
         Assert.Equal(1, box.chosen);                 // the sheriff
@@ -60,10 +62,11 @@ public class PlayerTests
         Assert.InRange(cameras.transform.position.x, start.x + 1, p1.transform.position.x);
 
         Transform camera = cameras.transform.Find("Camera");
+        Assert.Equal(new Vector3(0, 19, -52), camera.localPosition);  // the pose CarCam holds it at
         Explode(p1);                                                  // a blast shakes the camera for half a second
-        Assert.NotEqual(Vector3.zero, camera.localPosition);
-        Play.Frames(25);
-        Assert.Equal(Vector3.zero, camera.localPosition);
+        Assert.NotEqual(new Vector3(0, 19, -52), camera.localPosition);
+        Play.Frames(60);                                              // then CarCam eases it back
+        Assert.True(Vector3.Distance(new Vector3(0, 19, -52), camera.localPosition) < 0.01f);
     }
 
     [Fact]
@@ -101,6 +104,7 @@ public class PlayerTests
         Transform hud = GameObject.Find("/Players/HUD").transform;
         Assert.True(hud.Find("Bullet2").GetComponent<Renderer>().enabled);
         Assert.False(hud.Find("Bullet3").GetComponent<Renderer>().enabled);
+        Assert.Equal(new[] { "AIM", "SHOOT" }, hud.Find("Buttons").Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => t.Find("Caption").GetComponent<TextMesh>().text));   // the hints with rounds loaded
     }
 
     [Fact]

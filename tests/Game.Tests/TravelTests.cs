@@ -24,10 +24,15 @@ public class TravelTests
         p1.transform.position = truck.transform.position + new Vector3(1.5f, 0, 0);
         Play.Frames(2);
         Assert.True(car.options.activeSelf);            // the boarding prompt
+        Assert.True(truck.transform.Find("Arrow").gameObject.activeSelf);   // the tutorial's arrow over the fuelled truck
         Play.Press("Circle");                              // Circle takes the wheel
         Play.Frame();
         Assert.Equal(1, Car.driver);
         Assert.Equal(car.slot1.position, p1.transform.position);
+        Assert.Null(truck.transform.Find("Arrow"));
+        Play.Press("L3");                                  // the driver's chase cam
+        GameObject cameras = GameObject.Find("Cameras");
+        Assert.True(cameras.GetComponent<UnityStandardAssets.Cameras.AutoCam>().enabled && !cameras.GetComponent<CameraPan>().enabled);
 
         Play.Frames(25, "Vertical=1", "Horizontal=-1");
         Assert.Equal(50f - 25 * 0.02f * 0.75f, Car.gas, 3);
@@ -44,6 +49,8 @@ public class TravelTests
         Assert.Equal(0, Car.driver);
         Assert.True(Vector3.Distance(car.exit1.position, p1.transform.position) < 1f);
         Assert.True(car.nogas.activeSelf);
+        Assert.NotNull(GameObject.Find("Cameras/HUD CAM/HUD/Gas/NoGas"));   // the gauge's empty warning
+        Assert.True(cameras.GetComponent<CameraPan>().enabled);             // the chase cam ends with the drive
     }
 
     static SceneTransition Transition() { return GameObject.Find("/Cameras/HUD CAM/SceneTransition").GetComponent<SceneTransition>(); }
@@ -74,6 +81,11 @@ public class TravelTests
         Assert.NotNull(GameObject.Find("Map/1"));
         Assert.Equal(new Vector3(-2.5f, 1, -6.5f), GameObject.Find("/Players/Player1").transform.position);
         Assert.Equal(1, MapManager.worldPos);
+        Car.gas = 50f;
+        Play.Frame();
+        Assert.Equal(81f, GameObject.Find("Cameras/HUD CAM/HUD/Gas/GasHud/Needle").transform.localEulerAngles.z, 1);   // NeedlePos, indoors
+        Assert.Equal(HerdSystem.level.ToString(), GameObject.Find("Cameras/HUD CAM/HUD/HerdMarker/Wave").GetComponent<TextMesh>().text);   // MarkerPos mirrors the herd
+        Assert.Null(GameObject.Find("Cameras/HUD CAM/HUD/HerdMarker/Arrows"));
 
         Transition().targetScene = 2;
         RunUntilScene(2);

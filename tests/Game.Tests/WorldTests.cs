@@ -58,11 +58,15 @@ public class WorldTests
         Play.Frames(10);
         Assert.True(HerdSystem.time < 180f);
         Assert.Equal(Mathf.Round(HerdSystem.time).ToString(), Text("TheHerd/text"));
+        Assert.NotNull(GameObject.Find("HUD CAM/HUD/HerdMarker/Arrows/Arrow3"));   // home level 1: three speed arrows
+        Assert.NotNull(GameObject.Find("HUD CAM/HUD/HerdMarker/Level/One/1"));
         HerdSystem.time = 15.1f;                        // skip the countdown
         Play.Frames(40);
         GameObject[] herd = Zombies();
         Assert.Equal(2, herd.Length);
-        Assert.Equal("2", Text("TheHerd/zombiewave"));
+        Assert.Equal("2", Text("HUD CAM/HUD/HerdMarker/Zombies"));   // the HUD's herd marker
+        Assert.Null(GameObject.Find("HUD CAM/HUD/HerdMarker/Arrows/Arrow3"));
+        Assert.NotNull(GameObject.Find("/Players/HUD/UnderAttack/Attack"));
         foreach (GameObject z in herd) z.GetComponent<ZombieController>().health = 0;
         Play.Frames(2);
         Assert.Equal(2, HerdSystem.level);
@@ -71,7 +75,8 @@ public class WorldTests
         Assert.False(File.Exists(SlotFile()));
         Play.Frames(360);
         Assert.True(File.Exists(SlotFile()));
-        Assert.Equal("2", Text("TheHerd/wave"));
+        Assert.Equal("2", Text("HUD CAM/HUD/HerdMarker/Wave"));
+        Assert.NotNull(GameObject.Find("HUD CAM/HUD/HerdMarker/Level/One/2"));
     }
 
     [Fact]
