@@ -515,43 +515,29 @@ public static partial class Scenes
     /// <summary>
     /// An interior: the rig, MapManager laying rooms from its piece prefabs (each open side an
     /// active "Entry" marker), the shard to find, and DeathReset sending a wiped party back to the
-    /// entrance scene.
+    /// entrance scene. IndoorNoCutscene marks the tutorial done before the rest starts, so
+    /// MapManager and the players take their places at the entrance.
     /// </summary>
     static void Interior(int index)
     {
+        string name = InteriorName(index);
+        Script<IndoorNoCutscene>(Obj("Indoor"), i => i.inside = true);
         Rig(true);
         GameObject map = GameObject.Find("Map");
         Script<MapManager>(map, m =>
         {
             m.generate = true; m.size = 6; m.map = new Transform[24];
             m.camTarget = map.transform.Find("CameraTarget");
-            m.Entrance = new[] { Piece("Entrance", 1) };
-            m.Straight = new[] { Piece("Straight", 1) };
-            m.Turn = new[] { Piece("Turn", 1) };
-            m.TwoEntry = new[] { Piece("TwoEntry", 2) };
-            m.ThreeEntry = new[] { Piece("ThreeEntry", 3) };
-            m.End = new[] { Piece("End", 0) };
-            m.Exit = new[] { Piece("Exit", 0) };
+            m.Entrance = new[] { Piece(name, "Entrance", 0) };
+            m.Straight = new[] { Piece(name, "Straight", 0) };
+            m.Turn = new[] { Piece(name, "TurnLeft", -90), Piece(name, "TurnRight", 90) };
+            m.TwoEntry = new[] { Piece(name, "TwoEntry", -90, 90) };
+            m.ThreeEntry = new[] { Piece(name, "ThreeEntry", -90, 0, 90) };
+            m.End = new[] { Piece(name, "End") };
+            m.Exit = new[] { Piece(name, "Exit") };
         });
-        string name = InteriorName(index);
         Script<Shards>(Obj("Shard"), sh => { sh.gameObject.AddComponent<SphereCollider>(); sh.caveBall = name == "Cave"; sh.cryptBall = name == "Crypt"; sh.hospitalBall = name == "Hospital"; });
         Script<DeathReset>(Obj("DeathReset"), d => d.entrance = index);
-    }
-
-    /// <summary>A room piece: its open sides are "Entry" markers 10 units out.</summary>
-    static GameObject Piece(string name, int entries)
-    {
-        return Prefab(name, p =>
-        {
-            for (int i = 0; i < entries; i++)
-                Obj("Entry", p).transform.localPosition = Quaternion.Euler(0, 90 * (i - (entries - 1) / 2f), 0) * new Vector3(0, 0, 10);
-            GameObject zombie = Obj("Zombie", p);
-            zombie.transform.localPosition = new Vector3(3, 1, 5);
-            zombie.tag = "Zombie";
-            zombie.AddComponent<Rigidbody>();
-            zombie.AddComponent<BoxCollider>();
-            Script<ZombieController>(zombie, z => z.blood = BloodPrefab());
-        });
     }
 
     // ================================================================ helpers

@@ -130,6 +130,8 @@ public class ExtrasTests
         Melee melee = p1.GetComponentInChildren<Melee>();
         for (int i = 0; i < 200 && !melee.canSwing; i++) Play.Frame();
         GameObject shard = GameObject.Find("/Shard");
+        Assert.Equal(-2.5f, p1.transform.position.x, 2);                            // set at the cave entrance (IndoorNoCutscene) ...
+        p1.GetComponent<Rigidbody>().velocity = Vector3.zero;                       // ... where the join's dash runs away from the shard
         p1.transform.position = shard.transform.position + new Vector3(0, 0, 1);   // the walk there
         Play.Press("R2");
         Play.Frames(5);

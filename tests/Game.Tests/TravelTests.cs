@@ -74,6 +74,9 @@ public class TravelTests
         Assert.NotNull(GameObject.Find("Map/1"));
         Assert.Equal(new Vector3(-2.5f, 1, -6.5f), GameObject.Find("/Players/Player1").transform.position);
         Assert.Equal(1, MapManager.worldPos);
+        Play.Frames(60);                                                    // the doorways settle: the entrance opens onto room 1, sealed while its zombies live
+        Assert.True(DoorSeal.open);
+        Assert.Contains(Engine.Roots(), r => r.name == "DoorSeal(Clone)" && r.transform.position == new Vector3(0, 0, 10) && r.GetComponent<Collider>().enabled);
 
         Transition().targetScene = 2;
         RunUntilScene(2);
