@@ -89,6 +89,9 @@ public class TravelTests
         Assert.Equal(81f, GameObject.Find("Cameras/HUD CAM/HUD/Gas/GasHud/Needle").transform.localEulerAngles.z, 1);   // NeedlePos, indoors
         Assert.Equal(HerdSystem.level.ToString(), GameObject.Find("Cameras/HUD CAM/HUD/HerdMarker/Wave").GetComponent<TextMesh>().text);   // MarkerPos mirrors the herd
         Assert.Null(GameObject.Find("Cameras/HUD CAM/HUD/HerdMarker/Arrows"));
+        Play.Frames(60);                                                    // the doorways settle: the entrance opens onto room 1, sealed while its zombies live
+        Assert.True(DoorSeal.open);
+        Assert.Contains(Engine.Roots(), r => r.name == "DoorSeal(Clone)" && r.transform.position == new Vector3(0, 0, 10) && r.GetComponent<Collider>().enabled);
 
         Transition().targetScene = 2;
         RunUntilScene(2);
