@@ -91,10 +91,4 @@ public static partial class Scenes
             if (name == "Coffin") Script<Coffin>(Obj("Coffin", l), c => { c.gameObject.AddComponent<BoxCollider>(); c.transform.localPosition = new Vector3(-4, 1, 4); c.obj = BonePrefab(); c.particle = true; });
         });
     }
-
-    /// <summary>The seal a doorway puts up: particles and a collider, on while DoorSeal.open and near the camera.</summary>
-    static GameObject SealPrefab()
-    {
-        return Prefab("DoorSeal", p => { p.AddComponent<ParticleSystem>(); p.AddComponent<BoxCollider>(); Script<DoorSeal>(p); });
-    }
 }
