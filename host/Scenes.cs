@@ -141,12 +141,20 @@ public static partial class Scenes
         c.cam = cam;
         c.target = Obj("Target", intro);
         c.town = Obj("town", intro);
+        Markers(c.town);   // the town is the overworld's: its markers go when the intro does, clearing MapChooser.loading
         c.earth = Obj("earth", intro);
         c.stationary = Obj("stationary", intro);
         c.ball = Obj("ball", intro);
         c.skip = Label("Skip", intro, "HOLD TO SKIP", false);
         c.progress = Obj("Progress", c.skip);
         Fill(c);
+    }
+
+    /// <summary>The overworld's map markers: players standing on one send the camera to its room (0 is the camp).</summary>
+    static void Markers(GameObject parent)
+    {
+        Script<MapChooser>(Obj("Marker", parent), m => { m.level = 1; m.gameObject.AddComponent<BoxCollider>().isTrigger = true; m.transform.position = new Vector3(10, 1, 10); });
+        Script<MapChooser>(Obj("CampMarker", parent), m => { m.level = 0; m.gameObject.AddComponent<BoxCollider>().isTrigger = true; m.transform.position = new Vector3(-10, 1, -10); });
     }
 
     // The loading overlay every gameplay scene has: a SceneTransition under Cameras (Cinematic
@@ -234,14 +242,14 @@ public static partial class Scenes
         gunner.transform.position = tower.transform.position;
         Script<TowerNPC>(gunner, t => { t.tower = tower; t.cooldown = 0.5f; t.character = 1; }).target = null;
 
-        // a map marker: players standing on it send the camera to its room
-        Script<MapChooser>(Obj("Marker"), m => { m.level = 1; m.gameObject.AddComponent<BoxCollider>().isTrigger = true; m.transform.position = new Vector3(10, 1, 10); });
+        Markers(null);
 
         // the tutorial: Cutscene decides whether it runs; the guide walks the players to camp
         GameObject cutscene = Obj("Cutscene");
         GameObject guide = Solid("Guide");
-        GameObject[] nodes = Enumerable.Range(0, 3).Select(i => Obj("Node" + i, cutscene)).ToArray();
-        for (int i = 0; i < nodes.Length; i++) nodes[i].transform.position = new Vector3(0, 1, 10 + 10 * i);
+        // its path: 0-7 wind to the broken wall (about 29 s: its talk runs on the way), 8-9 back to the fire, 10-15 out north
+        GameObject[] nodes = Enumerable.Range(0, 16).Select(i => Obj("Node" + i, cutscene)).ToArray();
+        for (int i = 0; i < nodes.Length; i++) nodes[i].transform.position = i < 8 ? new Vector3(i == 0 ? 0 : i % 2 == 0 ? -12 : 12, 1, 4 + 4 * i) : i < 10 ? new Vector3(0, 1, 34 - 14 * (i - 7)) : new Vector3(0, 1, 40 + 10 * (i - 10));
         guide.transform.position = new Vector3(0, 1, 0);   // the survivor comes to in reach of the guide's trigger
         SphereCollider reach = guide.AddComponent<SphereCollider>();
         reach.isTrigger = true;
@@ -271,7 +279,16 @@ public static partial class Scenes
             Script<PauseOptions>(Label(name + "Title", pauseOptions, ""), o => { Flag(o, name); o.title = true; });
             Script<PauseOptions>(Label(name + "Value", pauseOptions, ""), o => Flag(o, name));
         }
-        Script<PauseScreen>(pause, ps => { ps.survivors = Objs(pause, "Survivor", 12, true).Select(g => g.AddComponent<SpriteRenderer>()).ToArray(); ps.optionsbox = pauseOptions; });
+        // what it shows and hides (named after the controller): the stats, the menu rows, the survivors, shards and gas
+        GameObject shown = Obj("Pause", pause, false);
+        Script<PauseScreen>(pause, ps =>
+        {
+            ps.pause = shown; ps.optionsbox = pauseOptions;
+            ps.survivors = Objs(shown, "Survivor", 12, true).Select(g => g.AddComponent<SpriteRenderer>()).ToArray();
+            foreach (FieldInfo f in typeof(PauseScreen).GetFields().Where(x => x.FieldType == typeof(TextMesh))) f.SetValue(ps, Label(f.Name, shown, "").GetComponent<TextMesh>());
+            foreach (string f in new[] { "cave", "crypt", "hospital", "gas1", "gas2", "gas3", "gas4", "shards", "ng" }) typeof(PauseScreen).GetField(f).SetValue(ps, Obj(f, shown, false));
+            ps.quitbox = Prefab("QuitSure", p => Label("Text", p, "QUIT? triangle: yes  circle: no"));   // as the title's
+        });
         // the monolith east of camp: a player standing at it shows the shards; all three raise the ball and the ending
         GameObject monolith = Obj("Monolith");
         monolith.transform.position = new Vector3(12, 1, 0);
@@ -340,6 +357,7 @@ public static partial class Scenes
         {
             p.tag = "Player";
             Script<BigHeads>(Obj("Head", Obj("Model", p)));
+            Obj(name, p.transform.Find("Model").gameObject);   // the look: which character this is
             p.AddComponent<Rigidbody>().drag = 5;   // the ground's friction: a push or a dash dies down
             p.AddComponent<BoxCollider>();
             Players players = p.AddComponent<Players>();
@@ -382,7 +400,7 @@ public static partial class Scenes
             p.AddComponent<Rigidbody>();
             p.AddComponent<BoxCollider>();
             Players players = p.AddComponent<Players>();
-            Death death = Script<Death>(p, d => { d.zombie = true; d.health = 3; d.character = Obj("Model", p); d.deadModel = Prefab("Corpse", b => b.tag = "PlayerBody"); });
+            Death death = Script<Death>(p, d => { d.zombie = true; d.health = 3; d.character = Obj("Model", p); d.deadModel = Prefab("Corpse", b => b.tag = "PlayerBody"); d.zombieNPC = ZombiePrefab(true); });
             Script<Camp>(p, c => { c.zombie = true; c.PlayerFunctions = players; c.deathScript = death; c.speed = 400; c.rotateSpeed = 10; });
             GameObject bite = Obj("Bite", p);
             bite.AddComponent<SphereCollider>().isTrigger = true;
@@ -404,19 +422,21 @@ public static partial class Scenes
         });
     }
 
-    static GameObject ZombiePrefab()
+    /// <summary>A herd zombie; as a fallen player's zombie left at camp (npc) Death takes its hits and drops its bullets.</summary>
+    static GameObject ZombiePrefab(bool npc = false)
     {
-        return Prefab("Zombie", p =>
+        return Prefab(npc ? "ZombieNPC" : "Zombie", p =>
         {
             p.tag = "Zombie";
             p.AddComponent<Rigidbody>();
             p.AddComponent<BoxCollider>();
-            ZombieController zc = Script<ZombieController>(p, z => { z.speed = 2; z.wanderTime = 3; z.fovDist = 10; z.fovAngle = 60; z.proximityDist = 3; z.escapeDist = 20; z.bone = BonePrefab(); z.blood = BloodPrefab(); });
+            ZombieController zc = Script<ZombieController>(p, z => { z.player = npc; z.speed = 2; z.wanderTime = 3; z.fovDist = 10; z.fovAngle = 60; z.proximityDist = 3; z.escapeDist = 20; z.bone = BonePrefab(); z.blood = BloodPrefab(); });
             Script<ZombieAnim>(p, a => a.zom = zc);
             Script<zomRise>(p, r => { r.yPos = 1; r.riseSpeed = 0.1f; r.coolDown = 0.5f; });   // herd zombies come up out of the ground
             GameObject bite = Obj("Bite", p);
             bite.AddComponent<SphereCollider>().isTrigger = true;
             Script<ZombieBite>(bite, b => b.zom = zc);
+            if (npc) Script<Death>(p, d => { d.zombie = true; d.health = 3; d.character = Obj("Model", p); d.blood = BloodPrefab(); });
         });
     }
 
@@ -452,12 +472,13 @@ public static partial class Scenes
         camera.AddComponent<CameraShake>();
         GameObject hudCam = Obj("HUD CAM", cameras);
         hudCam.AddComponent<Camera>();
-        Transitions(hudCam).rogue = rogue;
+        SceneTransition st = Transitions(hudCam);
+        st.rogue = rogue;
         Script<Letterboxes>(Obj("Letterboxes", hudCam)).transform.localScale = new Vector3(1, 2, 1);   // the bars narrow while someone talks
         // the cheats, in every gameplay scene: each code shows its notice (in check order) on the HUD camera
         string[] notices = { "INVULNERABLE", "BIG BULLETS", "BIG HEADS", "MAX RESOURCES", "MAX HEARTS", "MAX AMMO", "HERD PLUS", "HERD MINUS", "ALL GAS", "ALL SURVIVORS", "ALL ORBS", "CONFETTI", "HEAL ALL", "RESET CAR" };
         Script<Cheats>(Obj("Cheats"), c => { c.cam = hudCam; c.cheat = notices.Select(n => Prefab("Cheat " + n, p => Label("Text", p, n))).ToArray(); });
-        Obj("Save", hudCam).AddComponent<SaveLoadUtility>();
+        st.slu = Obj("Save", hudCam).AddComponent<SaveLoadUtility>();   // the autosaves' (not Game/SYSTEM: on a revisit it goes with its Game, which gives way to the kept one)
         GameObject hud = Obj("HUD", hudCam);
         Obj("Needle", Obj("GasHud", Obj("Gas", hud)));
         for (int i = 1; i <= 4; i++)
@@ -465,7 +486,7 @@ public static partial class Scenes
             int player = i;
             CharacterSelect select = Script<CharacterSelect>(Obj("Player" + i + "Settings", hud), cs =>
             {
-                cs.player = player; cs.maxCharacters = 11;
+                cs.player = player;
                 cs.sprite = Sprites(12); cs.sprite1 = Sprites(12); cs.sprite2 = Sprites(12); cs.sprite3 = Sprites(12); cs.stats = Sprites(12);
             });
             // the wheel of the twelve faces around the box
@@ -492,6 +513,7 @@ public static partial class Scenes
         {
             Players slot = Obj("Player" + i, players).AddComponent<Players>();
             slot.playerId = i - 1; slot.pm = pm; slot.characters = Characters(i);
+            slot.transform.position = new Vector3(-2.5f, 1, -3.5f);   // at camp, as Players.worldPos1-4: a late join appears there
         }
         Hud(hud, rogue);
         return hud;

@@ -26,13 +26,15 @@ public class SaveLoadUtility : MonoBehaviour {
 	static string Slot { get { return Game.saveA ? "A" : Game.saveB ? "B" : Game.saveC ? "C" : null; } }
 
 	/// <summary>
-	/// Runs before any Start. The first SYSTEM of a run with a slot in play takes the slot up. On a
+	/// Runs before any Start. Makes the Saved Games folder, as the plug-in keeps it (Game deletes slot
+	/// files in it before any save). The first SYSTEM of a run with a slot in play takes the slot up. On a
 	/// continue it makes the SaveVariables object (a new game gets it from Game.save instead) and
 	/// puts the saved fields on it before its Start pushes them into the statics; it is made the
 	/// instance at once, so a copy placed in the scene gives way to it. A SaveVariables still alive
 	/// from an earlier run is filled and told to Load at once.
 	/// </summary>
 	void Awake() {
+		Directory.CreateDirectory(Folder);
 		if (SaveLoadMenu.started || Slot == null) return;
 		SaveLoadMenu.started = true;
 		string file = Folder + "DBMB_Save" + Slot + ".sav";

@@ -103,6 +103,7 @@ public class ExtrasTests
         Join();
         foreach (string b in new[] { "R2", "L2", "R1", "L1", "Circle", "Square", "Triangle", "Circle" }) Play.Press("p2:" + b);
         Assert.True(Shards.cave && Shards.crypt && Shards.hospital);
+        Assert.True(SceneTransition.cave);                   // the shard reward's autosave ran
         GameObject.Find("/Players/Player1").transform.position = GameObject.Find("/Monolith").transform.position;   // the walk there
         Play.Frames(2);
         Assert.True(Monolith.endgame);
@@ -190,10 +191,12 @@ public class ExtrasTests
         for (int i = 0; i < 400 && TutorialQuest.objective == 0; i++) Play.Frame();
         Play.Frame();
         Assert.Equal("Glad To see\nSomebody Made it", text.text);
-        for (int i = 0; i < 400 && TutorialQuest.objective < 5; i++) Play.Frame();
+        var said = new System.Collections.Generic.HashSet<string>();
+        for (int i = 0; i < 1600 && TutorialQuest.objective < 5; i++) { Play.Frame(); said.Add(text.text); }
+        Assert.Superset(new System.Collections.Generic.HashSet<string> { "Ive been living off\nthe land before all\nthis happened", "My Camp is\n up ahead", "Dammit, they got\nthrough again" }, said);   // its talk on the 16-node walk
         Play.Frame();
         Assert.Equal("Join Me when\nyou're ready", text.text);
-        Assert.Equal(28f, guide.transform.position.z, 0);
+        Assert.True(Vector3.Distance(GameObject.Find("/Cutscene/Node7").transform.position, guide.transform.position) <= 2.1f);   // at the broken wall
 
         Play.Press("X"); Play.Frames(3); Play.Press("X"); Play.Frames(5);
         GameObject.Find("/Players/Player1").GetComponent<Rigidbody>().velocity = Vector3.zero;   // the confirming X dashes, and the body has no drag here (see the report)

@@ -64,6 +64,7 @@ public class MenuTests
         Play.Press("X");                              // player 1 joins
         Home.resource = 12; HerdSystem.level = 3; Game.time = 3725; Gas.res1 = true;
         PauseScreen ps = GameObject.Find("Cameras/HUD CAM/HUD/PauseScreen").GetComponent<PauseScreen>();
+        Assert.False(ps.herd.gameObject.activeInHierarchy || ps.resume.gameObject.activeInHierarchy);   // not on screen while playing
 
         Play.Press("Start");
         Assert.True(PauseScreen.paused && ps.pause.activeSelf);
@@ -92,6 +93,7 @@ public class MenuTests
         Play.Press("Start");
         Play.Press("Vertical=1");                     // wraps to Quit to Main Menu
         Play.Press("X");
+        Assert.Contains(ps.GetComponentsInChildren<TextMesh>(), t => t.text.StartsWith("QUIT?") && t.gameObject.activeInHierarchy);
         Play.Press("Triangle");
         Play.Frame();
         Assert.Equal(0, Scene());
@@ -150,9 +152,26 @@ public class MenuTests
     }
 
     [Fact]
+    public void AfterTheIntroAMarkerPicksItsRoom()
+    {
+        NewGameInSlotA();
+        Play.Press("X");                              // player 1 joins
+        Assert.False(MapChooser.loading);             // the intro's town markers went with the intro
+        GameObject.Find("/Players/Player1").transform.position = GameObject.Find("/Marker").transform.position;
+        Play.Frames(3);
+        Assert.Equal(1, MapManager.currentMap);
+    }
+
+    [Fact]
     public void GameOverAboveHardEndsTheRunDeletesTheSlotAndRestartsAtTheIntro()
     {
         NewGameInSlotA();
+        Play.Press("X");
+        CharacterSelect.survivorDead = true;          // a fall before the first save: no slot files to delete yet
+        Play.Frames(305);
+        Assert.Equal(16, Scene());
+        Play.Frames(70, "X"); Play.Frames(90);        // the new run's intro, skipped
+
         Play.Press("X");
         Play.Press("Start"); Play.Press("Vertical=-1"); Play.Press("Vertical=-1"); Play.Press("X");
         Play.Frame();

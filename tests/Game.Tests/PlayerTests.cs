@@ -31,12 +31,18 @@ public class PlayerTests
         SpriteRenderer farmer = box.transform.Find("Wheel2").GetComponent<SpriteRenderer>();
         Assert.Equal(new Color(1, 1, 1, 1), drunk.color);
         Assert.Equal(new Color(0, 0, 0, 0.2f), farmer.color);
+        Play.Press("Horizontal=1");
+        Play.Frames(3);
+        Assert.Equal(0, box.chosen);                 // past the last unlocked one: back to the first
+        Play.Press("Horizontal=-1");
+        Play.Frames(3);
 
         Play.Press("X");
         Play.Press("p2:X");
         Play.Press("p3:Circle");
         Play.Frames(2);
         Assert.Equal(5, PlayerManager.playerOne);    // stored as chosen + 1
+        Assert.NotNull(GameObject.Find("/Players/Player1/Model/Drunk"));
         Assert.NotNull(GameObject.Find("/Players/Player1").GetComponent<Camp>());
         Assert.NotNull(GameObject.Find("/Players/Player2").GetComponent<Camp>());
         Assert.Null(GameObject.Find("/Players/Player3"));
@@ -151,6 +157,11 @@ public class PlayerTests
         Assert.False(bite.canSwing);
         Play.Frames((int)((bite.swingLength + bite.coolDown) / Time.deltaTime) + 2);
         Assert.True(bite.canSwing);
+
+        MapManager.targetMap = 0;                                     // back at camp it is left there as a zombie
+        Play.Frames(3);
+        Assert.True(zombie == null);
+        Assert.True(GameObject.Find("/Players/Player1ZombieNPC").GetComponent<Death>().zombie);
     }
 
     static void Explode(GameObject player)

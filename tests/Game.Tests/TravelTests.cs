@@ -87,10 +87,18 @@ public class TravelTests
         GameObject p1 = Join();
         NPCController2 npc = GameObject.Find("NPC").GetComponent<NPCController2>();
         Assert.False(CharacterSelect.sheriff);
+        p1.transform.position = GameObject.Find("Marker").transform.position;   // out of camp, to room 1
+        Play.Frames(3);
         p1.transform.position = npc.transform.position + new Vector3(1.5f, 0, 0);   // player 1 reaches the survivor
         Play.Frames(2);
         Assert.Same(p1, npc.targetPlayer);
-        Play.Frames(60);                                     // at camp (target map 0) it walks home
+        Play.Frames(60);
+        Assert.True(npc != null);                            // away from camp it follows
+        p1.transform.position = GameObject.Find("CampMarker").transform.position;   // the camp's marker brings the camera home
+        npc.transform.position = p1.transform.position + new Vector3(1.5f, 0, 0);      // the survivor following
+        Play.Frames(3);
+        Assert.Equal(0, MapManager.currentMap);
+        Play.Frames(100);                                    // at camp (target map 0) it walks home
         Assert.True(npc == null);
         Assert.True(CharacterSelect.sheriff);
     }
@@ -159,6 +167,7 @@ public class TravelTests
         Play.Press("p2:X"); Play.Frames(3); Play.Press("p2:X"); Play.Frames(3);
         GameObject p2 = GameObject.Find("/Players/Player2");
         p2.GetComponent<Rigidbody>().velocity = Vector3.zero;
+        Assert.True(Vector3.Distance(p1.transform.position, p2.transform.position) < 3);   // a late join appears at camp
         Assert.Equal(2, MapChooser.neededPlayers);
         GameObject marker = GameObject.Find("Marker");
         p1.transform.position = marker.transform.position;
