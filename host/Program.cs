@@ -11,7 +11,7 @@
 //   wait N               N frames with nothing held
 //   repeat N <tokens>    N frames holding the tokens (a long press)
 //   show                 print every active object (its path) with its TextMesh / Text contents, where
-//                        players, zombies and cameras are, a scale other than 1, "(hidden)" renderers
+//                        players, zombies, survivors and cameras are, a scale other than 1, "(hidden)" renderers
 //   show all             the same with inactive objects and blank placeholders
 //   # ...                a comment, no frame
 // An argument starts at another build index (dotnet run --project host -- 5).
@@ -101,7 +101,7 @@ public static class Program
         if (mesh != null && mesh.text != "") text += " \"" + mesh.text.Replace("\n", "\\n") + "\"";
         UnityEngine.UI.Text ui = t.GetComponent<UnityEngine.UI.Text>();
         if (ui != null && ui.text != "") text += " \"" + ui.text.Replace("\n", "\\n") + "\"";
-        if (t.CompareTag("Player") || t.CompareTag("Zombie") || t.CompareTag("NPC") || t.GetComponent<Camera>() != null) text += " at " + t.position;
+        if (t.CompareTag("Player") || t.CompareTag("Zombie") || t.GetComponent<NPCController2>() != null || t.GetComponent<Camera>() != null) text += " at " + t.position;
         if (t.localScale != Vector3.one) text += " scale " + t.localScale;
         Renderer r = t.GetComponent<Renderer>();
         if (r != null && !r.enabled) text += " (hidden)";
