@@ -206,17 +206,14 @@ public static partial class Scenes
         Script<HouseDanger>(house);
 
         // a trash bag by the camp: a hit breaks it into wood
-        GameObject bag = Obj("TrashBag", hide.transform.Find("Trash").gameObject);
-        bag.transform.position = new Vector3(-2.5f, 1, -2.8f);
-        bag.AddComponent<BoxCollider>();
-        Script<Collect>(bag, c => c.obj = Prefab("Wood", w => { w.AddComponent<Rigidbody>(); w.AddComponent<BoxCollider>(); w.AddComponent<MeshRenderer>(); Script<WorldResources>(w, r => r.wood = true); }));
+        TrashBag(hide.transform.Find("Trash").gameObject, new Vector3(-2.5f, 0.5f, -2.8f));
 
         // the truck (CameraPan looks for "Truck"), the street cars and the survivors and dog
         GameObject truck = Solid("Truck");
         BoxCollider door = truck.AddComponent<BoxCollider>();   // the boarding zone around the truck
         door.isTrigger = true; door.size = new Vector3(4, 2, 6);
         Script<Car>(truck, c => { c.maxMotorTorque = 1500; c.maxSteeringAngle = 30; c.axleInfos = new List<AxleInfo> { new AxleInfo { leftWheel = truck.AddComponent<WheelCollider>(), rightWheel = truck.AddComponent<WheelCollider>(), motor = true, steering = true } }; }).needle = null;   // found on the HUD by its path
-        GameObject streetCar = Sense(Solid("StreetCar"), 2);
+        GameObject streetCar = Sense(Solid("StreetCar", hide.transform.Find("Gas").gameObject), 2);
         streetCar.transform.position = new Vector3(-10, 1, 10);
         Script<StreetCar>(streetCar, c => { c.mat = new[] { new Material { name = "paint" } }; c.rend = new Renderer[] { streetCar.AddComponent<MeshRenderer>() }; });
         Dog dog = Script<Dog>(Sense(Solid("Dog"), 5), d => { d.minDist = 2; d.health = 1; });
@@ -227,10 +224,10 @@ public static partial class Scenes
         npc.dialog = npc.targetPlayer = npc.targetZombie = npc.targetLook = null;   // a rescue (no quest talk); its targets come in play
 
         // a built tower with the sheriff on it as gunner (its range follows the tower's item)
-        GameObject tower = Obj("Tower");
+        GameObject tower = Obj("Tower", hide.transform.Find("BUILD").gameObject);
         tower.transform.position = new Vector3(15, 1, -15);
         Script<BuildHealth>(tower, b => b.item = 13);
-        GameObject gunner = Sense(Obj("TowerNPC"), 1);
+        GameObject gunner = Sense(Obj("TowerNPC", tower.transform.parent.gameObject), 1);
         gunner.transform.position = tower.transform.position;
         Script<TowerNPC>(gunner, t => { t.tower = tower; t.cooldown = 0.5f; t.character = 1; }).target = null;
 
@@ -382,7 +379,7 @@ public static partial class Scenes
             p.AddComponent<Rigidbody>();
             p.AddComponent<BoxCollider>();
             Players players = p.AddComponent<Players>();
-            Death death = Script<Death>(p, d => { d.zombie = true; d.health = 3; d.character = Obj("Model", p); d.deadModel = Prefab("Corpse", b => b.tag = "PlayerBody"); });
+            Death death = Script<Death>(p, d => { d.zombie = true; d.health = 3; d.character = Obj("Model", p); d.deadModel = Prefab("Corpse", b => b.tag = "PlayerBody"); d.bullet = Ammo(); });
             Script<Camp>(p, c => { c.zombie = true; c.PlayerFunctions = players; c.deathScript = death; c.speed = 400; c.rotateSpeed = 10; });
             GameObject bite = Obj("Bite", p);
             bite.AddComponent<SphereCollider>().isTrigger = true;

@@ -58,6 +58,7 @@ public class TravelTests
     public void MarkerSendsTheCameraAndPlayersAreSetAtEachEntrance()
     {
         GameObject p1 = Join();
+        GameObject bag = GameObject.Find("WorldConstant/Hide/Trash/TrashBag");
         Transform room = GameObject.Find("Map/1").transform;
         room.position = new Vector3(30, 0, 0);
         GameObject.Find("Marker").transform.position = p1.transform.position;   // player 1 stands on the marker
@@ -79,6 +80,9 @@ public class TravelTests
         RunUntilScene(2);
         Assert.Equal(new Vector3(1.5f, 1, 45), Players.worldPos1);        // the overworld side of the cave door
         Assert.Equal(1, MapManager.targetMap);
+        Assert.Same(bag, GameObject.Find("WorldConstant/Hide/Trash/TrashBag"));   // the kept world is back, with no second copy
+        Assert.Equal(1, bag.transform.parent.childCount);
+        Assert.Equal(3, GameObject.Find("WorldConstant/Hide/BUILD").transform.childCount);   // tower, gunner, top-down trigger
     }
 
     [Fact]

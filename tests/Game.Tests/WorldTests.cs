@@ -111,14 +111,36 @@ public class WorldTests
     [Fact]
     public void AHitBreaksTheTrashBagIntoWoodThatThePlayerCarriesAndTheHudCounts()
     {
-        Play.Start(2);
-        Join();
-        Assert.NotNull(GameObject.Find("WorldConstant/Hide/Trash/TrashBag"));
+        Play.Start(0);
+        Game.newGame = true; SaveOptions.difficulty = 5;   // a new game on onslaught (no tutorial): the grove grows, the litter is strewn
+        UnityEngine.SceneManagement.SceneManager.LoadScene(2);
+        Play.Frames(1);
+        GameObject p1 = Join();
+        Assert.NotNull(GameObject.Find("WorldConstant/Hide/Trash/TrashBag/Bag"));
+        Assert.Equal(13, GameObject.Find("WorldConstant/Hide/Trash").transform.childCount);   // the camp's bag and the litter's twelve
         Play.Press("R2");                               // swing at the bag beside the camp
         Play.Frames(6);
-        Assert.True(GameObject.Find("WorldConstant/Hide/Trash/TrashBag") == null);
+        Assert.True(GameObject.Find("WorldConstant/Hide/Trash/TrashBag/Bag") == null);
         Assert.Equal(1, PlayerResources.player1resource);
         Assert.Equal("1", Text("HUD CAM/HUD/Resources/p1Resource"));
         Assert.Equal("1", Text("HUD CAM/HUD/Player1Resources/resourceText"));
+
+        // a crate breaks into ammo pickups; a tree falls to a stump and a log that splits into three wood
+        Melee melee = p1.GetComponentInChildren<Melee>();
+        GameObject crate = GameObject.Find("Crate");
+        for (int i = 0; i < 200 && !melee.canSwing; i++) Play.Frame();
+        p1.transform.position = crate.transform.position + new Vector3(0, 0, 0.8f);   // the walk there
+        Play.Press("R2");
+        Play.Frame();
+        Assert.True(crate == null);
+        Assert.Contains(Engine.Roots(), r => r.name == "Ammo(Clone)");
+        Transform tree = GameObject.Find("WorldConstant/Hide/Trees/Tree").transform;
+        Vector3 at = tree.position;
+        p1.transform.position = at + new Vector3(0, 0, 0.8f);
+        p1.GetComponent<Rigidbody>().velocity = Vector3.zero;
+        for (int i = 0; i < 400 && PlayerResources.player1resource < 4; i++) Play.Frame(i % 20 == 0 ? "R2" : "");
+        Assert.True(tree == null);
+        Assert.Contains(Engine.Roots(), r => r.name == "Stump(Clone)" && r.transform.position == at);
+        Assert.Equal(4, PlayerResources.player1resource);
     }
 }
