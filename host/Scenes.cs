@@ -94,8 +94,8 @@ public static partial class Scenes
         tm.hudbuttons = new[] { Obj("PC", tm.hud), Obj("PC", tm.hud) };
         tm.quitsure = Prefab("QuitSure", p => Label("Text", p, "QUIT? triangle: yes  circle: no"));
         tm.areyousure = Prefab("AreYouSure", p => Label("Text", p, "DELETE SAVE? triangle: yes  circle: no"));
-        tm.toneA = Prefab("ToneA", p => p.AddComponent<AudioSource>());
-        tm.toneB = Prefab("ToneB", p => p.AddComponent<AudioSource>());
+        tm.toneA = OneShot("ToneA");
+        tm.toneB = OneShot("ToneB");
 
         // the music: kept across loads, the theme on the title, fading out in the game; its volume is the music option
         GameObject music = Obj("Music");
@@ -209,21 +209,21 @@ public static partial class Scenes
         GameObject bag = Obj("TrashBag", hide.transform.Find("Trash").gameObject);
         bag.transform.position = new Vector3(-2.5f, 1, -2.8f);
         bag.AddComponent<BoxCollider>();
-        Script<Collect>(bag, c => c.obj = Prefab("Wood", w => { w.AddComponent<Rigidbody>(); w.AddComponent<BoxCollider>(); w.AddComponent<MeshRenderer>(); Script<WorldResources>(w, r => r.wood = true); }));
+        Script<Collect>(bag, c => c.obj = Prefab("Wood", w => { w.AddComponent<Rigidbody>(); w.AddComponent<BoxCollider>(); w.AddComponent<MeshRenderer>(); Script<WorldResources>(w, r => { r.wood = true; r.woodParticle = OneShot("Pickup", 8); }); }));
 
         // the truck (CameraPan looks for "Truck"), the street cars and the survivors and dog
         GameObject truck = Solid("Truck");
         BoxCollider door = truck.AddComponent<BoxCollider>();   // the boarding zone around the truck
         door.isTrigger = true; door.size = new Vector3(4, 2, 6);
-        Script<Car>(truck, c => { c.maxMotorTorque = 1500; c.maxSteeringAngle = 30; c.axleInfos = new List<AxleInfo> { new AxleInfo { leftWheel = truck.AddComponent<WheelCollider>(), rightWheel = truck.AddComponent<WheelCollider>(), motor = true, steering = true } }; }).needle = null;   // found on the HUD by its path
+        Script<Car>(truck, c => { c.maxMotorTorque = 1500; c.maxSteeringAngle = 30; c.axleInfos = new List<AxleInfo> { new AxleInfo { leftWheel = truck.AddComponent<WheelCollider>(), rightWheel = truck.AddComponent<WheelCollider>(), motor = true, steering = true } }; c.sound = OneShot("Crash"); c.particle = Timed("Spark", 0.5f); }).needle = null;   // found on the HUD by its path
         GameObject streetCar = Sense(Solid("StreetCar"), 2);
         streetCar.transform.position = new Vector3(-10, 1, 10);
         Script<StreetCar>(streetCar, c => { c.mat = new[] { new Material { name = "paint" } }; c.rend = new Renderer[] { streetCar.AddComponent<MeshRenderer>() }; });
-        Dog dog = Script<Dog>(Sense(Solid("Dog"), 5), d => { d.minDist = 2; d.health = 1; });
+        Dog dog = Script<Dog>(Sense(Solid("Dog"), 5), d => { d.minDist = 2; d.health = 1; d.bark = OneShot("Bark"); d.eat = OneShot("Eat"); d.error = OneShot("Error"); d.needb = Notice("NeedBones", "NEED BONES"); d.needbSP = Notice("NeedBonesSP", "NECESITA HUESOS"); });
         dog.targetPlayer = dog.targetZombie = dog.targetLook = null;   // what it meets in play
         GameObject rescue = Sense(Solid("Survivor"), 3);
         rescue.transform.position = new Vector3(0, 1, 5);
-        NPCController2 npc = Script<NPCController2>(rescue, n => { n.character = 1; n.npcSpeed = 10; n.minDist = 2; n.cooldown = 1; });
+        NPCController2 npc = Script<NPCController2>(rescue, n => { n.character = 1; n.npcSpeed = 10; n.minDist = 2; n.cooldown = 1; n.bullet = Shot("Bullet", "Attack_High"); n.sound = OneShot("GunShot"); n.gun = Barrel(rescue); });
         npc.dialog = npc.targetPlayer = npc.targetZombie = npc.targetLook = null;   // a rescue (no quest talk); its targets come in play
 
         // a built tower with the sheriff on it as gunner (its range follows the tower's item)
@@ -232,7 +232,7 @@ public static partial class Scenes
         Script<BuildHealth>(tower, b => b.item = 13);
         GameObject gunner = Sense(Obj("TowerNPC"), 1);
         gunner.transform.position = tower.transform.position;
-        Script<TowerNPC>(gunner, t => { t.tower = tower; t.cooldown = 0.5f; t.character = 1; }).target = null;
+        Script<TowerNPC>(gunner, t => { t.tower = tower; t.cooldown = 0.5f; t.character = 1; t.bullet = Shot("Bullet", "Attack_High"); t.sound = OneShot("GunShot"); t.gun = Barrel(gunner); }).target = null;
 
         // a map marker: players standing on it send the camera to its room
         Script<MapChooser>(Obj("Marker"), m => { m.level = 1; m.gameObject.AddComponent<BoxCollider>().isTrigger = true; m.transform.position = new Vector3(10, 1, 10); });
@@ -251,7 +251,7 @@ public static partial class Scenes
         Script<ButtonOverlay>(Obj("Buttons", overlay));
         GameObject[] wallZombies = Enumerable.Range(0, 6).Select(i => UnityEngine.Object.Instantiate(ZombiePrefab(), new Vector3(-5 + 2 * i, 1, 36), Quaternion.identity)).ToArray();
         foreach (GameObject z in wallZombies) z.SetActive(false);
-        Script<TutorialQuest>(guide, q => { q.text = guide.GetComponent<TutorialNPC>().dialog.GetComponent<TextMesh>(); q.buttonoverlay = overlay; q.zombie = wallZombies; });
+        Script<TutorialQuest>(guide, q => { q.text = guide.GetComponent<TutorialNPC>().dialog.GetComponent<TextMesh>(); q.buttonoverlay = overlay; q.zombie = wallZombies; q.toneA = OneShot("ToneA"); q.toneB = OneShot("ToneB"); });
         GameObject survivor = UnityEngine.Object.Instantiate(Character("Survivor"));
         survivor.name = "CutsceneSurvivor";
         survivor.GetComponent<Camp>().player = 1;
@@ -271,7 +271,7 @@ public static partial class Scenes
             Script<PauseOptions>(Label(name + "Title", pauseOptions, ""), o => { Flag(o, name); o.title = true; });
             Script<PauseOptions>(Label(name + "Value", pauseOptions, ""), o => Flag(o, name));
         }
-        Script<PauseScreen>(pause, ps => { ps.survivors = Objs(pause, "Survivor", 12, true).Select(g => g.AddComponent<SpriteRenderer>()).ToArray(); ps.optionsbox = pauseOptions; });
+        Script<PauseScreen>(pause, ps => { ps.survivors = Objs(pause, "Survivor", 12, true).Select(g => g.AddComponent<SpriteRenderer>()).ToArray(); ps.optionsbox = pauseOptions; ps.toneA = OneShot("ToneA"); ps.toneB = OneShot("ToneB"); });
         // the monolith east of camp: a player standing at it shows the shards; all three raise the ball and the ending
         GameObject monolith = Obj("Monolith");
         monolith.transform.position = new Vector3(12, 1, 0);
@@ -343,7 +343,7 @@ public static partial class Scenes
             p.AddComponent<Rigidbody>().drag = 5;   // the ground's friction: a push or a dash dies down
             p.AddComponent<BoxCollider>();
             Players players = p.AddComponent<Players>();
-            Death death = Script<Death>(p, d => { d.health = 12; d.player = slot; d.character = p.transform.Find("Model").gameObject; d.deadModel = Prefab("Corpse", b => b.tag = "PlayerBody"); d.zombieModel = PlayerZombie(slot); });
+            Death death = Script<Death>(p, d => { d.health = 12; d.player = slot; d.character = p.transform.Find("Model").gameObject; d.deadModel = Prefab("Corpse", b => b.tag = "PlayerBody"); d.zombieModel = PlayerZombie(slot); d.optsound = OneShot("OptOut"); d.heal = Timed("Healed", 1); });
 
             // the weapons: melee swing and dash with the gun beside it (Melee pushes the body), the bow
             // (the model faces -forward; weapons push and shoot along their up, so they are turned to face that way)
@@ -355,11 +355,11 @@ public static partial class Scenes
             aim.AddComponent<LineRenderer>();
             Script<Aim>(aim, a => a.lit = Obj("Lit", aim).AddComponent<Light>().transform);
             GameObject hudObj = Obj("HUD", p);
-            Script<Melee>(arms, m => { m.player = slot; m.weapon = Obj("Weapon", arms, false); m.weapon.AddComponent<BoxCollider>(); m.hud = Script<MeleeHUD>(Obj("MeleeBar", hudObj), h => h.coolBar = Obj("Bar", h.gameObject)); m.hud.coolBar.AddComponent<MeshRenderer>(); });
-            Script<Gun>(arms, g => { g.gun = gun; g.aim = aim; g.coolDown = 0.2f; g.reload = 0.1f; });
+            Script<Melee>(arms, m => { m.player = slot; m.weapon = Obj("Weapon", arms, false); m.weapon.AddComponent<BoxCollider>(); m.hud = Script<MeleeHUD>(Obj("MeleeBar", hudObj), h => h.coolBar = Obj("Bar", h.gameObject)); m.hud.coolBar.AddComponent<MeshRenderer>(); m.sound = OneShot("Swing"); m.projectile = Thrown("Bottle"); });
+            Script<Gun>(arms, g => { g.gun = gun; g.aim = aim; g.coolDown = 0.2f; g.reload = 0.1f; g.bullet = Shot("Bullet", "Attack_High"); g.gunShot = OneShot("GunShot"); g.click = OneShot("Click"); });
             GameObject bowObj = Obj("Bow", arms);
             bowObj.transform.localPosition = new Vector3(0, 1, 0);        // out in front of the body
-            Bow bow = Script<Bow>(bowObj, b => { b.coolDown = 0.5f; b.hud = Script<BowHUD>(Obj("BowBar", hudObj)); b.bullet = Prefab("Arrow", a => { a.AddComponent<Rigidbody>(); a.AddComponent<SphereCollider>(); Script<Arrow>(a); }); });
+            Bow bow = Script<Bow>(bowObj, b => { b.coolDown = 0.5f; b.hud = Script<BowHUD>(Obj("BowBar", hudObj)); b.bullet = Shot("Arrow", "Attack_Low"); });
 
             // the health bar over the head and the six bullet icons (resources and build box unset)
             GameObject bar = Obj("Health", hudObj);
@@ -411,7 +411,7 @@ public static partial class Scenes
             p.tag = "Zombie";
             p.AddComponent<Rigidbody>();
             p.AddComponent<BoxCollider>();
-            ZombieController zc = Script<ZombieController>(p, z => { z.speed = 2; z.wanderTime = 3; z.fovDist = 10; z.fovAngle = 60; z.proximityDist = 3; z.escapeDist = 20; z.bone = BonePrefab(); z.blood = BloodPrefab(); });
+            ZombieController zc = Script<ZombieController>(p, z => { z.speed = 2; z.wanderTime = 3; z.fovDist = 10; z.fovAngle = 60; z.proximityDist = 3; z.escapeDist = 20; z.bone = BonePrefab(); z.blood = BloodPrefab(); ZombieEffects(z); });
             Script<ZombieAnim>(p, a => a.zom = zc);
             Script<zomRise>(p, r => { r.yPos = 1; r.riseSpeed = 0.1f; r.coolDown = 0.5f; });   // herd zombies come up out of the ground
             GameObject bite = Obj("Bite", p);
@@ -434,7 +434,7 @@ public static partial class Scenes
             SphereCollider pick = p.AddComponent<SphereCollider>();   // reaches down to the ground it would fall to (no gravity here)
             pick.isTrigger = true; pick.radius = 3;
             p.AddComponent<MeshRenderer>();
-            Script<Bone>(p);
+            Script<Bone>(p, b => b.particle = OneShot("Pickup", 8));
         });
     }
 
@@ -456,7 +456,7 @@ public static partial class Scenes
         Script<Letterboxes>(Obj("Letterboxes", hudCam)).transform.localScale = new Vector3(1, 2, 1);   // the bars narrow while someone talks
         // the cheats, in every gameplay scene: each code shows its notice (in check order) on the HUD camera
         string[] notices = { "INVULNERABLE", "BIG BULLETS", "BIG HEADS", "MAX RESOURCES", "MAX HEARTS", "MAX AMMO", "HERD PLUS", "HERD MINUS", "ALL GAS", "ALL SURVIVORS", "ALL ORBS", "CONFETTI", "HEAL ALL", "RESET CAR" };
-        Script<Cheats>(Obj("Cheats"), c => { c.cam = hudCam; c.cheat = notices.Select(n => Prefab("Cheat " + n, p => Label("Text", p, n))).ToArray(); });
+        Script<Cheats>(Obj("Cheats"), c => { c.cam = hudCam; c.sfx = OneShot("CheatSound"); c.cheat = notices.Select(n => Notice("Cheat " + n, n)).ToArray(); });
         Obj("Save", hudCam).AddComponent<SaveLoadUtility>();
         GameObject hud = Obj("HUD", hudCam);
         Obj("Needle", Obj("GasHud", Obj("Gas", hud)));
@@ -550,7 +550,7 @@ public static partial class Scenes
             zombie.tag = "Zombie";
             zombie.AddComponent<Rigidbody>();
             zombie.AddComponent<BoxCollider>();
-            Script<ZombieController>(zombie, z => z.blood = BloodPrefab());
+            Script<ZombieController>(zombie, z => { z.blood = BloodPrefab(); ZombieEffects(z); });
         });
     }
 

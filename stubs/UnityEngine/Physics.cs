@@ -1,7 +1,8 @@
 // Stand-in for Unity's physics (UnityEngine): plain and small. Colliders are boxes or spheres from
 // their transform (axis-aligned), Rigidbody velocity is integrated with forces and drag (no gravity,
-// no contact response: the ground is not modelled), overlaps are tested each fixed step and sent as
-// OnTrigger*/OnCollision* messages, and Physics.Raycast tests rays against the colliders.
+// no contact response: the ground is not modelled), wheels drive and steer their body, overlaps are
+// tested each fixed step (but for layers set to ignore each other) and sent as OnTrigger*/OnCollision*
+// messages, and Physics.Raycast tests rays against the colliders.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -54,10 +55,27 @@ namespace UnityEngine
         }
     }
 
-    // Keeps what the car sets; the stand-in rolls no wheels.
+    // A wheel of its body: each step the motor torque drives the body along its forward and the brake
+    // torque holds it back, within the grip of the wheel's share of the body's weight, and the steer
+    // angle turns the body and its velocity as it rolls (a wheelbase of 3).
     public class WheelCollider : Collider
     {
         public float motorTorque, brakeTorque, steerAngle, radius = 0.5f;
+
+        internal void Roll(float dt)
+        {
+            Rigidbody rb = attachedRigidbody;
+            if (rb == null || rb.isKinematic) return;
+            Transform body = rb.transform;
+            int wheels = rb.GetComponentsInChildren<WheelCollider>().Length;
+            float grip = rb.mass * 9.81f / wheels, v = Vector3.Dot(rb.velocity, body.forward);
+            float speed = v + Mathf.Clamp(motorTorque / radius, -grip, grip) / rb.mass * dt, hold = Mathf.Min(brakeTorque / radius, grip) / rb.mass * dt;
+            speed -= Mathf.Clamp(speed, -hold, hold);
+            Vector3 velocity = rb.velocity + body.forward * (speed - v);
+            Quaternion turn = Quaternion.Euler(0f, steerAngle * speed * dt / (3f * wheels), 0f);
+            body.rotation = turn * body.rotation;
+            rb.velocity = turn * velocity;
+        }
     }
 
     public class Rigidbody : Component
@@ -122,11 +140,18 @@ namespace UnityEngine
             return amin.x <= bmax.x && amax.x >= bmin.x && amin.y <= bmax.y && amax.y >= bmin.y && amin.z <= bmax.z && amax.z >= bmin.z;
         }
 
+        // The layer collision settings (Unity's project settings): pairs of layers that never touch.
+        static readonly bool[,] ignored = new bool[32, 32];
+        public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true) { ignored[layer1, layer2] = ignored[layer2, layer1] = ignore; }
+
         internal static void Step(float dt)
         {
             foreach (var go in Engine.gameObjects.ToArray())
                 if (!go.destroyed && !go.asset && go.activeInHierarchy)
+                {
+                    foreach (var wheel in go.components.OfType<WheelCollider>().ToArray()) if (wheel.enabledField) wheel.Roll(dt);
                     foreach (var rb in go.components.OfType<Rigidbody>().ToArray()) rb.Integrate(dt);
+                }
 
             var colliders = Live();
             var now = new HashSet<(Collider, Collider)>();
@@ -135,7 +160,7 @@ namespace UnityEngine
                 {
                     Collider a = colliders[i], b = colliders[j];
                     Rigidbody ra = a.attachedRigidbody, rbb = b.attachedRigidbody;
-                    if ((ra == null && rbb == null) || (ra != null && ra == rbb)) continue;
+                    if ((ra == null && rbb == null) || (ra != null && ra == rbb) || ignored[a.gameObject.layer, b.gameObject.layer]) continue;
                     if (!a.isTrigger && !b.isTrigger && (ra == null || ra.isKinematic) && (rbb == null || rbb.isKinematic)) continue;
                     if (Overlap(a, b)) now.Add((a, b));
                 }

@@ -87,6 +87,8 @@ public class ExtrasTests
         Assert.True(Cheats.invulnerable);
         Assert.True(Cheats.cheated);
         Assert.NotNull(GameObject.Find("Cameras/HUD CAM/Cheat INVULNERABLE(Clone)"));
+        Play.Frames(105);
+        Assert.Null(GameObject.Find("Cameras/HUD CAM/Cheat INVULNERABLE(Clone)"));   // the notice goes after two seconds
 
         Type("hugedome");
         Play.Frame();

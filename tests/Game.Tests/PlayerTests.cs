@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -76,6 +77,7 @@ public class PlayerTests
         Play.Frame("R2");                                             // swing (and the bow looses an arrow)
         Assert.NotNull(GameObject.Find("Arrow(Clone)"));
         Play.Frames(3);
+        Assert.Equal(4, Engine.Roots().Count(g => g.name == "Arrow(Clone)"));   // player 1's four fly on together
         Assert.True(melee.weapon.activeSelf);
         Assert.Equal("Player1Attack", melee.weapon.name);
         Assert.True(bar.coolDown < 0.3f);
@@ -94,6 +96,10 @@ public class PlayerTests
         Play.Frames(10);
         Assert.Equal(3, PlayerResources.player1loadedbullet);
         Assert.Equal(0, PlayerResources.player1maxbullet);
+        HerdSystem.time = 15.1f;                                      // the herd comes: a zombie in the line of fire
+        Play.Frames(12);
+        GameObject zombie = GameObject.FindWithTag("Zombie");
+        zombie.transform.position = p1.transform.position + new Vector3(0, 0, -6);
         Play.Frame("L1");
         Play.Frame("L1", "R1");                                       // aim and fire
         Assert.Equal(2, PlayerResources.player1loadedbullet);
@@ -101,6 +107,8 @@ public class PlayerTests
         Transform hud = GameObject.Find("/Players/HUD").transform;
         Assert.True(hud.Find("Bullet2").GetComponent<Renderer>().enabled);
         Assert.False(hud.Find("Bullet3").GetComponent<Renderer>().enabled);
+        for (int i = 0; i < 100 && zombie != null; i++) Play.Frame();
+        Assert.True(zombie == null);                                  // the shots kill it
     }
 
     [Fact]

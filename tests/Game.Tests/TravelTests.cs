@@ -34,10 +34,10 @@ public class TravelTests
         Assert.Equal(Car.gas * 1.62f, GameObject.Find("Cameras/HUD CAM/HUD/Gas/GasHud/Needle").transform.localEulerAngles.z, 1);
         Assert.Equal(1500f, car.axleInfos[0].leftWheel.motorTorque);
         Assert.Equal(-30f, car.axleInfos[0].leftWheel.steerAngle);
-        truck.transform.position += new Vector3(0, 0, 20);   // where the wheels took it
+        Assert.True(Vector3.Dot(truck.transform.position - car.startPos, Quaternion.Euler(car.startRot) * Vector3.forward) > 1f);   // the wheels drove it on
+        Assert.True(truck.transform.eulerAngles.y < car.startRot.y - 5f);                       // and turned it left
         Play.Frame("Vertical=1");
         Assert.True(Vector3.Distance(truck.transform.position, Car.currentPos) < 1f);
-        Assert.True(Car.currentPos.z > car.startPos.z + 19f);
 
         Car.gas = 0.01f;                                   // the tank runs dry: the driver is put out
         Play.Frames(3, "Vertical=1");
@@ -145,6 +145,8 @@ public class TravelTests
         Play.Frames(3);
         Assert.Same(zombie, gunner.target);
         Assert.Equal(180f, gunner.transform.eulerAngles.y, 1);   // faces the zombie (the model looks down -z)
+        for (int i = 0; i < 100 && GameObject.Find("ShotHit(Clone)") == null; i++) Play.Frame();
+        Assert.NotNull(GameObject.Find("ShotHit(Clone)"));      // and its shots reach it
 
         UnityEngine.Object.Destroy(GameObject.Find("Tower"));
         Play.Frames(2);
