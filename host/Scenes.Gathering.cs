@@ -82,7 +82,7 @@ public static partial class Scenes
     static void Wood(GameObject w)
     {
         w.AddComponent<Rigidbody>(); w.AddComponent<BoxCollider>(); w.AddComponent<MeshRenderer>();
-        Script<WorldResources>(w, r => r.wood = true);
+        Script<WorldResources>(w, r => { r.wood = true; r.woodParticle = OneShot("Pickup", 8); });
     }
 
     /// <summary>
