@@ -78,7 +78,7 @@ public static partial class Scenes
         zombie.tag = "Zombie";
         zombie.AddComponent<Rigidbody>();
         zombie.AddComponent<BoxCollider>();
-        Script<ZombieController>(zombie, z => { z.blood = BloodPrefab(); ZombieEffects(z); });
+        Script<ZombieController>(zombie, z => { z.blood = BloodPrefab(); ZombieEffects(z); Variants(z); });
         return group;
     }
 

@@ -426,14 +426,15 @@ public static partial class Scenes
     }
 
     /// <summary>A herd zombie; as a fallen player's zombie left at camp (npc) Death takes its hits and drops its bullets.</summary>
-    static GameObject ZombiePrefab(bool npc = false)
+    static GameObject ZombiePrefab(bool npc = false, string kind = "", Action<ZombieController> set = null)
     {
-        return Prefab(npc ? "ZombieNPC" : "Zombie", p =>
+        return Prefab((npc ? "ZombieNPC" : "Zombie") + kind, p =>
         {
             p.tag = "Zombie";
             p.AddComponent<Rigidbody>();
             p.AddComponent<BoxCollider>();
-            ZombieController zc = Script<ZombieController>(p, z => { z.player = npc; z.speed = 2; z.wanderTime = 3; z.fovDist = 10; z.fovAngle = 60; z.proximityDist = 3; z.escapeDist = 20; z.bone = BonePrefab(); z.blood = BloodPrefab(); ZombieEffects(z); });
+            ZombieController zc = Script<ZombieController>(p, z => { z.player = npc; z.speed = 2; z.wanderTime = 3; z.fovDist = 10; z.fovAngle = 60; z.proximityDist = 3; z.escapeDist = 20; z.bone = BonePrefab(); z.blood = BloodPrefab(); ZombieEffects(z); if (kind == "" && !npc) Variants(z); else set?.Invoke(z); });
+            if (kind != "" || npc) zc.zombiePrego = zc.zombieAbomination = zc.zombieFeral = zc.zombieFeralabom = zc.zombieIncubator = zc.zombieExplosivo = zc.zombieSpitter = null;   // it wakes as itself
             Script<ZombieAnim>(p, a => a.zom = zc);
             Script<zomRise>(p, r => { r.yPos = 1; r.riseSpeed = 0.1f; r.coolDown = 0.5f; });   // herd zombies come up out of the ground
             GameObject bite = Obj("Bite", p);
@@ -441,6 +442,18 @@ public static partial class Scenes
             Script<ZombieBite>(bite, b => b.zom = zc);
             if (npc) Script<Death>(p, d => { d.zombie = true; d.health = 3; d.character = Obj("Model", p); d.blood = BloodPrefab(); });
         });
+    }
+
+    /// <summary>The kinds a zombie may wake as once shards are out or in their interiors (ZombieController.Awake swaps it for one).</summary>
+    static void Variants(ZombieController z)
+    {
+        z.zombiePrego = ZombiePrefab(false, "Prego");
+        z.zombieAbomination = ZombiePrefab(false, "Abomination");
+        z.zombieFeral = ZombiePrefab(false, "Feral", v => v.kidferal = true);
+        z.zombieFeralabom = ZombiePrefab(false, "Feralabom");
+        z.zombieIncubator = ZombiePrefab(false, "Incubator", v => { v.incubator = true; v.zombie = ZombiePrefab(); });
+        z.zombieExplosivo = ZombiePrefab(false, "Explosivo", v => { v.explosive = true; v.explosion = Sounding("Explosion", "Smash"); });
+        z.zombieSpitter = ZombiePrefab(false, "Spitter", v => { v.spitter = true; v.vomit = Timed("Vomit", 1); });
     }
 
     /// <summary>The blood a hit spills: BloodSwitch drops it with the blood option off, or swaps in confetti under that cheat.</summary>
