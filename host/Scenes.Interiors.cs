@@ -21,7 +21,7 @@ public static partial class Scenes
         {
             p.tag = name == "Exit" ? "Exit" : "Blocks";
             if (name == "End") p.AddComponent<DestroyBlock>();
-            else if (name != "Exit") p.AddComponent<DestroyOverlayed>();   // before its box: the box is still there when it is disabled
+            else if (name != "Exit") p.AddComponent<DestroyOverlayed>();
             BoxCollider box = p.AddComponent<BoxCollider>();
             box.isTrigger = true; box.size = new Vector3(14, 2, 14);
             p.AddComponent<Rigidbody>().isKinematic = true;

@@ -166,7 +166,10 @@ namespace UnityEngine
             if (obj.destroyed) return;
             if (obj is GameObject go)
             {
-                foreach (var t in go.transform.Descendants().Reverse().ToArray())
+                var all = go.transform.Descendants().Reverse().ToArray();
+                foreach (var t in all)   // as in Unity, every script is disabled while the object is still whole
+                    foreach (var mb in t.gameObject.components.OfType<MonoBehaviour>().ToArray()) CallDisable(mb);
+                foreach (var t in all)
                 {
                     foreach (var c in t.gameObject.components.ToArray()) if (!(c is Transform)) DestroyComponent(c);
                     t.gameObject.destroyed = true;
