@@ -153,10 +153,12 @@ public static partial class Scenes
         return prompt;
     }
 
-    /// <summary>A caption Labels sets from its flag (without a label table the table's flags keep the text given here).</summary>
+    /// <summary>A caption Labels sets from its flag, in the language picked: from the label table or its own words.</summary>
     static void Caption(GameObject parent, string text, Action<Labels> flag, string name = "Caption")
     {
-        Script<Labels>(Label(name, parent, text), flag);
+        GameObject label = Label(name, parent, text);
+        label.AddComponent<CSVTable>().file = Table("Labels.csv");
+        Script<Labels>(label, flag);
     }
 
     /// <summary>The button icon for each controller, shown by the name of the parent.</summary>
