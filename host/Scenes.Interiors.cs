@@ -82,12 +82,12 @@ public static partial class Scenes
         return group;
     }
 
-    /// <summary>A room's layout, one picked by Variations: bare, rubble, or in the crypt a coffin (a hit breaks it for a bone).</summary>
+    /// <summary>A room's layout, one picked by Variations: bare, rubble with a crate (a hit breaks it for ammo), or in the crypt a coffin (a hit breaks it for a bone).</summary>
     static GameObject Layout(string kind, string name)
     {
         return Prefab(kind + name, l =>
         {
-            if (name == "Rubble") Obj("Rubble", l);
+            if (name == "Rubble") { Obj("Rubble", l); UnityEngine.Object.Instantiate(CratePrefab(), new Vector3(4, 1, -4), Quaternion.identity, l.transform); }
             if (name == "Coffin") Script<Coffin>(Obj("Coffin", l), c => { c.gameObject.AddComponent<BoxCollider>(); c.transform.localPosition = new Vector3(-4, 1, 4); c.obj = BonePrefab(); c.particle = true; });
         });
     }
