@@ -6,7 +6,7 @@ using UnityEngine;
 
 public static partial class Scenes
 {
-    static void Gathering(GameObject hide, GameObject hud)
+    static void Gathering(GameObject hide)
     {
         // gatherables sit at a height of 0.5, in reach of bodies standing at 0 and at 1
         // the grove west of camp: each spawner turns into a tree on a new game (RandomTree)

@@ -90,7 +90,7 @@ public static partial class Scenes
         Script<Instructions>(instructions, n => n.instruct = panel);
     }
 
-    static void CharacterHud(GameObject character, GameObject hudObj, PlayerHUD hud, int slot)
+    static void CharacterHud(GameObject hudObj, PlayerHUD hud, int slot)
     {
         // the compass (PlayerHUD renames it PlayerN): toward home, or the herd in its last 15 seconds
         Script<HomePointer>(hudObj.transform.Find("Pointer").gameObject, h => h.player = slot);

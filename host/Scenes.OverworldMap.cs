@@ -5,7 +5,7 @@ using UnityEngine;
 
 public static partial class Scenes
 {
-    static void OverworldMap(GameObject map, GameObject hud, GameObject hide)
+    static void OverworldMap(GameObject map)
     {
         // the map view (player 1 holds Select): each room's cell records its visit and blinks while
         // the camera is on it; each room's contents show while it is the target (its neighbours are not known here)

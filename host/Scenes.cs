@@ -300,8 +300,8 @@ public static partial class Scenes
         Script<TheEndStats>(screen, t => { t.values = Label("Values", screen, "").GetComponent<TextMesh>(); t.percent = Label("Percent", screen, "").GetComponent<TextMesh>(); });
         Script<TheEnd>(end, t => { t.theend = screen; t.survivors = Objs(end, "Survivor", 12); t.hud = Label("Hud", end, "X: back to the title", false); t.creds = Label("Credits", end, "CREDITS", false); });
 
-        OverworldMap(map, hud, hide);
-        Gathering(hide, hud);
+        OverworldMap(map);
+        Gathering(hide);
     }
 
     /// <summary>A tuning table from 001_part/data (copied beside the host), as the TextAsset the inspector holds.</summary>
@@ -388,7 +388,7 @@ public static partial class Scenes
             PlayerHUD hud = Script<PlayerHUD>(hudObj, h => { h.DeathScript = death; h.health = bar; h.healthbarcolor = bar.AddComponent<MeshRenderer>(); h.home = Obj("Home", pointer, false); h.compass = Obj("Compass", pointer, false); });
             hud.resources = null; hud.buildBox = null;
             for (int i = 1; i <= 6; i++) { int n = i; GameObject icon = Obj("Bullet" + n, hudObj); icon.AddComponent<MeshRenderer>(); Script<BulletHud>(icon, b => { b.hud = hud; b.bullet = n; }); }
-            CharacterHud(p, hudObj, hud, slot);
+            CharacterHud(hudObj, hud, slot);
             Camp camp = Script<Camp>(p, c => { c.PlayerFunctions = players; c.deathScript = death; c.speed = 400; c.rotateSpeed = 10; c.weaponScript = bow; c.hudScript = hud; });
             Script<BulletBar>(hudObj, b => b.player = camp);
         });
