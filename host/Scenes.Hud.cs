@@ -113,11 +113,12 @@ public static partial class Scenes
         });
     }
 
-    /// <summary>HerdSystem's marker in 2 is the HUD's: it moves it and writes its level and horde size.</summary>
+    /// <summary>HerdSystem's marker in 2 is the HUD's: it moves it and writes its countdown, level and horde size there.</summary>
     static void HerdMarker(HerdSystem h, GameObject hud)
     {
         Transform marker = hud.transform.Find("HerdMarker");
         h.waveMarker = marker.gameObject;
+        h.text = Label("Timer", marker.gameObject, "").GetComponent<TextMesh>();
         h.wave = marker.Find("Wave").GetComponent<TextMesh>();
         h.zombiewave = marker.Find("Zombies").GetComponent<TextMesh>();
     }

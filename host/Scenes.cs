@@ -265,7 +265,7 @@ public static partial class Scenes
         Script<Cutscene>(cutscene, c =>
         {
             c.tutorial = true; c.cutscenesurvivor = survivor; c.arrow = TruckArrow(truck);
-            c.herd = GameObject.Find("TheHerd");
+            c.herd = hud.transform.Find("HerdMarker").gameObject; c.gas = hud.transform.Find("Gas").gameObject;   // hidden while the tutorial runs
         });
 
         GameObject pause = Obj("PauseScreen", hud);

@@ -196,6 +196,7 @@ public class ExtrasTests
         TextMesh text = guide.GetComponent<TutorialQuest>().text;
         Play.Frames(10);
         Assert.Equal("Quick, Follow Me!", text.text);
+        Assert.Null(GameObject.Find("Cameras/HUD CAM/HUD/HerdMarker"));   // the herd's countdown waits for the tutorial
         Assert.True(guide.transform.position.z > 0.5f);   // walking to camp
         for (int i = 0; i < 400 && TutorialQuest.objective == 0; i++) Play.Frame();
         Play.Frame();

@@ -59,7 +59,7 @@ public class WorldTests
         Game.saveA = true;                              // slot A in play, as the title sets it
         Play.Frames(10);
         Assert.True(HerdSystem.time < 180f);
-        Assert.Equal(Mathf.Round(HerdSystem.time).ToString(), Text("TheHerd/text"));
+        Assert.Equal(Mathf.Round(HerdSystem.time).ToString(), Text("Cameras/HUD CAM/HUD/HerdMarker/Timer"));
         Assert.NotNull(GameObject.Find("HUD CAM/HUD/HerdMarker/Arrows/Arrow3"));   // home level 1: three speed arrows
         Assert.NotNull(GameObject.Find("HUD CAM/HUD/HerdMarker/Level/One/1"));
         HerdSystem.time = 15.1f;                        // skip the countdown
