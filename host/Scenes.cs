@@ -220,11 +220,11 @@ public static partial class Scenes
         GameObject truck = Solid("Truck");
         BoxCollider door = truck.AddComponent<BoxCollider>();   // the boarding zone around the truck
         door.isTrigger = true; door.size = new Vector3(4, 2, 6);
-        Script<Car>(truck, c => { c.maxMotorTorque = 1500; c.maxSteeringAngle = 30; c.axleInfos = new List<AxleInfo> { new AxleInfo { leftWheel = truck.AddComponent<WheelCollider>(), rightWheel = truck.AddComponent<WheelCollider>(), motor = true, steering = true } }; c.sound = OneShot("Crash"); c.particle = Timed("Spark", 0.5f); }).needle = null;   // found on the HUD by its path
+        Script<Car>(truck, c => { c.maxMotorTorque = 1500; c.maxSteeringAngle = 30; c.axleInfos = new List<AxleInfo> { new AxleInfo { leftWheel = truck.AddComponent<WheelCollider>(), rightWheel = truck.AddComponent<WheelCollider>(), motor = true, steering = true } }; c.sound = OneShot("Crash"); c.particle = Timed("Spark", 0.5f); c.options = Prompt(truck, "Options", "DRIVE", l => l.drive = true); c.nogas = Label("NoGas", truck, "NO GAS"); }).needle = null;   // found on the HUD by its path; its boarding prompt, or the empty tank
         GameObject streetCar = Sense(Solid("StreetCar", hide.transform.Find("Gas").gameObject), 2);
         streetCar.transform.position = new Vector3(-10, 1, 10);
         Script<StreetCar>(streetCar, c => { c.mat = new[] { new Material { name = "paint" } }; c.rend = new Renderer[] { streetCar.AddComponent<MeshRenderer>() }; });
-        Dog dog = Script<Dog>(Sense(Solid("Dog"), 5), d => { d.minDist = 2; d.health = 1; d.bark = OneShot("Bark"); d.eat = OneShot("Eat"); d.error = OneShot("Error"); d.needb = Notice("NeedBones", "NEED BONES"); d.needbSP = Notice("NeedBonesSP", "NECESITA HUESOS"); });
+        Dog dog = Script<Dog>(Sense(Solid("Dog"), 5), d => { d.minDist = 2; d.health = 1; d.bark = OneShot("Bark"); d.eat = OneShot("Eat"); d.error = OneShot("Error"); d.needb = Notice("NeedBones", "NEED BONES"); d.needbSP = Notice("NeedBonesSP", "NECESITA HUESOS"); d.options = Obj("Options", d.gameObject, false); d.label = Label("Label", d.options, "").GetComponent<TextMesh>(); d.feedlabel = Label("FeedLabel", d.options, "").GetComponent<TextMesh>(); });   // its menu, shown to the player touching it
         dog.targetPlayer = dog.targetZombie = dog.targetLook = null;   // what it meets in play
         GameObject rescue = Sense(Solid("Survivor"), 3);
         rescue.transform.position = new Vector3(0, 1, 5);
@@ -266,6 +266,7 @@ public static partial class Scenes
         {
             c.tutorial = true; c.cutscenesurvivor = survivor; c.arrow = TruckArrow(truck);
             c.herd = hud.transform.Find("HerdMarker").gameObject; c.gas = hud.transform.Find("Gas").gameObject;   // hidden while the tutorial runs
+            c.hud = GameObject.Find("Players");   // the join slots: the cutscene survivor is player 1 until the guide reaches the wall
         });
 
         GameObject pause = Obj("PauseScreen", hud);

@@ -197,6 +197,7 @@ public class ExtrasTests
         Play.Frames(10);
         Assert.Equal("Quick, Follow Me!", text.text);
         Assert.Null(GameObject.Find("Cameras/HUD CAM/HUD/HerdMarker"));   // the herd's countdown waits for the tutorial
+        Assert.Null(GameObject.Find("/Players"));                          // so do the join slots: the cutscene survivor is player 1
         Assert.True(guide.transform.position.z > 0.5f);   // walking to camp
         for (int i = 0; i < 400 && TutorialQuest.objective == 0; i++) Play.Frame();
         Play.Frame();

@@ -24,6 +24,7 @@ public class TravelTests
         p1.transform.position = truck.transform.position + new Vector3(1.5f, 0, 0);
         Play.Frames(2);
         Assert.True(car.options.activeSelf);            // the boarding prompt
+        Assert.Equal("DRIVE", car.options.GetComponentInChildren<TextMesh>().text);
         Assert.True(truck.transform.Find("Arrow").gameObject.activeSelf);   // the tutorial's arrow over the fuelled truck
         Play.Press("Circle");                              // Circle takes the wheel
         Play.Frame();
@@ -135,6 +136,8 @@ public class TravelTests
         p1.transform.position = dog.transform.position + new Vector3(0.8f, 0, 0);   // player 1 touches the dog
         Play.Frames(2);
         Assert.True(dog.options.activeSelf);
+        Assert.Equal("Feed", dog.feedlabel.text);            // the menu holds its captions
+        Assert.True(dog.feedlabel.gameObject.activeInHierarchy);
         Play.Press("Circle");                                // feed a bone
         Assert.Equal(1, PlayerResources.bones);
         Assert.Equal(2f, dog.health);
