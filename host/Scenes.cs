@@ -431,7 +431,7 @@ public static partial class Scenes
         return Prefab((npc ? "ZombieNPC" : "Zombie") + kind, p =>
         {
             p.tag = "Zombie";
-            p.AddComponent<Rigidbody>();
+            p.AddComponent<Rigidbody>().drag = 5;   // the ground's friction: a tree's nudge (ZombieController.cs:528) dies down
             p.AddComponent<BoxCollider>();
             ZombieController zc = Script<ZombieController>(p, z => { z.player = npc; z.speed = 2; z.wanderTime = 3; z.fovDist = 10; z.fovAngle = 60; z.proximityDist = 3; z.escapeDist = 20; z.bone = BonePrefab(); z.blood = BloodPrefab(); ZombieEffects(z); if (kind == "" && !npc) Variants(z); else set?.Invoke(z); });
             if (kind != "" || npc) zc.zombiePrego = zc.zombieAbomination = zc.zombieFeral = zc.zombieFeralabom = zc.zombieIncubator = zc.zombieExplosivo = zc.zombieSpitter = null;   // it wakes as itself
