@@ -1,7 +1,7 @@
 // The scene table, continued: the interiors' room pieces, which MapManager lays one per frame at
 // each open "Entry" and names by number: the overlap check that drops a piece laid over another,
 // the doorways that open onto a neighbour (with a seal while the room's zombies live) or wall up,
-// the walls and layouts picked at random, the entrance's ammo, the exit room's boss, the crypt's coffins.
+// the walls and layouts picked at random, each room's marker, the entrance's ammo, the exit room's boss and shard, the crypt's coffins.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -40,6 +40,7 @@ public static partial class Scenes
                 entry.transform.localPosition = Quaternion.Euler(0, a, 0) * new Vector3(0, 0, 20);
                 entry.transform.localRotation = Quaternion.Euler(0, a, 0);
             }
+            Script<MapChooser>(Obj("Marker", Obj("Floor", p)), m => { m.rogue = true; BoxCollider t = m.gameObject.AddComponent<BoxCollider>(); t.isTrigger = true; t.size = new Vector3(18, 2, 18); });   // stepping in moves the camera target here (level = the piece's number)
             Script<Variations>(p, v => v.variation = new[] { Layout(kind, "Bare"), Layout(kind, kind == "Crypt" ? "Coffin" : "Rubble") });
             if (name == "Entrance")
             {
@@ -50,7 +51,9 @@ public static partial class Scenes
             else if (name == "Exit")
             {
                 GameObject boss = RoomZombies(p, "Boss");
-                Script<ShardUnlocked>(p, s => { s.cave = kind == "Cave"; s.crypt = kind == "Crypt"; s.hospital = kind == "Hospital"; s.boss = boss; s.exit = Obj("WayOut", p, false); });
+                bool shard = kind == "Cave" || kind == "Crypt" || kind == "Hospital";   // the boss guards the shard; the others' way out is open
+                Script<ShardUnlocked>(p, s => { s.cave = kind == "Cave"; s.crypt = kind == "Crypt"; s.hospital = kind == "Hospital"; s.boss = boss; s.exit = Obj("WayOut", p, !shard); });
+                if (shard) Script<Shards>(Obj("Shard", p), sh => { sh.gameObject.AddComponent<SphereCollider>(); sh.transform.localPosition = new Vector3(0, 1, 3); sh.caveBall = kind == "Cave"; sh.cryptBall = kind == "Crypt"; sh.hospitalBall = kind == "Hospital"; });
             }
             else if (name != "End") RoomZombies(p, "Zombies");
         });
@@ -73,12 +76,7 @@ public static partial class Scenes
     {
         GameObject group = Obj(name, room);
         Script<SealRoom>(group);
-        GameObject zombie = Obj("Zombie", group);
-        zombie.transform.localPosition = new Vector3(3, 1, 5);
-        zombie.tag = "Zombie";
-        zombie.AddComponent<Rigidbody>();
-        zombie.AddComponent<BoxCollider>();
-        Script<ZombieController>(zombie, z => { z.blood = BloodPrefab(); ZombieEffects(z); Variants(z); });
+        ((GameObject)UnityEngine.Object.Instantiate(ZombiePrefab(), group.transform)).transform.localPosition = new Vector3(3, 1, 5);   // the herd's zombie: it wanders, sees, chases and bites
         return group;
     }
 

@@ -552,8 +552,8 @@ public static partial class Scenes
 
     /// <summary>
     /// An interior: the rig, MapManager laying rooms from its piece prefabs (each open side an
-    /// active "Entry" marker), the shard to find, and DeathReset sending a wiped party back to the
-    /// entrance scene. IndoorNoCutscene marks the tutorial done before the rest starts, so
+    /// active "Entry" marker), and DeathReset sending a wiped party back out to the
+    /// overworld. IndoorNoCutscene marks the tutorial done before the rest starts, so
     /// MapManager and the players take their places at the entrance.
     /// </summary>
     static void Interior(int index)
@@ -574,8 +574,7 @@ public static partial class Scenes
             m.End = new[] { Piece(name, "End") };
             m.Exit = new[] { Piece(name, "Exit") };
         });
-        Script<Shards>(Obj("Shard"), sh => { sh.gameObject.AddComponent<SphereCollider>(); sh.caveBall = name == "Cave"; sh.cryptBall = name == "Crypt"; sh.hospitalBall = name == "Hospital"; });
-        Script<DeathReset>(Obj("DeathReset"), d => d.entrance = index);
+        Script<DeathReset>(Obj("DeathReset"), d => d.entrance = 2);   // a wiped party goes back out to the overworld
     }
 
     // ================================================================ helpers

@@ -137,7 +137,8 @@ public class ExtrasTests
         GameObject p1 = GameObject.Find("/Players/Player1");
         Melee melee = p1.GetComponentInChildren<Melee>();
         for (int i = 0; i < 200 && !melee.canSwing; i++) Play.Frame();
-        GameObject shard = GameObject.Find("/Shard");
+        GameObject shard = GameObject.Find("Shard");
+        Assert.Equal("Exit", shard.transform.parent.tag);                          // in the exit room, with the boss
         Assert.Equal(-2.5f, p1.transform.position.x, 2);                            // set at the cave entrance (IndoorNoCutscene) ...
         p1.GetComponent<Rigidbody>().velocity = Vector3.zero;                       // ... where the join's dash runs away from the shard
         p1.transform.position = shard.transform.position + new Vector3(0, 0, 1);   // the walk there
@@ -145,7 +146,8 @@ public class ExtrasTests
         Play.Frames(5);
         Assert.True(Shards.cave);
         Assert.False(Shards.crypt || Shards.hospital);
-        Assert.Null(GameObject.Find("/Shard"));
+        Assert.Null(GameObject.Find("Shard"));
+        Assert.NotNull(GameObject.Find("WayOut"));                                  // the way out opens
     }
 
     // job 23: the title's options set the music volume live and switch the camera shake off for the game
@@ -248,6 +250,7 @@ public class ExtrasTests
                 Assert.Equal(1, Engine.Roots().Count(r => r.name == "Confetti(Clone)"));
                 Assert.DoesNotContain(Engine.Roots(), r => r.name == "Blood(Clone)");
                 SaveOptions.blood = false;   // the blood option, off
+                Cheats.confetti = false;     // (with the cheat on, BloodSwitch.cs:12 swaps in confetti all the same: see the report)
             }
         }
         Assert.Equal(1, Engine.Roots().Count(r => r.name == "Confetti(Clone)"));

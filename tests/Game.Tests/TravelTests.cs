@@ -93,8 +93,16 @@ public class TravelTests
         Play.Frames(60);                                                    // the doorways settle: the entrance opens onto room 1, sealed while its zombies live
         Assert.True(DoorSeal.open);
         Assert.Contains(Engine.Roots(), r => r.name == "DoorSeal(Clone)" && r.transform.position == new Vector3(0, 0, 10) && r.GetComponent<Collider>().enabled);
+        Transform room1 = GameObject.Find("Map/1").transform;
+        Assert.True(Vector3.Distance(room1.Find("Zombies/Zombie(Clone)").position, room1.position + new Vector3(3, 1, 5)) > 0.5f);   // its zombie wanders
+        Play.Press("X"); Play.Frames(3); Play.Press("X"); Play.Frames(3);   // player 1 joins again indoors and steps into room 1
+        GameObject.Find("/Players/Player1").transform.position = room1.position;
+        Play.Frames(3);
+        Assert.Equal(room1.position, GameObject.Find("Map/CameraTarget").transform.position);   // its marker brings the camera target, and the seals round it go up
+        Assert.Contains(Engine.Roots(), r => r.name == "DoorSeal(Clone)" && r.transform.position == new Vector3(0, 0, 30) && r.GetComponent<Collider>().enabled);
 
-        Transition().targetScene = 2;
+        GameObject.Find("/Players/Player1").GetComponent<Death>().health = 0;   // a party wipe: DeathReset sends it back out
+        for (int i = 0; i < 300 && Transition().targetScene != 2; i++) Play.Frame();
         RunUntilScene(2);
         Assert.Equal(new Vector3(1.5f, 1, 45), Players.worldPos1);        // the overworld side of the cave door
         Assert.Equal(1, MapManager.targetMap);
