@@ -12,7 +12,7 @@ public static partial class Scenes
     /// Fx, debris or a notice: TimedDelete removes it after `wait` seconds, or once its last child is
     /// gone. `look` gives it its children (else a blank look).
     /// </summary>
-    public static GameObject Timed(string name, float wait, Action<GameObject> look = null)
+    static GameObject Timed(string name, float wait, Action<GameObject> look = null)
     {
         return Prefab(name, p =>
         {
@@ -22,7 +22,7 @@ public static partial class Scenes
     }
 
     /// <summary>A notice shown for two seconds (the cheat notices, the dog's prompts).</summary>
-    public static GameObject Notice(string name, string text)
+    static GameObject Notice(string name, string text)
     {
         return Timed(name, 2, p => Label("Text", p, text));
     }
@@ -32,7 +32,7 @@ public static partial class Scenes
     /// Arpegiate steps each new one through that many clips (successive pickups). The stand-in's
     /// clips never end, so the clip's length is a TimedDelete of a second.
     /// </summary>
-    public static GameObject OneShot(string name, int notes = 0)
+    static GameObject OneShot(string name, int notes = 0)
     {
         return Timed(name, 1, p =>
         {
@@ -45,7 +45,7 @@ public static partial class Scenes
     }
 
     /// <summary>Something that plays a sound as it spawns (spawn_sound), then goes like any effect.</summary>
-    public static GameObject Sounding(string name, string sound)
+    static GameObject Sounding(string name, string sound)
     {
         return Timed(name, 1, p => { Obj("Look", p); Script<spawn_sound>(p, s => s.sound = OneShot(sound)); });
     }
@@ -62,7 +62,7 @@ public static partial class Scenes
     /// collider sits a unit ahead, clear of the shooter's body; on the shots' layer, shots loosed
     /// together do not hit each other.
     /// </summary>
-    public static GameObject Shot(string name, string attack)
+    static GameObject Shot(string name, string attack)
     {
         Physics.IgnoreLayerCollision(Shots, Shots);
         return Prefab(name, p =>
@@ -87,7 +87,7 @@ public static partial class Scenes
     /// What a thrower's Melee throws (shoot = true), with the weapon's attack tag: Bottle lobs it and
     /// sets off its explosion on the first contact, hitSound plays the hit and a spark there.
     /// </summary>
-    public static GameObject Thrown(string name)
+    static GameObject Thrown(string name)
     {
         return Prefab(name, p =>
         {

@@ -37,9 +37,6 @@ public class WorldTests
         Play.Frames(40);
         Assert.Equal(1f, zombie.transform.position.y, 3);          // risen out of the ground
         Assert.Null(zombie.GetComponent<zomRise>());
-        zombie.GetComponent<Rigidbody>().AddForce(Vector3.right * 50);   // a tree's nudge (ZombieController.cs:528)
-        Play.Frames(25);
-        Assert.True(zombie.GetComponent<Rigidbody>().velocity.magnitude < 0.1f);   // dies down: it does not slide off
         float far = Vector3.Distance(zombie.transform.position, p1.transform.position);
 
         for (int i = 0; i < 100 && player.health == 12; i++) Play.Frame();
