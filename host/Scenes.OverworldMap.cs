@@ -46,9 +46,9 @@ public static partial class Scenes
             wall.AddComponent<BoxCollider>();
             Script<PreventZombies>(wall);
         }
-        // a room's zombie group north of camp, out only while the camera target is in reach
+        // room 1's zombie group, out only while the camera target is in reach
         GameObject pack = Obj("RoomZombies");
-        pack.transform.position = new Vector3(0, 0, 70);
+        pack.transform.position = rooms[1].position = new Vector3(0, 0, 70);   // room 1, beyond camp's north gate
         GameObject group = Obj("Zombies", pack, false);
         UnityEngine.Object.Instantiate(ZombiePrefab(), new Vector3(0, 1, 70), Quaternion.identity, group.transform);
         Script<HideZombies>(pack, h => { h.target = target; h.zombies = group; });

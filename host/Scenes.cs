@@ -441,7 +441,7 @@ public static partial class Scenes
             GameObject bite = Obj("Bite", p);
             bite.AddComponent<SphereCollider>().isTrigger = true;
             Script<ZombieBite>(bite, b => b.zom = zc);
-            if (npc) Script<Death>(p, d => { d.zombie = true; d.health = 3; d.character = Obj("Model", p); d.blood = BloodPrefab(); });
+            if (npc) Script<Death>(p, d => { d.zombie = true; d.health = 3; d.character = Obj("Model", p); d.blood = BloodPrefab(); }).zombieNPC = null;   // it has no zombieNPC of its own: Death.cs:600 stops there
         });
     }
 

@@ -42,7 +42,8 @@ public class PlayerManager : MonoBehaviour {
 
 	/// <summary>
 	/// Counts the living slots, and makes the map markers wait for every slot up to the highest
-	/// living one (slots marked dead count as present there).
+	/// one that has lived this game (slots marked dead count as present there; with all of them
+	/// dead the markers send the party home). The game's resets set it back to 0.
 	/// </summary>
 	void Update () {
 		bool[] dead = { MapChooser.player1Dead, MapChooser.player2Dead, MapChooser.player3Dead, MapChooser.player4Dead };
@@ -54,6 +55,6 @@ public class PlayerManager : MonoBehaviour {
 			}
 		}
 		playersactive = count;
-		MapChooser.neededPlayers = highest;
+		if (highest > MapChooser.neededPlayers) MapChooser.neededPlayers = highest;
 	}
 }

@@ -136,6 +136,15 @@ namespace UnityEngine
         {
             if (a is SphereCollider sa && b is SphereCollider sb)
                 return (sa.worldCenter - sb.worldCenter).sqrMagnitude <= (sa.worldRadius + sb.worldRadius) * (sa.worldRadius + sb.worldRadius);
+            if (b is SphereCollider) { Collider swap = a; a = b; b = swap; }
+            if (a is SphereCollider sphere)
+            {
+                // the point of the box's bounds nearest the sphere's centre, within its radius
+                b.Bounds(out var min, out var max);
+                Vector3 c = sphere.worldCenter;
+                Vector3 near = new Vector3(Mathf.Clamp(c.x, min.x, max.x), Mathf.Clamp(c.y, min.y, max.y), Mathf.Clamp(c.z, min.z, max.z));
+                return (near - c).sqrMagnitude <= sphere.worldRadius * sphere.worldRadius;
+            }
             a.Bounds(out var amin, out var amax); b.Bounds(out var bmin, out var bmax);
             return amin.x <= bmax.x && amax.x >= bmin.x && amin.y <= bmax.y && amax.y >= bmin.y && amin.z <= bmax.z && amax.z >= bmin.z;
         }

@@ -158,7 +158,7 @@ public class MenuTests
         Play.Press("X");                              // player 1 joins
         Assert.False(MapChooser.loading);             // the intro's town markers went with the intro
         GameObject.Find("/Players/Player1").transform.position = GameObject.Find("/Marker").transform.position;
-        Play.Frames(3);
+        Play.Frames(4);
         Assert.Equal(1, MapManager.currentMap);
     }
 

@@ -164,15 +164,18 @@ public class PlayerTests
 
         // the player's zombie bites on R2, then may bite again once its bite and cooldown are over
         ZombieBite bite = zombie.GetComponentInChildren<ZombieBite>();
+        bite.coolDown = 2;                                            // within the four seconds before a lone fallen party is sent home
         Play.Frames(2, "R2");
         Assert.False(bite.canSwing);
         Play.Frames((int)((bite.swingLength + bite.coolDown) / Time.deltaTime) + 2);
         Assert.True(bite.canSwing);
 
-        MapManager.targetMap = 0;                                     // back at camp it is left there as a zombie
-        Play.Frames(3);
+        for (int i = 0; i < 300 && MapManager.currentMap != 0; i++) Play.Frame();   // the party wiped, the markers send it home
+        Play.Frame();                                                 // back at camp it is left there as a zombie
         Assert.True(zombie == null);
         Assert.True(GameObject.Find("/Players/Player1ZombieNPC").GetComponent<Death>().zombie);
+        Play.Frames(3);
+        Assert.Null(GameObject.Find("/Players").transform.Find("Player1ZombieNPCZombieNPC"));   // handed on once
     }
 
     static void Explode(GameObject player)

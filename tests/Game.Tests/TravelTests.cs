@@ -127,7 +127,7 @@ public class TravelTests
         Assert.True(npc != null);                            // away from camp it follows
         p1.transform.position = GameObject.Find("CampMarker").transform.position;   // the camp's marker brings the camera home
         npc.transform.position = p1.transform.position + new Vector3(1.5f, 0, 0);      // the survivor following
-        Play.Frames(3);
+        Play.Frames(4);
         Assert.Equal(0, MapManager.currentMap);
         Play.Frames(100);                                    // at camp (target map 0) it walks home
         Assert.True(npc == null);
