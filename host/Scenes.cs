@@ -467,7 +467,7 @@ public static partial class Scenes
     {
         return Prefab("Bone", p =>
         {
-            p.AddComponent<Rigidbody>();
+            p.AddComponent<Rigidbody>().drag = 5;   // the ground's friction: the pop dies down where the bone landed
             SphereCollider pick = p.AddComponent<SphereCollider>();   // reaches down to the ground it would fall to (no gravity here)
             pick.isTrigger = true; pick.radius = 3;
             p.AddComponent<MeshRenderer>();
