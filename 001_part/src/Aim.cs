@@ -57,8 +57,7 @@ public class Aim : MonoBehaviour
         pos[0] = transform.position;
 
         RaycastHit hit;
-        // On a miss, pos[1] stays Vector3.zero, and the light and material keep the previous
-        // frame's values.
+        // On a miss, pos[1] equals pos[0], so no beam is drawn, and the light and material reset.
         if (Physics.Raycast(transform.position, -transform.forward, out hit))
         {
             pos[1] = hit.point;
@@ -81,6 +80,13 @@ public class Aim : MonoBehaviour
                 line.material = aim;
                 lit.GetComponent<Light>().color = new Color(1f, 1f, 1f);
             }
+        }
+        else
+        {
+            pos[1] = pos[0];
+            lit.position = pos[0];
+            line.material = aim;
+            lit.GetComponent<Light>().color = new Color(1f, 1f, 1f);
         }
 
         // Both points are rewritten every frame, so the beam follows the object's movement and
