@@ -8,6 +8,7 @@ public class BloodSwitch : MonoBehaviour {
 		// Blood off removes the effect; the confetti swap below also needs blood to be on.
 		if (!SaveOptions.blood) {
 			Destroy (gameObject);
+			return;
 		}
 		if (Cheats.confetti && confetti) {
 			Instantiate (confetti, transform.position, transform.rotation);

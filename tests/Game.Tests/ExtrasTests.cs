@@ -250,8 +250,7 @@ public class ExtrasTests
             {
                 Assert.Equal(1, Engine.Roots().Count(r => r.name == "Confetti(Clone)"));
                 Assert.DoesNotContain(Engine.Roots(), r => r.name == "Blood(Clone)");
-                SaveOptions.blood = false;   // the blood option, off
-                Cheats.confetti = false;     // (with the cheat on, BloodSwitch.cs:12 swaps in confetti all the same: see the report)
+                SaveOptions.blood = false;   // the blood option, off: no confetti either, with the cheat still on
             }
         }
         Assert.Equal(1, Engine.Roots().Count(r => r.name == "Confetti(Clone)"));
