@@ -29,15 +29,14 @@ public class Bow : UnityEngine.Networking.NetworkBehaviour {
             {
                 if (player == 1)
                 {
-                    // The loop runs once per Rewired player but always reads the same pad, so a
-                    // single press can fire several arrows in one frame.
+                    // The loop runs once per Rewired player but always reads the same pad; the
+                    // canShoot check keeps a single press to one arrow.
                     for (int i = 0; i < Rewired.ReInput.players.playerCount; i++)
                     {
                         Rewired.Player PlayerContrl = Rewired.ReInput.players.Players[0];
 
-                        // This check does not look at canShoot, so the cooldown does not block
-                        // these shots.
-                        if (PlayerContrl.GetButtonDown("R1") || PlayerContrl.GetButtonDown("R2"))
+                        // This check looks at canShoot, so the cooldown blocks these shots.
+                        if ((PlayerContrl.GetButtonDown("R1") || PlayerContrl.GetButtonDown("R2")) && canShoot)
                         {
                             Fire();
                             StartCoroutine("Cool");
@@ -52,7 +51,7 @@ public class Bow : UnityEngine.Networking.NetworkBehaviour {
                     {
                         Rewired.Player PlayerContrl = Rewired.ReInput.players.Players[1];
 
-                        if (PlayerContrl.GetButtonDown("R1") || PlayerContrl.GetButtonDown("R2"))
+                        if ((PlayerContrl.GetButtonDown("R1") || PlayerContrl.GetButtonDown("R2")) && canShoot)
                         {
                             Fire();
                             StartCoroutine("Cool");
@@ -68,7 +67,7 @@ public class Bow : UnityEngine.Networking.NetworkBehaviour {
                     {
                         Rewired.Player PlayerContrl = Rewired.ReInput.players.Players[2];
 
-                        if (PlayerContrl.GetButtonDown("R1") || PlayerContrl.GetButtonDown("R2"))
+                        if ((PlayerContrl.GetButtonDown("R1") || PlayerContrl.GetButtonDown("R2")) && canShoot)
                         {
                             Fire();
                             StartCoroutine("Cool");
@@ -83,7 +82,7 @@ public class Bow : UnityEngine.Networking.NetworkBehaviour {
                     {
                         Rewired.Player PlayerContrl = Rewired.ReInput.players.Players[3];
 
-                        if (PlayerContrl.GetButtonDown("R1") || PlayerContrl.GetButtonDown("R2"))
+                        if ((PlayerContrl.GetButtonDown("R1") || PlayerContrl.GetButtonDown("R2")) && canShoot)
                         {
                             Fire();
                             StartCoroutine("Cool");
@@ -97,7 +96,7 @@ public class Bow : UnityEngine.Networking.NetworkBehaviour {
                     // player must be 1 to 4; 0 gives index -1 and throws.
                     Rewired.Player PlayerContrl = Rewired.ReInput.players.Players[player-1];
 
-                    // Only this path respects the cooldown.
+                    // This path also respects the cooldown.
                     if (PlayerContrl.GetButtonDown("R2") && canShoot)
                     {
                         Fire();
@@ -132,8 +131,8 @@ public class Bow : UnityEngine.Networking.NetworkBehaviour {
     
 
     /// <summary>
-    /// Each shot starts its own Cool coroutine; an older one finishing sets canShoot back to true
-    /// even if a newer one is still running.
+    /// Each shot starts its own Cool coroutine, which sets canShoot back to true when the
+    /// cooldown ends.
     /// </summary>
     IEnumerator Cool(){
 		fill = true;

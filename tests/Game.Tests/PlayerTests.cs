@@ -85,7 +85,7 @@ public class PlayerTests
         Play.Frame("R2");                                             // swing (and the bow looses an arrow)
         Assert.NotNull(GameObject.Find("Arrow(Clone)"));
         Play.Frames(3);
-        Assert.Equal(4, Engine.Roots().Count(g => g.name == "Arrow(Clone)"));   // player 1's four fly on together
+        Assert.Equal(1, Engine.Roots().Count(g => g.name == "Arrow(Clone)"));   // one press, one arrow: the cooldown holds the rest
         Assert.True(melee.weapon.activeSelf);
         Assert.Equal("Player1Attack", melee.weapon.name);
         Assert.True(bar.coolDown < 0.3f);
