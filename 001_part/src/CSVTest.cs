@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 
 public class CSVTest : MonoBehaviour 
 {
@@ -13,9 +14,9 @@ public class CSVTest : MonoBehaviour
 
 		if (table) 
 		{
-			// Throws when the id is missing, because Find_id returns null; float.Parse also uses
-			// the current culture's decimal separator.
-			Debug.Log (float.Parse (table.Find_id ("Sound_Volume").value));
+			// Throws when the id is missing, because Find_id returns null; float.Parse uses
+			// the invariant culture's decimal separator.
+			Debug.Log (float.Parse (table.Find_id ("Sound_Volume").value, CultureInfo.InvariantCulture));
 		}
 	}
 
