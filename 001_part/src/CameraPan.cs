@@ -50,7 +50,7 @@ public class CameraPan : MonoBehaviour
         // Static fields survive scene loads, so the top-down trigger is cleared each time a camera
         // starts.
         topdowntrigger = false;
-		if (starttarget)
+		if (!starttarget)
 		{
 			starttarget = follow.target;
 		}
@@ -350,6 +350,7 @@ public class CameraPan : MonoBehaviour
                     {
                         targetRotation.eulerAngles = new Vector3(30, 0, 0);
                         istopdown = true;
+                        break;
                     }
                     else
                     {
@@ -363,7 +364,7 @@ public class CameraPan : MonoBehaviour
 			// The toggle's local y works as the blur level: 12 strong, 8 and 5 medium, 0.1 off.
 			if (toggle.localPosition.y != targetRotation.eulerAngles.x)
 			{
-                if (player + 12 - (transform.position.z - offset) < 15 && HerdSystem.time > 15 && zoom && SaveOptions.blur == true)
+                if (player + 12 - (transform.position.z - offset) < 15 && HerdSystem.time > 15 && !zoom && SaveOptions.blur == true)
                 {
                     toggle.localPosition = new Vector3(toggle.localPosition.x, 12, toggle.localPosition.z);
                 }
