@@ -132,6 +132,7 @@ public class Camp : MonoBehaviour {
 		    // faces.
 		    Vector3 fwd = transform.TransformDirection(-Vector3.forward);
 		    
+		    aim.material = luz;
 		    if (Physics.Raycast (transform.position, fwd, out hit)) {
 		   		if(hit.transform.tag == "Zombie"){
 		       		aim.material = red;
