@@ -19,6 +19,8 @@ public class CampAnim : MonoBehaviour {
 	
 	public bool isZombie;
 	
+	bool attackPressed;
+	
 	void Start (){
 		aud = GetComponent<AudioSource>();
 		
@@ -32,6 +34,12 @@ public class CampAnim : MonoBehaviour {
 		// Limits attack to the bones from Root9/Spine down, so the legs keep walking while
 		// shooting; the path must exist in the model.
 		GetComponent<Animation>()["attack"].AddMixingTransform(rootBone);
+	}
+	
+	void Update (){
+		if(Input.GetButtonDown("P" + player.ToString() + "_Action") || Input.GetButtonDown("P" + player.ToString() + "_X") || Input.GetButtonDown("P" + player.ToString() + "_Square") || Input.GetButtonDown("P" + player.ToString() + "_Circle")){
+			attackPressed = true;
+		}
 	}
 	
 	void FixedUpdate (){
@@ -96,7 +104,8 @@ public class CampAnim : MonoBehaviour {
 					animState = 0;
 				}
 			}
-			if(Input.GetButtonDown("P" + player.ToString() + "_Action") || Input.GetButtonDown("P" + player.ToString() + "_X") || Input.GetButtonDown("P" + player.ToString() + "_Square") || Input.GetButtonDown("P" + player.ToString() + "_Circle")){
+			if(attackPressed){
+				attackPressed = false;
 				// Only shows the attack when the bow is off cooldown, keeping the animation in
 				// step with an actual shot.
 				if(bow.canShoot)
@@ -104,6 +113,7 @@ public class CampAnim : MonoBehaviour {
 			}
 		}
 		else{
+			attackPressed = false;
 			if(aud.isPlaying){
 				aud.Stop();
 			}
