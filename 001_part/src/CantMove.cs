@@ -21,16 +21,16 @@ public class CantMove : MonoBehaviour {
 	void Update () {
 		if (HerdSystem.time > 9f)
 		{
-			if(rend.material!=lit)
+			if(rend.sharedMaterial!=lit)
 			{
-				rend.material=lit;
+				rend.sharedMaterial=lit;
 			}
 		}
 		else
 		{
-			if(rend.material!=unlit)
+			if(rend.sharedMaterial!=unlit)
 			{
-				rend.material=unlit;
+				rend.sharedMaterial=unlit;
 			}
 		}
 	}

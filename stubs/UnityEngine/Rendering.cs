@@ -19,6 +19,7 @@ namespace UnityEngine
         Material materialField;
         public bool enabled { get { return enabledField; } set { enabledField = value; } }
         public Material material { get { return materialField ?? (materialField = new Material()); } set { materialField = value; } }
+        public Material sharedMaterial { get { return materialField; } set { materialField = value; } }
         public Material[] materials = new Material[0];
         public string sortingLayerName = "Default";
         public int sortingOrder;
