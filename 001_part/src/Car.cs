@@ -218,7 +218,7 @@ public partial class Car : MonoBehaviour
                 // While any driver-less frame sets isKinematic true, this force has no effect; it
                 // only pulls a driven car down when more than half a unit of ground clearance is
                 // found.
-                rb.AddForce(-Vector3.up * 200000f);
+                rb.AddForce(-Vector3.up * 200000f * Time.deltaTime, ForceMode.Impulse);
             }
         }
     }
@@ -472,6 +472,10 @@ public partial class Car : MonoBehaviour
             }
             else
             {
+                if (nogas.activeSelf)
+                {
+                    nogas.SetActive(false);
+                }
                 if (player == 1)
                 {
                     if (Players.p1Square || Players.p1Circle)

@@ -11,6 +11,7 @@ namespace UnityEngine
 {
     [Flags]
     public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
+    public enum ForceMode { Impulse = 1 }
 
     public class Collider : Component
     {
@@ -86,6 +87,7 @@ namespace UnityEngine
         public RigidbodyConstraints constraints;
 
         public void AddForce(Vector3 force) { if (!isKinematic) velocity += force * (Time.fixedDeltaTime / mass); }
+        public void AddForce(Vector3 force, ForceMode mode) { if (!isKinematic) velocity += force / mass; }   // Impulse: the whole push at once
         public void AddTorque(Vector3 torque) { if (!isKinematic) angularVelocity += torque * (Time.fixedDeltaTime / mass); }
 
         internal void Integrate(float dt)

@@ -52,6 +52,11 @@ public class TravelTests
         Assert.True(car.nogas.activeSelf);
         Assert.NotNull(GameObject.Find("Cameras/HUD CAM/HUD/Gas/NoGas"));   // the gauge's empty warning
         Assert.True(cameras.GetComponent<CameraPan>().enabled);             // the chase cam ends with the drive
+
+        Car.gas = 10f;                                     // fuel poured in while the player stands there
+        Play.Frames(2);
+        Assert.False(car.nogas.activeSelf);
+        Assert.True(car.options.activeSelf);
     }
 
     static SceneTransition Transition() { return GameObject.Find("/Cameras/HUD CAM/SceneTransition").GetComponent<SceneTransition>(); }
