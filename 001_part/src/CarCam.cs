@@ -56,7 +56,7 @@ public class CarCam : MonoBehaviour {
 
 		//lerp cam rotation to target rotation
 		cam.localEulerAngles = Vector3.Lerp(cam.localEulerAngles, targetRot, Time.deltaTime * 5f);
-		hudcam.localEulerAngles = Vector3.Lerp(cam.localEulerAngles, targetRot, Time.deltaTime * 5f);
+		hudcam.localEulerAngles = Vector3.Lerp(hudcam.localEulerAngles, targetRot, Time.deltaTime * 5f);
 
 	}
 }
