@@ -39,6 +39,7 @@ public class CarController : MonoBehaviour {
         // Forward: release the brakes and drive the motor axles.
         if (Rewired.ReInput.players.Players[0].GetButton("X") || Rewired.ReInput.players.Players[0].GetButton("R2")) {
             accelerate = 1;
+            motor = maxMotorTorque * accelerate;
             foreach (AxleInfo axleInfo in axleInfos) {
 		        axleInfo.leftWheel.brakeTorque = 0;
                 axleInfo.rightWheel.brakeTorque = 0;
@@ -70,6 +71,7 @@ public class CarController : MonoBehaviour {
         // at -1.
         if (Rewired.ReInput.players.Players[0].GetButton("Square") || Rewired.ReInput.players.Players[0].GetButton("L2")) {
             accelerate = -1;
+            motor = maxMotorTorque * accelerate;
             foreach (AxleInfo axleInfo in axleInfos) {
                 axleInfo.leftWheel.brakeTorque = 0;
                 axleInfo.rightWheel.brakeTorque = 0;
