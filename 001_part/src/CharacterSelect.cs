@@ -561,8 +561,8 @@ public class CharacterSelect : MonoBehaviour {
 	
 	/// <summary>
 	/// Steps forward by one when the current index is locked, or dead at difficulty 4 or above.
-	/// Stepping past 11 or past maxCharacters is caught by the wrap to 0 in Update on the next
-	/// frame.
+	/// Stepping past 11 or past maxCharacters is caught by the wrap to 0 in Update before the
+	/// arrays are read.
 	/// </summary>
 	void NextAvailable(){
 		if((chosen == 0 && !survivor) || (chosen == 0 && survivor && survivorDead && SaveOptions.difficulty >= 4))
@@ -1008,6 +1008,10 @@ public class CharacterSelect : MonoBehaviour {
 		
 		
 		
+		
+		if(chosen > maxCharacters){
+			chosen = 0;
+		}
 		
 		// Guards against a negative index before stats and the sprite arrays are indexed.
 		if(chosen < 0){
