@@ -22,6 +22,10 @@ public class Cinematic : MonoBehaviour
 		// Looked up by absolute hierarchy path, so renaming or moving the object under Cameras
 		// breaks this lookup.
 		stobj = GameObject.Find("/Cameras/SceneTransition");
+		if (!stobj)
+		{
+			stobj = GameObject.Find("/Cameras/HUD CAM/SceneTransition");
+		}
 
 		st = stobj.GetComponent<SceneTransition>();
 
@@ -37,34 +41,31 @@ public class Cinematic : MonoBehaviour
 			st = GameObject.Find("/Cameras/HUD CAM/SceneTransition").GetComponent<SceneTransition>();
 		}
 
-		// Players 0 to 3 are indexed directly inside the loop, so this needs at least four Rewired
-		// players or indexing throws; the loop only repeats the same check.
-		for(int i = 0; i < ReInput.players.playerCount; i++)
-		{
-			Player input = ReInput.players.Players[0];
-			Player input1 = ReInput.players.Players[1];
-			Player input2 = ReInput.players.Players[2];
-			Player input3 = ReInput.players.Players[3];
+		// Players 0 to 3 are indexed directly, so this needs at least four Rewired
+		// players or indexing throws.
+		Player input = ReInput.players.Players[0];
+		Player input1 = ReInput.players.Players[1];
+		Player input2 = ReInput.players.Players[2];
+		Player input3 = ReInput.players.Players[3];
 
-			if(input.GetButton("Triangle") || input.GetButton("Start") 
-				|| input.GetButton("Circle") || input.GetButton("X") || 
-				input.GetButton("Square") || input1.GetButton("Triangle") || 
-				input1.GetButton("Start") || input1.GetButton("Circle") || 
-				input1.GetButton("X") || input1.GetButton("Square") || 
-				input2.GetButton("Triangle") || input2.GetButton("Start") 
-				|| input2.GetButton("Circle") || input2.GetButton("X") || 
-				input2.GetButton("Square") || input3.GetButton("Triangle") || 
-				input3.GetButton("Start") || input3.GetButton("Circle") || 
-				input3.GetButton("X") || input3.GetButton("Square"))
-			{
-				// Holding a button fills the timer at twice frame time, so a full skip takes 5
-				// seconds of continuous holding; releasing resets it to zero.
-				timer += (2 * Time.deltaTime);
-			}
-			else
-			{
-				timer = 0;
-			}
+		if(input.GetButton("Triangle") || input.GetButton("Start") 
+			|| input.GetButton("Circle") || input.GetButton("X") || 
+			input.GetButton("Square") || input1.GetButton("Triangle") || 
+			input1.GetButton("Start") || input1.GetButton("Circle") || 
+			input1.GetButton("X") || input1.GetButton("Square") || 
+			input2.GetButton("Triangle") || input2.GetButton("Start") 
+			|| input2.GetButton("Circle") || input2.GetButton("X") || 
+			input2.GetButton("Square") || input3.GetButton("Triangle") || 
+			input3.GetButton("Start") || input3.GetButton("Circle") || 
+			input3.GetButton("X") || input3.GetButton("Square"))
+		{
+			// Holding a button fills the timer at twice frame time, so a full skip takes 5
+			// seconds of continuous holding; releasing resets it to zero.
+			timer += (2 * Time.deltaTime);
+		}
+		else
+		{
+			timer = 0;
 		}
 
 		// Clamped at 10 so the progress bar never scales past full width.

@@ -49,9 +49,9 @@ public class MenuTests
         Assert.True(Shown("Cinematic/Skip"));
         Play.Frame();                                 // letting go starts the hold over
         Assert.False(Shown("Cinematic/Skip"));
-        Play.Frames(60, "X");
+        Play.Frames(240, "X");
         Assert.Equal(16, Scene());
-        Play.Frames(10, "X");                         // held long enough: the cover slides in, then scene 2 loads
+        Play.Frames(20, "X");                         // held 5 seconds: the cover slides in, then scene 2 loads
         Play.Frames(90);
         Assert.Equal(2, Scene());
         Assert.NotNull(GameObject.Find("/Players/Player1"));
@@ -108,7 +108,7 @@ public class MenuTests
         for (int i = 0; i < 5; i++) Play.Press("Horizontal=1");
         Play.Press("X");
         Play.Frames(4);
-        Play.Frames(70, "X");
+        Play.Frames(260, "X");
         Play.Frames(90);
     }
 
@@ -170,7 +170,7 @@ public class MenuTests
         CharacterSelect.survivorDead = true;          // a fall before the first save: no slot files to delete yet
         Play.Frames(305);
         Assert.Equal(16, Scene());
-        Play.Frames(70, "X"); Play.Frames(90);        // the new run's intro, skipped
+        Play.Frames(260, "X"); Play.Frames(90);        // the new run's intro, skipped
 
         Play.Press("X");
         Play.Press("Start"); Play.Press("Vertical=-1"); Play.Press("Vertical=-1"); Play.Press("X");
