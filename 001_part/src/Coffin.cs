@@ -14,17 +14,19 @@ public class Coffin : MonoBehaviour
 	public bool particle;
 	public GameObject fx;
 	/// <summary>
-	/// Shared by every Coffin instance. It is set when a coffin survives Start and cleared when any
-	/// coffin is destroyed.
+	/// Shared by every Coffin instance. It is set when a coffin survives Start and is treated as clear
+	/// once the coffin object that set it is gone.
 	/// </summary>
 	public static bool coffinplaced;
+	private static GameObject coffinowner;
 	
 
 
 	void OnDestroy()
 	{
-		// Any Coffin being destroyed clears the flag, so a later coffin is allowed to stay.
-		if (coffinplaced)
+		// The flag is cleared only once the coffin object holding it is gone, so a later coffin is
+		// allowed to stay.
+		if (coffinplaced && coffinowner == null)
 		{
 			coffinplaced = false;
 		}
@@ -34,9 +36,10 @@ public class Coffin : MonoBehaviour
 	void Start ()
 	{
 		// The first coffin claims the flag. With gravedigger chosen, every coffin stays.
-		if (!coffinplaced || CharacterSelect.gravedigger)
+		if (!coffinplaced || coffinowner == null || CharacterSelect.gravedigger)
 		{
 			coffinplaced = true;
+			coffinowner = gameObject;
 			return;
 		}
 		else
