@@ -1,3 +1,5 @@
+using System.Globalization;
+
 using Rewired;
 
 using UnityEngine;
@@ -99,9 +101,9 @@ public class Death : MonoBehaviour
     {
         CSVTable csv = transform.GetComponent<CSVTable>();
         if (csv) {
-            attackLow = float.Parse (csv.Find_id ("Attack_Low").value);
-            attackHigh = float.Parse (csv.Find_id ("Attack_High").value);
-            attackMax = float.Parse (csv.Find_id ("Attack_Max").value);
+            attackLow = float.Parse (csv.Find_id ("Attack_Low").value, CultureInfo.InvariantCulture);
+            attackHigh = float.Parse (csv.Find_id ("Attack_High").value, CultureInfo.InvariantCulture);
+            attackMax = float.Parse (csv.Find_id ("Attack_Max").value, CultureInfo.InvariantCulture);
         }
 
     }
