@@ -21,6 +21,7 @@ public class DistanceHide : MonoBehaviour {
      	// Starts hidden so the object is never visible for a frame before the first distance
      	// check.
      	hide.SetActive(false);
+        if (!target) return;
         diff = Vector3.Distance(target.transform.position, transform.position);
 		if (diff < max) {
 			if (hide.activeSelf == false) {
