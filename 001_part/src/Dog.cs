@@ -65,6 +65,7 @@ public class Dog : MonoBehaviour
     /// Which player, 1 to 4, owns the menu, and therefore whose inputs Menu reads.
     /// </summary>
     int player;
+    GameObject menuPlayer;
     public GameObject options;
     /// <summary>
     /// True means follow and false means sit. Square toggles it.
@@ -264,6 +265,7 @@ public class Dog : MonoBehaviour
                 }
 
                 // Leaving combat resets the latch, so the next zombie starts Bite again.
+                CancelInvoke("Bite");
                 attacking = false;
 
                 if (teeth.activeSelf)
@@ -489,6 +491,7 @@ public class Dog : MonoBehaviour
                     active = false;
                     started = true;
                     following = !following;
+                    Instantiate(bark, transform.position, transform.rotation);
                     Players.p2Square = false;
                 }
 
@@ -500,6 +503,7 @@ public class Dog : MonoBehaviour
                         health++;
                         started = true;
                         following = true;
+                        Instantiate(eat, transform.position, transform.rotation);
                     }
 
                     else if (PlayerResources.bones > 0 && health >= 3f)
@@ -553,6 +557,7 @@ public class Dog : MonoBehaviour
                     active = false;
                     started = true;
                     following = !following;
+                    Instantiate(bark, transform.position, transform.rotation);
                     Players.p3Square = false;
                 }
 
@@ -564,6 +569,7 @@ public class Dog : MonoBehaviour
                         health++;
                         started = true;
                         following = true;
+                        Instantiate(eat, transform.position, transform.rotation);
                     }
 
                     else if (PlayerResources.bones > 0 && health >= 3f)
@@ -617,6 +623,7 @@ public class Dog : MonoBehaviour
                     active = false;
                     started = true;
                     following = !following;
+                    Instantiate(bark, transform.position, transform.rotation);
                     Players.p4Square = false;
                 }
 
@@ -628,6 +635,7 @@ public class Dog : MonoBehaviour
                         health++;
                         started = true;
                         following = true;
+                        Instantiate(eat, transform.position, transform.rotation);
                     }
 
                     else if (PlayerResources.bones > 0 && health >= 3f)
@@ -653,11 +661,11 @@ public class Dog : MonoBehaviour
                 }
             }
 
-            // The distance is measured to targetPlayer, not to the player who opened the menu.
+            // The distance is measured to the player who opened the menu.
             // Beyond 2 units the menu closes and any camera zoom is released.
-            if (targetPlayer)
+            if (menuPlayer)
             {
-                float distP = Vector3.Distance(targetPlayer.transform.position, transform.position);
+                float distP = Vector3.Distance(menuPlayer.transform.position, transform.position);
                 if (distP > 2f)
                 {
                     if (menu && CameraPan.zoom)
@@ -968,6 +976,7 @@ public class Dog : MonoBehaviour
 
             if (!active && !Players.p1L2 && !Players.p2L2 && !Players.p3L2 && !Players.p4L2)
             {
+                menuPlayer = hit.gameObject;
                 menu = true;
                 active = true;
             }
