@@ -3,6 +3,7 @@ using System.Collections;
 using UnityEngine.SceneManagement;
 using UnityEngine.Networking;
 using System;
+using System.Globalization;
 
 /// <summary>
 /// Drives one horde cycle: a countdown, a spawn below 15 seconds, then a clear (Reset) or a wipe
@@ -82,8 +83,8 @@ public class HerdSystem : MonoBehaviour {
 		CSVTable mytable = gameObject.GetComponent<CSVTable>();
 
 		if (mytable){
-			time = float.Parse(mytable.Find_id("Herd_Time").value);
-			cooldown = float.Parse(mytable.Find_id("Herd_Speed").value);
+			time = float.Parse(mytable.Find_id("Herd_Time").value, CultureInfo.InvariantCulture);
+			cooldown = float.Parse(mytable.Find_id("Herd_Speed").value, CultureInfo.InvariantCulture);
 			level = int.Parse(mytable.Find_id("Herd_Level").value);
 			zomAmount = int.Parse(mytable.Find_id("Herd_Zombie_Amount").value);
 			startZom = zomAmount;
