@@ -16,6 +16,9 @@ public class Lookatcam : MonoBehaviour {
 	void Update () {
 		if(!cam){
 			cam = GameObject.Find ("Cameras/Camera");
+			if(!cam){
+				return;
+			}
 		}
 		// Aims at a point 20 below and 20 behind the camera to give the sprite a fixed tilt.
 		Vector3 targ = new Vector3(cam.transform.position.x, cam.transform.position.y - 20, cam.transform.position.z - 20);
