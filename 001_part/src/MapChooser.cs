@@ -49,6 +49,7 @@ public class MapChooser : MonoBehaviour {
 	/// the trigger, and the lock is destroyed at 0.65, about 0.85 s after starting from -0.2.
 	/// </summary>
 	private float pos = -0.2f;
+	private float lastLockStep = -1f;
 	public static bool loading = false;
 
 	/// <summary>
@@ -704,32 +705,35 @@ public class MapChooser : MonoBehaviour {
 				}
 				// Only the matching character raises the bar: 137 farmer, 138 sheriff, 139
 				// counselor, 140 drunk.
-				if (level == 137 && CharacterSelect.farmer) {
-					if (pos < 0.65f) {
-						pos += 1f * Time.deltaTime;
-					} else {
-						Destroy (locked);
+				if (other.gameObject.tag == "Player" && Time.fixedTime != lastLockStep) {
+					lastLockStep = Time.fixedTime;
+					if (level == 137 && CharacterSelect.farmer) {
+						if (pos < 0.65f) {
+							pos += 1f * Time.deltaTime;
+						} else {
+							Destroy (locked);
+						}
 					}
-				}
-				if (level == 138 && CharacterSelect.sheriff) {
-					if (pos < 0.65f) {
-						pos += 1f * Time.deltaTime;
-					} else {
-						Destroy (locked);
+					if (level == 138 && CharacterSelect.sheriff) {
+						if (pos < 0.65f) {
+							pos += 1f * Time.deltaTime;
+						} else {
+							Destroy (locked);
+						}
 					}
-				}
-				if (level == 139 && CharacterSelect.counselor) {
-					if (pos < 0.65f) {
-						pos += 1f * Time.deltaTime;
-					} else {
-						Destroy (locked);
+					if (level == 139 && CharacterSelect.counselor) {
+						if (pos < 0.65f) {
+							pos += 1f * Time.deltaTime;
+						} else {
+							Destroy (locked);
+						}
 					}
-				}
-				if (level == 140 && CharacterSelect.drunk) {
-					if (pos < 0.65f) {
-						pos += 1f * Time.deltaTime;
-					} else {
-						Destroy (locked);
+					if (level == 140 && CharacterSelect.drunk) {
+						if (pos < 0.65f) {
+							pos += 1f * Time.deltaTime;
+						} else {
+							Destroy (locked);
+						}
 					}
 				}
 				// The bar height is written on every stay frame, even when it is not rising.

@@ -9,7 +9,7 @@ namespace UnityEngine
 {
     public static class Time
     {
-        public static float deltaTime = 0.02f, time, timeScale = 1f, fixedDeltaTime = 0.02f, unscaledDeltaTime = 0.02f;
+        public static float deltaTime = 0.02f, time, fixedTime, timeScale = 1f, fixedDeltaTime = 0.02f, unscaledDeltaTime = 0.02f;
         public static int frameCount;
     }
 

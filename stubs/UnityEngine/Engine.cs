@@ -48,6 +48,7 @@ namespace UnityEngine
             RunStarts();
             if (Time.timeScale > 0f)
             {
+                Time.fixedTime += Time.deltaTime;
                 ForEachLive("FixedUpdate");
                 Physics.Step(Time.deltaTime);
             }
@@ -64,7 +65,7 @@ namespace UnityEngine
         {
             foreach (var go in gameObjects.ToArray()) if (go.transform.parent == null) DestroyNow(go);
             gameObjects.Clear(); behaviours.Clear(); coroutines.Clear(); invocations.Clear(); pendingDestroys.Clear(); Physics.touching.Clear();
-            Time.time = 0f; Time.frameCount = 0; Time.timeScale = 1f;
+            Time.time = 0f; Time.fixedTime = 0f; Time.frameCount = 0; Time.timeScale = 1f;
             quit = false;
             SceneManager.ResetState();
         }
