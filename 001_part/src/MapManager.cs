@@ -205,7 +205,7 @@ public class MapManager : MonoBehaviour
         {
             // Early layout: while size is within randomize of sizeMax and skip is below 3, a
             // three-entry piece follows the first straight.
-            if (size >= sizeMax - randomize && skip < 3)
+            if (size > 0 && size >= sizeMax - randomize && skip < 3)
             {
                 // If no active Entry is found, nothing is placed this frame and size stays the
                 // same.
