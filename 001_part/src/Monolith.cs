@@ -19,6 +19,7 @@ public class Monolith : MonoBehaviour {
 	public GameObject[] hospitalShard;
 
 	private bool active;
+	private int playersInside;
 
     public static bool endgame;
     public GameObject clear;
@@ -127,12 +128,13 @@ public class Monolith : MonoBehaviour {
 
 	void OnTriggerEnter(Collider other) {
 	
-		// Entry checks exact player names but exit checks the Player tag, so any tagged player
-		// leaving deactivates it.
-		if (other.gameObject.name == "Player1" && !active 
-			|| other.gameObject.name == "Player2" && !active
-			|| other.gameObject.name == "Player3" && !active
-			|| other.gameObject.name == "Player4" && !active) {
+		// Entry checks exact player names but exit checks the Player tag; it deactivates once
+		// no counted player remains inside.
+		if (other.gameObject.name == "Player1"
+			|| other.gameObject.name == "Player2"
+			|| other.gameObject.name == "Player3"
+			|| other.gameObject.name == "Player4") {
+			playersInside++;
 			active = true;
 		}
 	}
@@ -140,7 +142,11 @@ public class Monolith : MonoBehaviour {
 	void OnTriggerExit(Collider other) {
 
 		if (other.gameObject.tag == "Player" && active) {
-			active = false;
+			playersInside--;
+			if (playersInside <= 0) {
+				playersInside = 0;
+				active = false;
+			}
 		}
 	}
 

@@ -128,6 +128,28 @@ public class ExtrasTests
         Assert.Equal(0, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
     }
 
+    // the monolith keeps its shards out while any player still stands at it
+    [Fact]
+    public void MonolithStaysLitUntilTheLastPlayerLeaves()
+    {
+        Play.Start(2);
+        Join();
+        Play.Press("p2:X"); Play.Frames(3); Play.Press("p2:X"); Play.Frames(3);
+        GameObject p1 = GameObject.Find("/Players/Player1"), p2 = GameObject.Find("/Players/Player2");
+        Vector3 monolith = GameObject.Find("/Monolith").transform.position;
+        p1.transform.position = monolith;
+        p2.transform.position = monolith;
+        Play.Frames(2);
+        GameObject slot = GameObject.Find("/Monolith/CaveShard0");
+        Assert.True(slot.activeSelf);
+        p2.transform.position = monolith + new Vector3(30, 0, 0);
+        Play.Frames(2);
+        Assert.True(slot.activeSelf);
+        p1.transform.position = monolith + new Vector3(-30, 0, 0);
+        Play.Frames(2);
+        Assert.False(slot.activeSelf);
+    }
+
     // job 20: a swing at the cave's shard collects that shard, and only that kind
     [Fact]
     public void SwingAtTheCaveShardCollectsIt()
