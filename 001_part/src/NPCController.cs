@@ -58,9 +58,9 @@ public class NPCController : MonoBehaviour {
 
 	void CheckPlayer () {
 		if(target.name=="Player1"&&MapChooser.player1Dead){ClearTarget();}
-		if(target.name=="Player2"&&MapChooser.player2Dead){ClearTarget();}
-		if(target.name=="Player3"&&MapChooser.player3Dead){ClearTarget();}
-		if(target.name=="Player4"&&MapChooser.player4Dead){ClearTarget();}
+		else if(target.name=="Player2"&&MapChooser.player2Dead){ClearTarget();}
+		else if(target.name=="Player3"&&MapChooser.player3Dead){ClearTarget();}
+		else if(target.name=="Player4"&&MapChooser.player4Dead){ClearTarget();}
 	}
 
 	void FollowTarget()
