@@ -22,6 +22,8 @@ public class NPCController2 : MonoBehaviour {
 	private bool follow;
 	private Vector3 homelocation;
 	private int active;
+	private int slot;
+	private bool placed;
 	public static bool active1;
 	public static bool active2;
 	public static bool active3;
@@ -44,19 +46,25 @@ public class NPCController2 : MonoBehaviour {
 	private CameraPan campan;
 
 	/// <summary>
-	/// These flags are static, so destroying any survivor resets the shared slot and placement
-	/// state for all of them.
+	/// These flags are static, so a destroyed survivor releases only the slot and placement
+	/// it holds itself.
 	/// </summary>
 	void OnDestroy () {
-		nurseplaced=false;
-		diggerplaced=false;
-		active1=false;
-		active2=false;
-		active3=false;
-		active4=false;
-		active5=false;
-		active6=false;
-		active7=false;
+		if(placed && character==7){nurseplaced=false;}
+		if(placed && character==9){diggerplaced=false;}
+		FreeSlot();
+	}
+
+	private void FreeSlot()
+	{
+		if(slot==1){active1=false;}
+		if(slot==2){active2=false;}
+		if(slot==3){active3=false;}
+		if(slot==4){active4=false;}
+		if(slot==5){active5=false;}
+		if(slot==6){active6=false;}
+		if(slot==7){active7=false;}
+		slot=0;
 	}
 
 	void Start () {
@@ -130,6 +138,7 @@ public class NPCController2 : MonoBehaviour {
 			else
 			{
 				nurseplaced=true;
+				placed=true;
 			}
 		}
 		if(character==9)
@@ -141,6 +150,7 @@ public class NPCController2 : MonoBehaviour {
 			else
 			{
 				diggerplaced=true;
+				placed=true;
 			}
 		}
 		this.transform.name="NPC";
@@ -252,15 +262,8 @@ public class NPCController2 : MonoBehaviour {
 		{
 		targetLook=null;
 
-		// Frees the slot whose number equals the count; with slots 1 and 3 taken, active is 2, so
-		// slot 2 is cleared instead of either used one.
-		if(active==1){active1=false;}
-		if(active==2){active2=false;}
-		if(active==3){active3=false;}
-		if(active==4){active4=false;}
-		if(active==5){active5=false;}
-		if(active==6){active6=false;}
-		if(active==7){active7=false;}
+		// Frees the slot this survivor claimed.
+		FreeSlot();
 		}
 	}
 
@@ -275,13 +278,7 @@ public class NPCController2 : MonoBehaviour {
 
 		if(home){
 			HeadHome();
-			if(active==1){active1=false;}
-			if(active==2){active2=false;}
-			if(active==3){active3=false;}
-			if(active==4){active4=false;}
-			if(active==5){active5=false;}
-			if(active==6){active6=false;}
-			if(active==7){active7=false;}
+			FreeSlot();
 		}
 		else
 		if(targetPlayer!=null)
@@ -405,16 +402,10 @@ public class NPCController2 : MonoBehaviour {
 	{
 		if(targetPlayer){
 	    	float Dist = Vector3.Distance(targetPlayer.transform.position, transform.position);
-		// Moving beyond maxDist drops the player and clears every slot, not just this survivor's.
+		// Moving beyond maxDist drops the player and frees this survivor's slot.
 		if(Dist>maxDist){targetPlayer=null;
 		targetLook=null;
-		active1=false;
-		active2=false;
-		active3=false;
-		active4=false;
-		active5=false;
-		active6=false;
-		active7=false;}
+		FreeSlot();}
 	    	// Only the first car seat is checked, so survivors tied to other seats keep walking
 	    	// toward the player.
 	    	if(Dist > minDist && Car.npcincar1==false){
@@ -506,19 +497,19 @@ public class NPCController2 : MonoBehaviour {
 		   // Proceeds when at least one of the seven slots is free and claims the lowest free one.
 		   if(active1==false || active2==false || active3==false || active4==false || active5==false || active6==false || active7==false) {
 			if(targetPlayer==null){
-				if(active1==false){active1=true;}
+				if(active1==false){active1=true;slot=1;}
 				else
-				if(active2==false){active2=true;}
+				if(active2==false){active2=true;slot=2;}
 				else
-				if(active3==false){active3=true;}
+				if(active3==false){active3=true;slot=3;}
 				else
-				if(active4==false){active4=true;}
+				if(active4==false){active4=true;slot=4;}
 				else
-				if(active5==false){active5=true;}
+				if(active5==false){active5=true;slot=5;}
 				else
-				if(active6==false){active6=true;}
+				if(active6==false){active6=true;slot=6;}
 				else
-				if(active7==false){active7=true;}
+				if(active7==false){active7=true;slot=7;}
 
 				SetTargetPlayer(other.gameObject);
 				CameraPan.zoom=true;
