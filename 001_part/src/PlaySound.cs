@@ -23,7 +23,7 @@ public class PlaySound : MonoBehaviour
 		CSVTable csv = transform.GetComponent<CSVTable> ();
 		if (csv) 
 		{
-			volume = float.Parse(csv.Find_id ("Sound_Volume").value);
+			volume = float.Parse(csv.Find_id ("Sound_Volume").value, System.Globalization.CultureInfo.InvariantCulture);
 		}
 	}
 
