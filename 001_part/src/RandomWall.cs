@@ -13,9 +13,9 @@ public class RandomWall : MonoBehaviour {
 		target = GameObject.Find ("/Map/CameraTarget");
 
 		if (chance) {
-			// Range(0,1) with ints excludes 1, so rand is always 0 and the chance branch always
-			// picks one wall.
-			int rand = Random.Range (0, 1);
+			// Range(0,2) with ints excludes 2, so rand is 0 or 1 and the chance branch either
+			// picks one wall or hides them all.
+			int rand = Random.Range (0, 2);
 
 			if (rand == 0) {
 				// Integer Range excludes the upper bound, giving a valid index from 0 to Length-1;
