@@ -107,6 +107,7 @@ public class SceneTransition : MonoBehaviour {
 			// This is set on every frame that the active scene differs from the target.
 			MapChooser.loading = true;
 		} else {//if the target scene is loaded
+			saved = false;
 			if(!rogue) {
 				// The bar is shown full until the overlay slides out. It is hidden once currentPos
 				// reaches -2 on its way to -3.
