@@ -9,7 +9,7 @@ public class TestseePlayer : MonoBehaviour
 
     void OnTriggerEnter(Collider player)
     {
-        if (player.CompareTag("Player"))
+        if (player.CompareTag("Player") && target == null)
         {
             target = player.gameObject;
             // setTarget runs before followPlayer is set here, because setTarget ignores new
@@ -29,6 +29,7 @@ public class TestseePlayer : MonoBehaviour
             TestZombie controller = transform.parent.GetComponent<TestZombie>();
             controller.seesPlayer = false;
             controller.followPlayer = false;
+            target = null;
         }
     }
 }
