@@ -309,7 +309,7 @@ public class TheEnd : MonoBehaviour
 
                     if (endPos.y < 0.22f)
                     {
-                        endPos.y += Time.deltaTime * 0.0025f;
+                        if (i == 0) endPos.y += Time.deltaTime * 0.0025f;
                         hud.SetActive(false);
                     }
                     else
