@@ -1407,7 +1407,7 @@ public class TitleMenu : MonoBehaviour
                     Instantiate(toneA, transform.position, transform.rotation);
                 }
 
-                if(optionselect && !creditselect)
+                else if(optionselect && !creditselect)
                 {
                     optionselect = false;
                     option = 0;
@@ -1558,82 +1558,104 @@ public class TitleMenu : MonoBehaviour
         {
             BinaryFormatter slotA = new BinaryFormatter();
             FileStream saveFileA = File.Open(Application.persistentDataPath + "/Saved Games/DBMB_Slot_A.sav", FileMode.Open);
+            try
+            {
 
-            SaveData load = (SaveData)slotA.Deserialize(saveFileA);
-            saveFileA.Close();
+                SaveData load = (SaveData)slotA.Deserialize(saveFileA);
+                saveFileA.Close();
 
-            file1 = true;
+                file1 = true;
 
-            Aresource = load.resource;
-            Afood = load.food;
-            Abones = load.bones;
-            Atime = load.time;
-            Aherd = load.herd;
+                Aresource = load.resource;
+                Afood = load.food;
+                Abones = load.bones;
+                Atime = load.time;
+                Aherd = load.herd;
 
-            Asurvivor = load.survivor;
-            Asheriff = load.sheriff;
-            Afarmer = load.farmer;
-            Acounselor = load.counselor;
-            Adrunk = load.drunk;
-            Ahousewife = load.housewife;
-            Ajock = load.jock;
-            Anurse = load.nurse;
-            Agirlscout = load.girlscout;
-            Agravedigger = load.gravedigger;
-            Amountainman = load.mountainman;
+                Asurvivor = load.survivor;
+                Asheriff = load.sheriff;
+                Afarmer = load.farmer;
+                Acounselor = load.counselor;
+                Adrunk = load.drunk;
+                Ahousewife = load.housewife;
+                Ajock = load.jock;
+                Anurse = load.nurse;
+                Agirlscout = load.girlscout;
+                Agravedigger = load.gravedigger;
+                Amountainman = load.mountainman;
 
-            Agrimkey = load.grimkey;
-            Acave = load.cave;
-            Acrypt = load.crypt;
-            Ahospital = load.hospital;
+                Agrimkey = load.grimkey;
+                Acave = load.cave;
+                Acrypt = load.crypt;
+                Ahospital = load.hospital;
 
-            Agas1 = load.gas1;
-            Agas2 = load.gas2;
-            Agas3 = load.gas3;
-            Agas4 = load.gas4;
+                Agas1 = load.gas1;
+                Agas2 = load.gas2;
+                Agas3 = load.gas3;
+                Agas4 = load.gas4;
 
-            Acar = load.car;
+                Acar = load.car;
+            }
+            catch (System.Exception e)
+            {
+                Debug.LogException(e);
+            }
+            finally
+            {
+                saveFileA.Close();
+            }
         }
 
         if (File.Exists(Application.persistentDataPath + "/Saved Games/DBMB_Slot_B.sav"))
         {
             BinaryFormatter slotB = new BinaryFormatter();
             FileStream saveFileB = File.Open(Application.persistentDataPath + "/Saved Games/DBMB_Slot_B.sav", FileMode.Open);
+            try
+            {
 
-            SaveData load = (SaveData)slotB.Deserialize(saveFileB);
-            saveFileB.Close();
+                SaveData load = (SaveData)slotB.Deserialize(saveFileB);
+                saveFileB.Close();
 
-            file2 = true;
+                file2 = true;
 
-            Bresource = load.resource;
-            Bfood = load.food;
-            Bbones = load.bones;
-            Btime = load.time;
-            Bherd = load.herd;
+                Bresource = load.resource;
+                Bfood = load.food;
+                Bbones = load.bones;
+                Btime = load.time;
+                Bherd = load.herd;
 
-            Bsurvivor = load.survivor;
-            Bsheriff = load.sheriff;
-            Bfarmer = load.farmer;
-            Bcounselor = load.counselor;
-            Bdrunk = load.drunk;
-            Bhousewife = load.housewife;
-            Bjock = load.jock;
-            Bnurse = load.nurse;
-            Bgirlscout = load.girlscout;
-            Bgravedigger = load.gravedigger;
-            Bmountainman = load.mountainman;
+                Bsurvivor = load.survivor;
+                Bsheriff = load.sheriff;
+                Bfarmer = load.farmer;
+                Bcounselor = load.counselor;
+                Bdrunk = load.drunk;
+                Bhousewife = load.housewife;
+                Bjock = load.jock;
+                Bnurse = load.nurse;
+                Bgirlscout = load.girlscout;
+                Bgravedigger = load.gravedigger;
+                Bmountainman = load.mountainman;
 
-            Bgrimkey = load.grimkey;
-            Bcave = load.cave;
-            Bcrypt = load.crypt;
-            Bhospital = load.hospital;
+                Bgrimkey = load.grimkey;
+                Bcave = load.cave;
+                Bcrypt = load.crypt;
+                Bhospital = load.hospital;
 
-            Bgas1 = load.gas1;
-            Bgas2 = load.gas2;
-            Bgas3 = load.gas3;
-            Bgas4 = load.gas4;
+                Bgas1 = load.gas1;
+                Bgas2 = load.gas2;
+                Bgas3 = load.gas3;
+                Bgas4 = load.gas4;
 
-            Bcar = load.car;
+                Bcar = load.car;
+            }
+            catch (System.Exception e)
+            {
+                Debug.LogException(e);
+            }
+            finally
+            {
+                saveFileB.Close();
+            }
         }
 
 
@@ -1641,41 +1663,52 @@ public class TitleMenu : MonoBehaviour
         {
             BinaryFormatter slotC = new BinaryFormatter();
             FileStream saveFileC = File.Open(Application.persistentDataPath + "/Saved Games/DBMB_Slot_C.sav", FileMode.Open);
+            try
+            {
 
-            SaveData load = (SaveData)slotC.Deserialize(saveFileC);
-            saveFileC.Close();
+                SaveData load = (SaveData)slotC.Deserialize(saveFileC);
+                saveFileC.Close();
 
-            file3 = true;
+                file3 = true;
 
-            Cresource = load.resource;
-            Cfood = load.food;
-            Cbones = load.bones;
-            Ctime = load.time;
-            Cherd = load.herd;
+                Cresource = load.resource;
+                Cfood = load.food;
+                Cbones = load.bones;
+                Ctime = load.time;
+                Cherd = load.herd;
 
-            Csurvivor = load.survivor;
-            Csheriff = load.sheriff;
-            Cfarmer = load.farmer;
-            Ccounselor = load.counselor;
-            Cdrunk = load.drunk;
-            Chousewife = load.housewife;
-            Cjock = load.jock;
-            Cnurse = load.nurse;
-            Cgirlscout = load.girlscout;
-            Cgravedigger = load.gravedigger;
-            Cmountainman = load.mountainman;
+                Csurvivor = load.survivor;
+                Csheriff = load.sheriff;
+                Cfarmer = load.farmer;
+                Ccounselor = load.counselor;
+                Cdrunk = load.drunk;
+                Chousewife = load.housewife;
+                Cjock = load.jock;
+                Cnurse = load.nurse;
+                Cgirlscout = load.girlscout;
+                Cgravedigger = load.gravedigger;
+                Cmountainman = load.mountainman;
 
-            Cgrimkey = load.grimkey;
-            Ccave = load.cave;
-            Ccrypt = load.crypt;
-            Chospital = load.hospital;
+                Cgrimkey = load.grimkey;
+                Ccave = load.cave;
+                Ccrypt = load.crypt;
+                Chospital = load.hospital;
 
-            Cgas1 = load.gas1;
-            Cgas2 = load.gas2;
-            Cgas3 = load.gas3;
-            Cgas4 = load.gas4;
+                Cgas1 = load.gas1;
+                Cgas2 = load.gas2;
+                Cgas3 = load.gas3;
+                Cgas4 = load.gas4;
 
-            Ccar = load.car;
+                Ccar = load.car;
+            }
+            catch (System.Exception e)
+            {
+                Debug.LogException(e);
+            }
+            finally
+            {
+                saveFileC.Close();
+            }
         }
 
 

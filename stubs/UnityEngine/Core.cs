@@ -32,6 +32,7 @@ namespace UnityEngine
     {
         public static void Log(object message) { Engine.log(message == null ? "Null" : message.ToString()); }
         public static void LogError(object message) { Log("Error: " + message); }
+        public static void LogException(Exception exception) { Engine.LogException(exception); }
     }
 
     public enum KeyCode { None, Space, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z }

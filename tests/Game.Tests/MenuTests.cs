@@ -30,6 +30,10 @@ public class MenuTests
         Assert.Equal("SLOT A: NEW GAME", Text("TitleMenu/Slots/SlotA/Empty"));
         Play.Press("X");                              // slot A is empty: pick a difficulty
         Assert.True(Shown("TitleMenu/Slots/SlotA/Difficulty"));
+        Play.Press("Circle");                         // back: to the menu, the language stays picked
+        Assert.False(Shown("TitleMenu/Slots/SlotA/Difficulty"));
+        Assert.True(Shown("TitleMenu/Start"));
+        Play.Press("X"); Play.Press("X");
         Play.Press("Horizontal=1");
         Play.Press("Horizontal=1");
         Assert.Equal(100, GameObject.Find("TitleMenu/Slots/SlotA/Difficulty/Hardcore").GetComponent<TextMesh>().fontSize);
@@ -149,6 +153,23 @@ public class MenuTests
         Play.Frames(4);
         Assert.Equal(2, Scene());
         Assert.Equal(new object[] { 42, 3, 55f }, new object[] { Home.resource, HerdSystem.level, Car.gas });
+    }
+
+    [Fact]
+    public void TitleLoadsTheOtherSlotsPastAnUnreadableOne()
+    {
+        NewGameInSlotA();
+        Play.Press("X");
+        SaveAndQuitToTheTitle();
+        string saves = Play.DataPath + "/Saved Games/";
+        File.Move(saves + "DBMB_Slot_A.sav", saves + "DBMB_Slot_B.sav");
+        File.WriteAllText(saves + "DBMB_Slot_A.sav", "not a slot");
+        SceneManager.LoadScene(1);
+        Play.Frames(2);
+
+        Play.Press("X");                              // Start
+        Assert.True(Shown("TitleMenu/Slots/SlotA/Empty"));
+        Assert.True(Shown("TitleMenu/Slots/SlotB/Saved"));
     }
 
     [Fact]
