@@ -59,6 +59,7 @@ public class TowerNPC : MonoBehaviour {
 		target = null;
 		// Shoot runs at once and then every cooldown seconds, but it does nothing while target is
 		// null.
+		CancelInvoke("Shoot");
 		InvokeRepeating("Shoot", 0, cooldown);
 	}
 
@@ -68,6 +69,7 @@ public class TowerNPC : MonoBehaviour {
         startRot = jointRot;
         detectTrigger = gameObject.GetComponent<SphereCollider>();
         target = null;
+        CancelInvoke("Shoot");
         InvokeRepeating("Shoot", 0, cooldown);
     }
 	

@@ -194,6 +194,9 @@ public class TravelTests
         Play.Frames(3);
         Assert.Same(zombie, gunner.target);
         Assert.Equal(180f, gunner.transform.eulerAngles.y, 1);   // faces the zombie (the model looks down -z)
+        for (int i = 0; i < 60 && GameObject.Find("GunShot(Clone)") == null; i++) Play.Frame();
+        Play.Frames(10);
+        Assert.Single(Engine.Roots(), r => r.name == "GunShot(Clone)");   // one shot a cooldown
         for (int i = 0; i < 100 && GameObject.Find("ShotHit(Clone)") == null; i++) Play.Frame();
         Assert.NotNull(GameObject.Find("ShotHit(Clone)"));      // and its shots reach it
 
