@@ -135,8 +135,8 @@ public class TutorialNPC : MonoBehaviour {
                 else
                     diff4 = 0;
                 // Multiplayer uses a fixed 5 unit range: the guide counts as out of range only
-                // when all four distances exceed 5.
-                if (diff1 > 5 && diff2 > 5 && diff3 > 5 && diff4 > 5)
+                // when every present player's distance exceeds 5; slots left at 0 are skipped.
+                if ((diff1 == 0 || diff1 > 5) && (diff2 == 0 || diff2 > 5) && (diff3 == 0 || diff3 > 5) && (diff4 == 0 || diff4 > 5))
                 {
                     playerInDist = false;
                 }
@@ -246,8 +246,9 @@ public class TutorialNPC : MonoBehaviour {
 
             target = player;
 
-            // dist here is from the last measurement, so the stop within 10 units reacts one step
-            // late.
+            // dist is measured before the step, so the stop within 10 units uses the current
+            // position.
+            dist = Vector3.Distance(player.transform.position, transform.position);
             if (dist <= 10)
                 anim.animState = 0;
             else
