@@ -1251,9 +1251,12 @@ public class TutorialQuest : MonoBehaviour
                 // so no timer can skip the lesson.
                 bulletBox.SetActive(true);
                 StopCoroutine("Talking");
+                talk = false;
             }
             if (objective == 27)
             {
+                StopCoroutine("Talking");
+                talk = false;
                 shoothud.SetActive(false);
                 // At herd level 1, the step waits and nudges the herd timer down by 0.25 per frame
                 // toward 15. At a higher level, it waits for the players to come close.
