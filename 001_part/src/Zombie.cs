@@ -231,6 +231,7 @@ public class Zombie : MonoBehaviour {
 				// x and z.
 				prefab.transform.position = new Vector3 (this.transform.position.x, 2.5f, this.transform.position.z);
 				spot = true;
+				StartCoroutine (SpottedCool ());
 			}
 		} 
 		
