@@ -13,6 +13,13 @@ public class ZombieAnim : MonoBehaviour {
 
 	public float wait;
 
+	private bool spitWaiting;
+
+	void OnDisable ()
+	{
+		spitWaiting = false;
+	}
+
 	IEnumerator Wait()
 	{
 		yield return new WaitForSeconds(wait);
@@ -20,6 +27,7 @@ public class ZombieAnim : MonoBehaviour {
 		zom.spit = false;
 		zom.walk = false;
 		animState = 1;
+		spitWaiting = false;
 	}
 	
 	/// <summary>
@@ -50,11 +58,15 @@ public class ZombieAnim : MonoBehaviour {
 			zom.hit = false;
 		}
 
-		// spit stays set until Wait ends, so a new Wait coroutine starts every frame until then.
+		// spit stays set until Wait ends; only one Wait coroutine runs at a time.
 		if (zom.spit == true) 
 		{
 			animState = 2;
-			StartCoroutine ("Wait");
+			if (!spitWaiting)
+			{
+				spitWaiting = true;
+				StartCoroutine ("Wait");
+			}
 		}
 
 		if (zom.eat == true) 
@@ -62,7 +74,7 @@ public class ZombieAnim : MonoBehaviour {
 			animState = 4;
 		}
 
-		if (zom.walk == false && zom.bite == false && zom.hit == false && zom.spit == false && zom.eat == false) 
+		if (zom.walk == false && animState != 2 && animState != 3 && zom.spit == false && zom.eat == false) 
 		{
 			animState = 0;
 		}

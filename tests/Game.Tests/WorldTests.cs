@@ -41,6 +41,7 @@ public class WorldTests
 
         for (int i = 0; i < 100 && player.health == 12; i++) Play.Frame();
         Assert.Equal(11, player.health);                // bitten once (difficulty 1)
+        Assert.Equal(2, zombie.GetComponentInChildren<ZombieAnim>().animState);   // the bite plays
         Assert.True(Vector3.Distance(zombie.transform.position, p1.transform.position) < far);
 
         for (int i = 0; i < 300 && zombie != null; i++) Play.Frame(i % 20 == 0 ? "R2" : "");
