@@ -203,7 +203,7 @@ public class ZombieBite : MonoBehaviour {
 
 	void OnTriggerExit(Collider player)
 	{
-		// Feeding ends on exit only when the bite is off cooldown, so during the 2-second cooldown
+		// Feeding ends on exit only when the bite is off cooldown, so during the bite cooldown
 		// eat stays set until the target is destroyed.
 		if (player.CompareTag ("PlayerBody") && cool == false && transform.name != "NPC") 
 		{
@@ -212,8 +212,8 @@ public class ZombieBite : MonoBehaviour {
 	}
 	IEnumerator BiteDelay()
 	{
-		// One shared 2-second cooldown covers every kind of bite.
-		yield return new WaitForSeconds(2.0f);
+		// One shared cooldown (coolDown seconds) covers every kind of bite.
+		yield return new WaitForSeconds(coolDown);
 		cool = false;
 	}
 	IEnumerator SwingTime()
