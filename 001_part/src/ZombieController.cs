@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine.UI;
 using Rewired;
 
@@ -123,7 +124,7 @@ public class ZombieController : MonoBehaviour {
                 if (zombieExplosivo) { GameObject instance = (GameObject)Instantiate(zombieExplosivo, transform.position, transform.rotation); instance.transform.name = transform.name; instance.transform.parent = transform.parent; Destroy(gameObject); }
             }
         }
-        if (Shards.crypt || (SceneManager.GetActiveScene().buildIndex == 12 || SceneManager.GetActiveScene().buildIndex == 13)) {
+        else if (Shards.crypt || (SceneManager.GetActiveScene().buildIndex == 12 || SceneManager.GetActiveScene().buildIndex == 13)) {
             if (value == 2) {
                 if (zombieSpitter) { GameObject instance = (GameObject)Instantiate(zombieSpitter, transform.position, transform.rotation); instance.transform.name = transform.name; instance.transform.parent = transform.parent; Destroy(gameObject); }
             }
@@ -172,16 +173,16 @@ public class ZombieController : MonoBehaviour {
 		CSVTable difficultyCSV = transform.GetComponent<CSVTable> ();
 		if (difficultyCSV) {
 			
-			attackLow = float.Parse(difficultyCSV.Find_id("Attack_Low").value);
-			attackMid = float.Parse(difficultyCSV.Find_id("Attack_Medium").value);
-			attackHigh = float.Parse(difficultyCSV.Find_id("Attack_High").value);
-			attackMax = float.Parse(difficultyCSV.Find_id("Attack_Max").value);
+			attackLow = float.Parse(difficultyCSV.Find_id("Attack_Low").value, CultureInfo.InvariantCulture);
+			attackMid = float.Parse(difficultyCSV.Find_id("Attack_Medium").value, CultureInfo.InvariantCulture);
+			attackHigh = float.Parse(difficultyCSV.Find_id("Attack_High").value, CultureInfo.InvariantCulture);
+			attackMax = float.Parse(difficultyCSV.Find_id("Attack_Max").value, CultureInfo.InvariantCulture);
 
 			if (!player) {
-				health = float.Parse(difficultyCSV.Find_id("Zombie_Health").value);
-				speed = float.Parse(difficultyCSV.Find_id("Zombie_Speed").value);
-				rb.mass = float.Parse(difficultyCSV.Find_id("Zombie_Weight").value);
-				rb.drag = float.Parse(difficultyCSV.Find_id("Zombie_Drag").value);
+				health = float.Parse(difficultyCSV.Find_id("Zombie_Health").value, CultureInfo.InvariantCulture);
+				speed = float.Parse(difficultyCSV.Find_id("Zombie_Speed").value, CultureInfo.InvariantCulture);
+				rb.mass = float.Parse(difficultyCSV.Find_id("Zombie_Weight").value, CultureInfo.InvariantCulture);
+				rb.drag = float.Parse(difficultyCSV.Find_id("Zombie_Drag").value, CultureInfo.InvariantCulture);
 				dropRate = int.Parse(difficultyCSV.Find_id("Zombie_DropRate").value);
 			}
 		}
@@ -427,6 +428,7 @@ public class ZombieController : MonoBehaviour {
 				if (seesPlayer) {	GetPlayer ();	}
 				// Giving up at escapeDist drops back to wandering on the next frame.
 				targetDist = Vector3.Distance (target.transform.position, this.transform.position);
+				playerDist = targetDist;
 				
 				if (targetDist >= escapeDist) { 
 					target = null;	seesPlayer = false;	hearSound = false;	wandering = true;
@@ -435,8 +437,8 @@ public class ZombieController : MonoBehaviour {
 				if(targetDist>200 && FPSCounter.fps<20){ Destroy (this.gameObject); }
 			}
 
-			// playerDist is whatever the last distance check stored, not the distance to the
-			// current target.
+			// While following a sound, playerDist is whatever the last distance check stored,
+			// not the distance to the current target.
 			if (spitter && playerDist < 7 && canSpit) { StartCoroutine ("Spit"); }
 			// InvokeRepeating waits spawnrate seconds before the first spawn, then repeats every
 			// spawnrate seconds.
