@@ -43,7 +43,6 @@ public class hitSound : MonoBehaviour
             // One value sets both duration and amount. For example, Attack_Max gives 0.2 for each.
             CameraShake.shakeDuration = shake;
             CameraShake.shakeAmount = shake;
-            placed = false;
         }
     }
 }
