@@ -15,18 +15,19 @@ public partial class SmoothFollow2D : MonoBehaviour
         cameraPos = GameObject.Find("Map/CameraTarget");
         thisTransform = transform;
         targetFinder = GameObject.Find("Home");
+        Transform grandparent = (arrow || items) ? thisTransform.parent.parent : null;
         if (!dontdel)
         {
             thisTransform.parent = null;
         }
         if (arrow)
         {
-            // Arrows and items move up to their grandparent, so a missing grandparent throws here.
-            thisTransform.parent = transform.parent.parent;
+            // Arrows and items move up to the grandparent they had before the parent was cleared.
+            thisTransform.parent = grandparent;
         }
         if (items)
         {
-            thisTransform.parent = transform.parent.parent;
+            thisTransform.parent = grandparent;
         }
         // Unless startfollow is set, the object snaps to its offset spot at once instead of
         // gliding in from wherever it spawned.
