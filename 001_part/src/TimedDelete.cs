@@ -3,6 +3,7 @@
  * on the same object, and Delete then waits that long. Separately, Update destroys the object as
  * soon as it has no children left.
  */
+using System.Globalization;
 using UnityEngine;
 using System.Collections;
 
@@ -47,25 +48,25 @@ public class TimedDelete : MonoBehaviour
         {
             if (home)
             {
-                result = float.Parse(t.Find_id("Home_Destroy_Time").value);
+                result = float.Parse(t.Find_id("Home_Destroy_Time").value, CultureInfo.InvariantCulture);
                 wait = result;
             }
 
             if (fence)
             {
-                result = float.Parse(t.Find_id("Fence_Destroy_Time").value);
+                result = float.Parse(t.Find_id("Fence_Destroy_Time").value, CultureInfo.InvariantCulture);
                 wait = result;
             }
 
             if (tower)
             {
-                result = float.Parse(t.Find_id("Tower_Destroy_Time").value);
+                result = float.Parse(t.Find_id("Tower_Destroy_Time").value, CultureInfo.InvariantCulture);
                 wait = result;
             }
 
             if (trap)
             {
-                result = float.Parse(t.Find_id("Trap_Destroy_Time").value);
+                result = float.Parse(t.Find_id("Trap_Destroy_Time").value, CultureInfo.InvariantCulture);
                 wait = result;
             }
         }

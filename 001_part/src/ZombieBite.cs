@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using System.Globalization;
 using Rewired;
 
 /// <summary>
@@ -36,9 +37,9 @@ public class ZombieBite : MonoBehaviour {
 
 		if (table)
 		{
-			swingLength = float.Parse(table.Find_id("Zombie_Bite_Duration").value);
-			coolDown = float.Parse(table.Find_id("Zombie_Bite_Cooldown").value);
-			biteStrength = float.Parse(table.Find_id("Zombie_Bite_Strength").value);
+			swingLength = float.Parse(table.Find_id("Zombie_Bite_Duration").value, CultureInfo.InvariantCulture);
+			coolDown = float.Parse(table.Find_id("Zombie_Bite_Cooldown").value, CultureInfo.InvariantCulture);
+			biteStrength = float.Parse(table.Find_id("Zombie_Bite_Strength").value, CultureInfo.InvariantCulture);
 		}
 	}
 

@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -31,7 +32,7 @@ public class zomRise : MonoBehaviour
         if (_csv)
         {
             // float.Parse throws if the Zombie_Rise_Speed value is not a number.
-            riseSpeed = float.Parse(_csv.Find_id("Zombie_Rise_Speed").value);
+            riseSpeed = float.Parse(_csv.Find_id("Zombie_Rise_Speed").value, CultureInfo.InvariantCulture);
         }
     }
 
