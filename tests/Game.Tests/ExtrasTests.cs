@@ -19,7 +19,7 @@ public class ExtrasTests
         foreach (char c in word) Play.Press("key:" + char.ToUpperInvariant(c));
     }
 
-    // job 26: the HUD's frame counter averages the frame time and shows the rate
+    // The HUD's frame counter averages the frame time and shows the rate
     [Fact]
     public void FpsCounterShowsTheSmoothedFrameRate()
     {
@@ -30,7 +30,7 @@ public class ExtrasTests
         Assert.Equal("white", fps.GetComponent<Renderer>().material.name);
     }
 
-    // job 22: the title's version line fetches the newest version and shows the notice only when it differs
+    // The title's version line fetches the newest version and shows the notice only when it differs
     [Fact]
     public void UpdateNoticeShowsOnlyWhenTheServedVersionDiffers()
     {
@@ -77,7 +77,7 @@ public class ExtrasTests
         finally { listener.Stop(); server.Join(1000); }
     }
 
-    // job 19: a pad code and a keyboard code, each typed by a player, switch their cheat on
+    // A pad code and a keyboard code, each typed by a player, switch their cheat on
     [Fact]
     public void CheatCodesFromPadAndKeyboard()
     {
@@ -101,7 +101,7 @@ public class ExtrasTests
         Assert.Equal(1.15f, GameObject.Find("Cameras/HUD CAM/HUD/Gas/Fill3").transform.localScale.y, 3);
     }
 
-    // job 20: with the three shards found, standing at the monolith raises the ball and runs the ending:
+    // With the three shards found, standing at the monolith raises the ball and runs the ending:
     // the stats screen, the credits, and X at their end goes back to the logo
     [Fact]
     public void MonolithEndingShowsStatsThenCreditsThenReturns()
@@ -150,7 +150,7 @@ public class ExtrasTests
         Assert.False(slot.activeSelf);
     }
 
-    // job 20: a swing at the cave's shard collects that shard, and only that kind
+    // A swing at the cave's shard collects that shard, and only that kind
     [Fact]
     public void SwingAtTheCaveShardCollectsIt()
     {
@@ -172,7 +172,7 @@ public class ExtrasTests
         Assert.NotNull(GameObject.Find("WayOut"));                                  // the way out opens
     }
 
-    // job 23: the title's options set the music volume live and switch the camera shake off for the game
+    // The title's options set the music volume live and switch the camera shake off for the game
     [Fact]
     public void TitleOptionsSetMusicVolumeAndCameraShake()
     {
@@ -207,7 +207,7 @@ public class ExtrasTests
         Assert.True(Vector3.Distance(still, cam.localPosition) < 0.01f);   // CarCam eases it back to its pose
     }
 
-    // job 17: a new game opens on the tutorial: the guide walks the survivor to camp talking, waits for a
+    // A new game opens on the tutorial: the guide walks the survivor to camp talking, waits for a
     // player to join, welcomes them, asks for help, and X on "yes" sends the wall zombies
     [Fact]
     public void TutorialGuideWalksTalksAndAdvancesByPlay()
@@ -234,7 +234,7 @@ public class ExtrasTests
         Assert.True(Vector3.Distance(GameObject.Find("/Cutscene/Node7").transform.position, guide.transform.position) <= 2.1f);   // at the broken wall
 
         Play.Press("X"); Play.Frames(3); Play.Press("X"); Play.Frames(5);
-        GameObject.Find("/Players/Player1").GetComponent<Rigidbody>().velocity = Vector3.zero;   // the confirming X dashes, and the body has no drag here (see the report)
+        GameObject.Find("/Players/Player1").GetComponent<Rigidbody>().velocity = Vector3.zero;   // the confirming X dashes, and the body has no drag here
         Assert.Equal(9, TutorialQuest.objective);
         Assert.Equal("Welcome to\nmy camp", text.text);
         Transform bars = GameObject.Find("/Cameras/HUD CAM/Letterboxes").transform;
@@ -250,7 +250,7 @@ public class ExtrasTests
         Assert.Equal("ATTACK", GameObject.Find("/Guide/Dialog/PC/Buttons/Attack/Caption").GetComponent<TextMesh>().text);   // the prompt for the fight
     }
 
-    // jobs 19 and 23: a hit's blood turns to confetti under the "partypeople" code, and spills nothing with the blood option off
+    // A hit's blood turns to confetti under the "partypeople" code, and spills nothing with the blood option off
     [Fact]
     public void HitSpillsConfettiUnderTheCheatAndNothingWithBloodOff()
     {

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Players: join and pick, move and camera, fight, health and death (issue 9, jobs 5 to 8).
+// Players: join and pick, move and camera, fight, health and death.
 public class PlayerTests
 {
     static GameObject Join()

@@ -82,7 +82,7 @@ public class TravelTests
         Play.Frames(2, "Select");
         Assert.True(room.GetComponent<SpriteRenderer>().enabled);            // and shows while player 1 holds Select
 
-        // Nothing in the game's code hands a marker's choice to SceneTransition (see the report):
+        // Nothing in the game's code hands a marker's choice to SceneTransition (see the README):
         // the interior is handed over here the way DeathReset and Cinematic hand theirs.
         Transition().targetScene = 3;
         RunUntilScene(3);

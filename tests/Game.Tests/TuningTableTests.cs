@@ -4,7 +4,7 @@ using Xunit;
 
 public class TuningTableTests
 {
-    // job 24: a new game's home reads its stock, food and level from 001_part/data/Home.csv as the host hands it in
+    // A new game's home reads its stock, food and level from 001_part/data/Home.csv as the host hands it in
     [Fact]
     public void NewGameHomeReadsItsStartFromTheTable()
     {

@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// The world: zombies, herd waves, home base and gathering (issue 9, jobs 9 to 12).
+// The world: zombies, herd waves, home base and gathering.
 public class WorldTests
 {
     // Player 1 joins the overworld with the first character.
