@@ -128,7 +128,7 @@ public class ExtrasTests
         Assert.Equal(0, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
     }
 
-    // the monolith keeps its shards out while any player still stands at it
+    // The monolith keeps its shards out while any player still stands at it
     [Fact]
     public void MonolithStaysLitUntilTheLastPlayerLeaves()
     {
