@@ -537,14 +537,16 @@ public partial class Car : MonoBehaviour {
 		// same frame.
 		if (driver == 1) {
 			// A dead driver is dropped before any seating. The reference is cleared, p1incar and
-			// menu are cleared and driver becomes 0. Player1's passengers entry and seat1 keep
-			// their values here, and because driver is now 0 the evacuation block runs on the next
-			// frame.
+			// menu are cleared and driver becomes 0. Player1's passengers entry and seat1 are
+			// freed here, as the evacuation block that runs on the next frame skips a player whose
+			// incar flag is false.
 			if(MapChooser.player1Dead == true){
 				p1=null;
 				p1incar=false;
 				driver=0;
 				menu=false;
+				passengers["Player1"] = 0;
+				seat1=false;
 			}else{
 				// While the driver is alive, p1incar is forced true every frame, so the driver
 				// stays flagged in the car whatever else cleared the flag. The only way out of the
@@ -590,7 +592,7 @@ public partial class Car : MonoBehaviour {
 						// when Monolith.endgame is set. Because driver becomes 0, the next frame's
 						// evacuation block puts out every occupant that is still flagged in the
 						// car, so the car empties behind the driver.
-						if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p1.transform.position = exit1.position;
 							p1.transform.localScale=new Vector3(1,1,1);
 							p1 = null;
@@ -670,7 +672,7 @@ public partial class Car : MonoBehaviour {
 						// Leaving by choice, an empty tank and the end of the game share one
 						// release. For a passenger, only Triangle is consumed; L1 and L2 keep
 						// their values, unlike when the driver leaves.
-						if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p2.transform.position = exit2.position;
 							p2.transform.localScale=new Vector3(1,1,1);
 							p2 = null;
@@ -696,7 +698,7 @@ public partial class Car : MonoBehaviour {
 							p2incar=false;
 							passengers["Player2"] = 0;
 						}
-						if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p2.transform.position = exit3.position;
 							p2.transform.localScale=new Vector3(1,1,1);
 							p2 = null;
@@ -722,7 +724,7 @@ public partial class Car : MonoBehaviour {
 							p2incar=false;
 							passengers["Player2"] = 0;
 						}
-						if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p2.transform.position = exit4.position;
 							p2.transform.localScale=new Vector3(1,1,1);
 							p2 = null;
@@ -747,7 +749,7 @@ public partial class Car : MonoBehaviour {
 							p2incar=false;
 							passengers["Player2"] = 0;
 						}
-						if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p2.transform.position = exit5.position;
 							p2.transform.localScale=new Vector3(1,1,1);
 							p2 = null;
@@ -773,7 +775,7 @@ public partial class Car : MonoBehaviour {
 							p2incar=false;
 							passengers["Player2"] = 0;
 						}
-						if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p2.transform.position = exit6.position;
 							p2.transform.localScale=new Vector3(1,1,1);
 							p2 = null;
@@ -796,7 +798,7 @@ public partial class Car : MonoBehaviour {
 							p2incar=false;
 							passengers["Player2"] = 0;
 						}
-						if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p2.transform.position = exit7.position;
 							p2.transform.localScale=new Vector3(1,1,1);
 							p2 = null;
@@ -822,7 +824,7 @@ public partial class Car : MonoBehaviour {
 							p2incar=false;
 							passengers["Player2"] = 0;
 						}
-						if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p2.transform.position = exit8.position;
 							p2.transform.localScale=new Vector3(1,1,1);
 							p2 = null;
@@ -883,7 +885,7 @@ public partial class Car : MonoBehaviour {
 							p3incar=false;
 							passengers["Player3"] = 0;
 						}
-						if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p3.transform.position = exit2.position;
 							p3.transform.localScale=new Vector3(1,1,1);
 							p3 = null;
@@ -908,7 +910,7 @@ public partial class Car : MonoBehaviour {
 							p3incar=false;
 							passengers["Player3"] = 0;
 						}
-						if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p3.transform.position = exit3.position;
 							p3.transform.localScale=new Vector3(1,1,1);
 							p3 = null;
@@ -931,7 +933,7 @@ public partial class Car : MonoBehaviour {
 							p3incar=false;
 							passengers["Player3"] = 0;
 						}
-						if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p3.transform.position = exit4.position;
 							p3.transform.localScale=new Vector3(1,1,1);
 							p3 = null;
@@ -954,7 +956,7 @@ public partial class Car : MonoBehaviour {
 					p3incar=false;
 					passengers["Player3"] = 0;
 				}
-						if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p3.transform.position = exit5.position;
 							p3.transform.localScale=new Vector3(1,1,1);
 							p3 = null;
@@ -977,7 +979,7 @@ public partial class Car : MonoBehaviour {
 					p3incar=false;
 					passengers["Player3"] = 0;
 				}
-						if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p3.transform.position = exit6.position;
 							p3.transform.localScale=new Vector3(1,1,1);
 							p3 = null;
@@ -1000,7 +1002,7 @@ public partial class Car : MonoBehaviour {
 							p3incar=false;
 							passengers["Player3"] = 0;
 						}
-						if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p3.transform.position = exit7.position;
 							p3.transform.localScale=new Vector3(1,1,1);
 							p3 = null;
@@ -1023,7 +1025,7 @@ public partial class Car : MonoBehaviour {
 							p3incar=false;
 							passengers["Player3"] = 0;
 						}
-						if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p3.transform.position = exit8.position;
 							p3.transform.localScale=new Vector3(1,1,1);
 							p3 = null;
@@ -1084,7 +1086,7 @@ public partial class Car : MonoBehaviour {
 							p4incar=false;
 							passengers["Player4"] = 0;
 						}
-						if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p4.transform.position = exit2.position;
 							p4.transform.localScale=new Vector3(1,1,1);
 							p4 = null;
@@ -1107,7 +1109,7 @@ public partial class Car : MonoBehaviour {
 							p4incar=false;
 							passengers["Player4"] = 0;
 						}
-						if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p4.transform.position = exit3.position;
 							p4.transform.localScale=new Vector3(1,1,1);
 							p4 = null;
@@ -1130,7 +1132,7 @@ public partial class Car : MonoBehaviour {
 							p4incar=false;
 							passengers["Player4"] = 0;
 						}
-						if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p4.transform.position = exit4.position;
 							p4.transform.localScale=new Vector3(1,1,1);
 							p4 = null;
@@ -1153,7 +1155,7 @@ public partial class Car : MonoBehaviour {
 					p4incar=false;
 					passengers["Player4"] = 0;
 				}
-						if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p4.transform.position = exit5.position;
 							p4.transform.localScale=new Vector3(1,1,1);
 							p4 = null;
@@ -1176,7 +1178,7 @@ public partial class Car : MonoBehaviour {
 					p4incar=false;
 					passengers["Player4"] = 0;
 				}
-						if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p4.transform.position = exit6.position;
 							p4.transform.localScale=new Vector3(1,1,1);
 							p4 = null;
@@ -1199,7 +1201,7 @@ public partial class Car : MonoBehaviour {
 							p4incar=false;
 							passengers["Player4"] = 0;
 						}
-						if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p4.transform.position = exit7.position;
 							p4.transform.localScale=new Vector3(1,1,1);
 							p4 = null;
@@ -1222,7 +1224,7 @@ public partial class Car : MonoBehaviour {
 							p4incar=false;
 							passengers["Player4"] = 0;
 						}
-						if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p4.transform.position = exit8.position;
 							p4.transform.localScale=new Vector3(1,1,1);
 							p4 = null;
@@ -2162,6 +2164,8 @@ public partial class Car : MonoBehaviour {
 				p2incar=false;
 				driver=0;
 				menu=false;
+				passengers["Player2"] = 0;
+				seat1=false;
 			}else{
 				// A living driver is kept flagged in the car every frame. Leaving the seat means
 				// driver changing away from 2.
@@ -2200,7 +2204,7 @@ public partial class Car : MonoBehaviour {
 						// Triangle, an empty tank or Monolith.endgame sends the driver to exit1.
 						// Triangle, L1 and L2 are cleared, and driver becomes 0, which empties the
 						// rest of the car on the next frame.
-						if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p2.transform.position = exit1.position;
 							p2.transform.localScale=new Vector3(1,1,1);
 							p2 = null;
@@ -2260,7 +2264,7 @@ public partial class Car : MonoBehaviour {
 							p1incar=false;
 							passengers["Player1"] = 0;
 						}
-						if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p1.transform.position = exit2.position;
 							p1.transform.localScale=new Vector3(1,1,1);
 							p1 = null;
@@ -2284,7 +2288,7 @@ public partial class Car : MonoBehaviour {
 							p1incar=false;
 							passengers["Player1"] = 0;
 						}
-						if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p1.transform.position = exit3.position;
 							p1.transform.localScale=new Vector3(1,1,1);
 							p1 = null;
@@ -2309,7 +2313,7 @@ public partial class Car : MonoBehaviour {
 							p1incar=false;
 							passengers["Player1"] = 0;
 						}
-						if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p1.transform.position = exit4.position;
 							p1.transform.localScale=new Vector3(1,1,1);
 							p1 = null;
@@ -2332,7 +2336,7 @@ public partial class Car : MonoBehaviour {
 							p1incar=false;
 							passengers["Player1"] = 0;
 						}
-						if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p1.transform.position = exit5.position;
 							p1.transform.localScale=new Vector3(1,1,1);
 							p1 = null;
@@ -2355,7 +2359,7 @@ public partial class Car : MonoBehaviour {
 							p1incar=false;
 							passengers["Player1"] = 0;
 						}
-						if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p1.transform.position = exit6.position;
 							p1.transform.localScale=new Vector3(1,1,1);
 							p1 = null;
@@ -2378,7 +2382,7 @@ public partial class Car : MonoBehaviour {
 							p1incar=false;
 							passengers["Player1"] = 0;
 						}
-						if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p1.transform.position = exit7.position;
 							p1.transform.localScale=new Vector3(1,1,1);
 							p1 = null;
@@ -2401,7 +2405,7 @@ public partial class Car : MonoBehaviour {
 							p1incar=false;
 							passengers["Player1"] = 0;
 						}
-						if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p1.transform.position = exit8.position;
 							p1.transform.localScale=new Vector3(1,1,1);
 							p1 = null;
@@ -2456,7 +2460,7 @@ public partial class Car : MonoBehaviour {
 							p3incar=false;
 							passengers["Player3"] = 0;
 						}
-						if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p3.transform.position = exit2.position;
 							p3.transform.localScale=new Vector3(1,1,1);
 							p3 = null;
@@ -2478,7 +2482,7 @@ public partial class Car : MonoBehaviour {
 							p3incar=false;
 							passengers["Player3"] = 0;
 						}
-						if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p3.transform.position = exit3.position;
 							p3.transform.localScale=new Vector3(1,1,1);
 							p3 = null;
@@ -2501,7 +2505,7 @@ public partial class Car : MonoBehaviour {
 							p3incar=false;
 							passengers["Player3"] = 0;
 						}
-						if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p3.transform.position = exit4.position;
 							p3.transform.localScale=new Vector3(1,1,1);
 							p3 = null;
@@ -2524,7 +2528,7 @@ public partial class Car : MonoBehaviour {
 							p3incar=false;
 							passengers["Player3"] = 0;
 						}
-						if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p3.transform.position = exit5.position;
 							p3.transform.localScale=new Vector3(1,1,1);
 							p3 = null;
@@ -2547,7 +2551,7 @@ public partial class Car : MonoBehaviour {
 							p3incar=false;
 							passengers["Player3"] = 0;
 						}
-						if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p3.transform.position = exit6.position;
 							p3.transform.localScale=new Vector3(1,1,1);
 							p3 = null;
@@ -2570,7 +2574,7 @@ public partial class Car : MonoBehaviour {
 							p3incar=false;
 							passengers["Player3"] = 0;
 						}
-						if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p3.transform.position = exit7.position;
 							p3.transform.localScale=new Vector3(1,1,1);
 							p3 = null;
@@ -2593,7 +2597,7 @@ public partial class Car : MonoBehaviour {
 							p3incar=false;
 							passengers["Player3"] = 0;
 						}
-						if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p3.transform.position = exit8.position;
 							p3.transform.localScale=new Vector3(1,1,1);
 							p3 = null;
@@ -2650,7 +2654,7 @@ public partial class Car : MonoBehaviour {
 							p4incar=false;
 							passengers["Player4"] = 0;
 						}
-						if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p4.transform.position = exit2.position;
 							p4.transform.localScale=new Vector3(1,1,1);
 							p4 = null;
@@ -2672,7 +2676,7 @@ public partial class Car : MonoBehaviour {
 							p4incar=false;
 							passengers["Player4"] = 0;
 						}
-						if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p4.transform.position = exit3.position;
 							p4.transform.localScale=new Vector3(1,1,1);
 							p4 = null;
@@ -2695,7 +2699,7 @@ public partial class Car : MonoBehaviour {
 							p4incar=false;
 							passengers["Player4"] = 0;
 						}
-						if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p4.transform.position = exit4.position;
 							p4.transform.localScale=new Vector3(1,1,1);
 							p4 = null;
@@ -2718,7 +2722,7 @@ public partial class Car : MonoBehaviour {
 							p4incar=false;
 							passengers["Player4"] = 0;
 						}
-						if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p4.transform.position = exit5.position;
 							p4.transform.localScale=new Vector3(1,1,1);
 							p4 = null;
@@ -2741,7 +2745,7 @@ public partial class Car : MonoBehaviour {
 							p4incar=false;
 							passengers["Player4"] = 0;
 						}
-						if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p4.transform.position = exit6.position;
 							p4.transform.localScale=new Vector3(1,1,1);
 							p4 = null;
@@ -2764,7 +2768,7 @@ public partial class Car : MonoBehaviour {
 							p4incar=false;
 							passengers["Player4"] = 0;
 						}
-						if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p4.transform.position = exit7.position;
 							p4.transform.localScale=new Vector3(1,1,1);
 							p4 = null;
@@ -2787,7 +2791,7 @@ public partial class Car : MonoBehaviour {
 							p4incar=false;
 							passengers["Player4"] = 0;
 						}
-						if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p4.transform.position = exit8.position;
 							p4.transform.localScale=new Vector3(1,1,1);
 							p4 = null;
@@ -3697,6 +3701,8 @@ public partial class Car : MonoBehaviour {
 				p3incar=false;
 				driver=0;
 				menu=false;
+				passengers["Player3"] = 0;
+				seat1=false;
 			}else{
 				p3incar=true;
 			}
@@ -3733,7 +3739,7 @@ public partial class Car : MonoBehaviour {
 						// Any of the three leave conditions ends the drive at exit1 and clears
 						// Triangle, L1 and L2 for Player3. Driver at 0 then empties the rest of
 						// the car on the next frame.
-						if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p3.transform.position = exit1.position;
 							p3.transform.localScale=new Vector3(1,1,1);
 							p3 = null;
@@ -3797,7 +3803,7 @@ public partial class Car : MonoBehaviour {
 							p1incar=false;
 							passengers["Player1"] = 0;
 						}
-						if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p1.transform.position = exit2.position;
 							p1.transform.localScale=new Vector3(1,1,1);
 							p1 = null;
@@ -3819,7 +3825,7 @@ public partial class Car : MonoBehaviour {
 							p1incar=false;
 							passengers["Player1"] = 0;
 						}
-						if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p1.transform.position = exit3.position;
 							p1.transform.localScale=new Vector3(1,1,1);
 							p1 = null;
@@ -3841,7 +3847,7 @@ public partial class Car : MonoBehaviour {
 							p1incar=false;
 							passengers["Player1"] = 0;
 						}
-						if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p1.transform.position = exit4.position;
 							p1.transform.localScale=new Vector3(1,1,1);
 							p1 = null;
@@ -3863,7 +3869,7 @@ public partial class Car : MonoBehaviour {
 							p1incar=false;
 							passengers["Player1"] = 0;
 						}
-						if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p1.transform.position = exit5.position;
 							p1.transform.localScale=new Vector3(1,1,1);
 							p1 = null;
@@ -3885,7 +3891,7 @@ public partial class Car : MonoBehaviour {
 							p1incar=false;
 							passengers["Player1"] = 0;
 						}
-						if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p1.transform.position = exit6.position;
 							p1.transform.localScale=new Vector3(1,1,1);
 							p1 = null;
@@ -3907,7 +3913,7 @@ public partial class Car : MonoBehaviour {
 							p1incar=false;
 							passengers["Player1"] = 0;
 						}
-						if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p1.transform.position = exit7.position;
 							p1.transform.localScale=new Vector3(1,1,1);
 							p1 = null;
@@ -3929,7 +3935,7 @@ public partial class Car : MonoBehaviour {
 							p1incar=false;
 							passengers["Player1"] = 0;
 						}
-						if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p1.transform.position = exit8.position;
 							p1.transform.localScale=new Vector3(1,1,1);
 							p1 = null;
@@ -3984,7 +3990,7 @@ public partial class Car : MonoBehaviour {
 							p2incar=false;
 							passengers["Player2"] = 0;
 						}
-						if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p2.transform.position = exit2.position;
 							p2.transform.localScale=new Vector3(1,1,1);
 							p2 = null;
@@ -4007,7 +4013,7 @@ public partial class Car : MonoBehaviour {
 							p2incar=false;
 							passengers["Player2"] = 0;
 						}
-						if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p2.transform.position = exit3.position;
 							p2.transform.localScale=new Vector3(1,1,1);
 							p2 = null;
@@ -4030,7 +4036,7 @@ public partial class Car : MonoBehaviour {
 							p2incar=false;
 							passengers["Player2"] = 0;
 						}
-						if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p2.transform.position = exit4.position;
 							p2.transform.localScale=new Vector3(1,1,1);
 							p2 = null;
@@ -4053,7 +4059,7 @@ public partial class Car : MonoBehaviour {
 							p2incar=false;
 							passengers["Player2"] = 0;
 						}
-						if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p2.transform.position = exit5.position;
 							p2.transform.localScale=new Vector3(1,1,1);
 							p2 = null;
@@ -4076,7 +4082,7 @@ public partial class Car : MonoBehaviour {
 							p2incar=false;
 							passengers["Player2"] = 0;
 						}
-						if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p2.transform.position = exit6.position;
 							p2.transform.localScale=new Vector3(1,1,1);
 							p2 = null;
@@ -4099,7 +4105,7 @@ public partial class Car : MonoBehaviour {
 							p2incar=false;
 							passengers["Player2"] = 0;
 						}
-						if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p2.transform.position = exit7.position;
 							p2.transform.localScale=new Vector3(1,1,1);
 							p2 = null;
@@ -4122,7 +4128,7 @@ public partial class Car : MonoBehaviour {
 							p2incar=false;
 							passengers["Player2"] = 0;
 						}
-						if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p2.transform.position = exit8.position;
 							p2.transform.localScale=new Vector3(1,1,1);
 							p2 = null;
@@ -4178,7 +4184,7 @@ public partial class Car : MonoBehaviour {
 							p4incar=false;
 							passengers["Player4"] = 0;
 						}
-						if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p4.transform.position = exit2.position;
 							p4.transform.localScale=new Vector3(1,1,1);
 							p4 = null;
@@ -4201,7 +4207,7 @@ public partial class Car : MonoBehaviour {
 							p4incar=false;
 							passengers["Player4"] = 0;
 						}
-						if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p4.transform.position = exit3.position;
 							p4.transform.localScale=new Vector3(1,1,1);
 							p4 = null;
@@ -4224,7 +4230,7 @@ public partial class Car : MonoBehaviour {
 							p4incar=false;
 							passengers["Player4"] = 0;
 						}
-						if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p4.transform.position = exit4.position;
 							p4.transform.localScale=new Vector3(1,1,1);
 							p4 = null;
@@ -4247,7 +4253,7 @@ public partial class Car : MonoBehaviour {
 							p4incar=false;
 							passengers["Player4"] = 0;
 						}
-						if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p4.transform.position = exit5.position;
 							p4.transform.localScale=new Vector3(1,1,1);
 							p4 = null;
@@ -4270,7 +4276,7 @@ public partial class Car : MonoBehaviour {
 							p4incar=false;
 							passengers["Player4"] = 0;
 						}
-						if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p4.transform.position = exit6.position;
 							p4.transform.localScale=new Vector3(1,1,1);
 							p4 = null;
@@ -4293,7 +4299,7 @@ public partial class Car : MonoBehaviour {
 							p4incar=false;
 							passengers["Player4"] = 0;
 						}
-						if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p4.transform.position = exit7.position;
 							p4.transform.localScale=new Vector3(1,1,1);
 							p4 = null;
@@ -4316,7 +4322,7 @@ public partial class Car : MonoBehaviour {
 							p4incar=false;
 							passengers["Player4"] = 0;
 						}
-						if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p4.transform.position = exit8.position;
 							p4.transform.localScale=new Vector3(1,1,1);
 							p4 = null;
@@ -5223,6 +5229,8 @@ public partial class Car : MonoBehaviour {
 				p4incar=false;
 				driver=0;
 				menu=false;
+				passengers["Player4"] = 0;
+				seat1=false;
 			}else{
 				p4incar=true;
 			}
@@ -5255,7 +5263,7 @@ public partial class Car : MonoBehaviour {
 						// The driver Player4 leaves on Triangle, on gas at or below zero, or on
 						// endgame. Its Triangle, L1 and L2 are cleared, and driver at 0 empties
 						// the car on the next frame.
-						if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p4Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p4.transform.position = exit1.position;
 							p4.transform.localScale=new Vector3(1,1,1);
 							p4 = null;
@@ -5313,7 +5321,7 @@ public partial class Car : MonoBehaviour {
 							p2incar=false;
 							passengers["Player2"] = 0;
 						}
-						if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p2.transform.position = exit2.position;
 							p2.transform.localScale=new Vector3(1,1,1);
 							p2 = null;
@@ -5336,7 +5344,7 @@ public partial class Car : MonoBehaviour {
 							p2incar=false;
 							passengers["Player2"] = 0;
 						}
-						if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p2.transform.position = exit3.position;
 							p2.transform.localScale=new Vector3(1,1,1);
 							p2 = null;
@@ -5359,7 +5367,7 @@ public partial class Car : MonoBehaviour {
 							p2incar=false;
 							passengers["Player2"] = 0;
 						}
-						if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p2.transform.position = exit4.position;
 							p2.transform.localScale=new Vector3(1,1,1);
 							p2 = null;
@@ -5382,7 +5390,7 @@ public partial class Car : MonoBehaviour {
 							p2incar=false;
 							passengers["Player2"] = 0;
 						}
-						if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p2.transform.position = exit5.position;
 							p2.transform.localScale=new Vector3(1,1,1);
 							p2 = null;
@@ -5405,7 +5413,7 @@ public partial class Car : MonoBehaviour {
 							p2incar=false;
 							passengers["Player2"] = 0;
 						}
-						if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p2.transform.position = exit6.position;
 							p2.transform.localScale=new Vector3(1,1,1);
 							p2 = null;
@@ -5428,7 +5436,7 @@ public partial class Car : MonoBehaviour {
 							p2incar=false;
 							passengers["Player2"] = 0;
 						}
-						if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p2.transform.position = exit7.position;
 							p2.transform.localScale=new Vector3(1,1,1);
 							p2 = null;
@@ -5451,7 +5459,7 @@ public partial class Car : MonoBehaviour {
 							p2incar=false;
 							passengers["Player2"] = 0;
 						}
-						if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p2Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p2.transform.position = exit8.position;
 							p2.transform.localScale=new Vector3(1,1,1);
 							p2 = null;
@@ -5503,7 +5511,7 @@ public partial class Car : MonoBehaviour {
 							p3incar=false;
 							passengers["Player3"] = 0;
 						}
-						if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p3.transform.position = exit2.position;
 							p3.transform.localScale=new Vector3(1,1,1);
 							p3 = null;
@@ -5525,7 +5533,7 @@ public partial class Car : MonoBehaviour {
 							p3incar=false;
 							passengers["Player3"] = 0;
 						}
-						if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p3.transform.position = exit3.position;
 							p3.transform.localScale=new Vector3(1,1,1);
 							p3 = null;
@@ -5548,7 +5556,7 @@ public partial class Car : MonoBehaviour {
 							p3incar=false;
 							passengers["Player3"] = 0;
 						}
-						if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p3.transform.position = exit4.position;
 							p3.transform.localScale=new Vector3(1,1,1);
 							p3 = null;
@@ -5571,7 +5579,7 @@ public partial class Car : MonoBehaviour {
 							p3incar=false;
 							passengers["Player3"] = 0;
 						}
-						if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p3.transform.position = exit5.position;
 							p3.transform.localScale=new Vector3(1,1,1);
 							p3 = null;
@@ -5594,7 +5602,7 @@ public partial class Car : MonoBehaviour {
 							p3incar=false;
 							passengers["Player3"] = 0;
 						}
-						if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p3.transform.position = exit6.position;
 							p3.transform.localScale=new Vector3(1,1,1);
 							p3 = null;
@@ -5617,7 +5625,7 @@ public partial class Car : MonoBehaviour {
 							p3incar=false;
 							passengers["Player3"] = 0;
 						}
-						if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p3.transform.position = exit7.position;
 							p3.transform.localScale=new Vector3(1,1,1);
 							p3 = null;
@@ -5640,7 +5648,7 @@ public partial class Car : MonoBehaviour {
 							p3incar=false;
 							passengers["Player3"] = 0;
 						}
-						if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p3Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p3.transform.position = exit8.position;
 							p3.transform.localScale=new Vector3(1,1,1);
 							p3 = null;
@@ -5696,7 +5704,7 @@ public partial class Car : MonoBehaviour {
 							p1incar=false;
 							passengers["Player1"] = 0;
 						}
-						if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p1.transform.position = exit2.position;
 							p1.transform.localScale=new Vector3(1,1,1);
 							p1 = null;
@@ -5718,7 +5726,7 @@ public partial class Car : MonoBehaviour {
 							p1incar=false;
 							passengers["Player1"] = 0;
 						}
-						if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p1.transform.position = exit3.position;
 							p1.transform.localScale=new Vector3(1,1,1);
 							p1 = null;
@@ -5740,7 +5748,7 @@ public partial class Car : MonoBehaviour {
 							p1incar=false;
 							passengers["Player1"] = 0;
 						}
-						if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p1.transform.position = exit4.position;
 							p1.transform.localScale=new Vector3(1,1,1);
 							p1 = null;
@@ -5762,7 +5770,7 @@ public partial class Car : MonoBehaviour {
 							p1incar=false;
 							passengers["Player1"] = 0;
 						}
-						if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p1.transform.position = exit5.position;
 							p1.transform.localScale=new Vector3(1,1,1);
 							p1 = null;
@@ -5784,7 +5792,7 @@ public partial class Car : MonoBehaviour {
 							p1incar=false;
 							passengers["Player1"] = 0;
 						}
-						if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p1.transform.position = exit6.position;
 							p1.transform.localScale=new Vector3(1,1,1);
 							p1 = null;
@@ -5806,7 +5814,7 @@ public partial class Car : MonoBehaviour {
 							p1incar=false;
 							passengers["Player1"] = 0;
 						}
-						if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p1.transform.position = exit7.position;
 							p1.transform.localScale=new Vector3(1,1,1);
 							p1 = null;
@@ -5828,7 +5836,7 @@ public partial class Car : MonoBehaviour {
 							p1incar=false;
 							passengers["Player1"] = 0;
 						}
-						if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
+						else if (Players.p1Triangle == true || gas <= 0 || Monolith.endgame == true) {
 							p1.transform.position = exit8.position;
 							p1.transform.localScale=new Vector3(1,1,1);
 							p1 = null;

@@ -59,6 +59,49 @@ public class TravelTests
         Assert.True(car.options.activeSelf);
     }
 
+    [Fact]
+    public void CarSeatsAPassengerAndFreesTheSeatsOfTheDead()
+    {
+        GameObject p1 = Join();
+        Play.Press("p2:X"); Play.Frames(3); Play.Press("p2:X"); Play.Frames(3);
+        GameObject p2 = GameObject.Find("/Players/Player2");
+        GameObject truck = GameObject.Find("Truck");
+        Car car = truck.GetComponent<Car>();
+        Car.gas = 50f;
+        TakeTheWheel(truck, p1, p2, "Circle");
+        Assert.Equal(1, Car.driver);
+
+        MapChooser.player1Dead = true;                      // the driver dies at the wheel
+        Play.Frame();
+        Assert.Equal(0, Car.driver);
+        MapChooser.player1Dead = false;                     // and is back on foot
+        TakeTheWheel(truck, p2, p1, "p2:Circle");
+        Assert.Equal(2, Car.driver);
+        p1.transform.position = truck.transform.position + new Vector3(1.5f, 0, 0);
+        Play.Frames(3);
+        Assert.Equal(car.slot2.position, p1.transform.position);   // it boards as the passenger in seat 2
+
+        var log = new System.Collections.Generic.List<string>();
+        System.Action<string> print = Engine.log;
+        Engine.log = line => { log.Add(line); print(line); };
+        MapChooser.player1Dead = true;                      // the passenger dies as the tank runs dry
+        Car.gas = 0f;
+        Play.Frame();
+        Engine.log = print;
+        Assert.DoesNotContain(log, line => line.Contains("Exception"));
+        Assert.Equal(car.exit2.position, p1.transform.position);
+    }
+
+    // The driver steps up to the truck, the other player stands away from it, and Circle takes the wheel.
+    static void TakeTheWheel(GameObject truck, GameObject driver, GameObject other, string circle)
+    {
+        other.transform.position = truck.transform.position + new Vector3(0, 0, 20);
+        driver.transform.position = truck.transform.position + new Vector3(1.5f, 0, 0);
+        Play.Frames(2);
+        Play.Press(circle);
+        Play.Frame();
+    }
+
     static SceneTransition Transition() { return GameObject.Find("/Cameras/HUD CAM/SceneTransition").GetComponent<SceneTransition>(); }
 
     static void RunUntilScene(int index)
