@@ -15,6 +15,8 @@ public class Gun : MonoBehaviour {
     public float coolDown;
     public float reload;
     private float timer;
+    // True while a Cool runs, so an empty magazine starts one reload, not one every frame.
+    private bool cooling;
     public int player;
     private Melee melee;
     public GameObject weapon;
@@ -137,7 +139,7 @@ public class Gun : MonoBehaviour {
                 }
             }
             //COOLDOWN STUFF
-            if (timer > 10 || PlayerResources.player1loadedbullet <= 0){
+            if (!cooling && (timer > 10 || PlayerResources.player1loadedbullet <= 0)){
                 StartCoroutine("Cool");
                 shots = 0;
                 timer = 0f;
@@ -242,7 +244,7 @@ public class Gun : MonoBehaviour {
                 }
             }
             //COOLDOWN STUFF
-            if (timer > 10 || PlayerResources.player2loadedbullet <= 0)
+            if (!cooling && (timer > 10 || PlayerResources.player2loadedbullet <= 0))
             {
                 StartCoroutine("Cool");
                 shots = 0;
@@ -346,7 +348,7 @@ public class Gun : MonoBehaviour {
                 }
             }
             //COOLDOWN STUFF
-            if (timer > 10 || PlayerResources.player3loadedbullet <= 0)
+            if (!cooling && (timer > 10 || PlayerResources.player3loadedbullet <= 0))
             {
                 StartCoroutine("Cool");
                 shots = 0;
@@ -449,7 +451,7 @@ public class Gun : MonoBehaviour {
                 }
             }
             //COOLDOWN STUFF
-            if (timer > 10 || PlayerResources.player4loadedbullet <= 0)
+            if (!cooling && (timer > 10 || PlayerResources.player4loadedbullet <= 0))
             {
                 StartCoroutine("Cool");
                 shots = 0;
@@ -483,6 +485,7 @@ public class Gun : MonoBehaviour {
     /// </summary>
     IEnumerator Cool()
     {
+        cooling = true;
         // Resetting timer at each step keeps Update from counting toward the 10-second idle check
         // while the reload runs.
         timer = 0;
@@ -696,6 +699,7 @@ public class Gun : MonoBehaviour {
         }
         canShoot = true;
         timer = 0;
+        cooling = false;
     }
     /// <summary>
     /// Short lock between shots: canShoot returns after coolDown seconds, no reload.
@@ -703,6 +707,7 @@ public class Gun : MonoBehaviour {
     IEnumerator Coolito()
     {
         StopCoroutine("Cool");
+        cooling = false;
         timer = 0;
         yield return new WaitForSeconds(coolDown);
         canShoot = true;

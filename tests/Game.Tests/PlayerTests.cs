@@ -101,13 +101,15 @@ public class PlayerTests
         Assert.True(melee.canSwing);
 
         PlayerResources.player1maxbullet = 3;                         // three rounds picked up: the reload loads them
-        Play.Frames(10);
-        Assert.Equal(3, PlayerResources.player1loadedbullet);
-        Assert.Equal(0, PlayerResources.player1maxbullet);
+        Play.Frames(6);
+        Assert.Equal(1, PlayerResources.player1loadedbullet);        // one round a reload step (0.1 s)
+        Play.Frames(4);
         HerdSystem.time = 15.1f;                                      // the herd comes: a zombie in the line of fire
         Play.Frames(12);
         GameObject zombie = GameObject.FindWithTag("Zombie");
         zombie.transform.position = p1.transform.position + new Vector3(0, 0, -6);
+        Assert.Equal(3, PlayerResources.player1loadedbullet);
+        Assert.Equal(0, PlayerResources.player1maxbullet);
         Play.Frame("L1");
         Play.Frame("L1", "R1");                                       // aim and fire
         Assert.Equal(2, PlayerResources.player1loadedbullet);
