@@ -2407,11 +2407,10 @@ public class Players : MonoBehaviour {
 	}
 
 	void Restart() {
-		// The restart combo fires only when X, Square, Circle, Triangle and Start all report a
-		// press in the same frame, because GetButtonDown is true only on the frame each button
-		// goes down. Holding four buttons and then tapping Start does not trigger it.
-		if(rewiredplayer.GetButtonDown("X") && rewiredplayer.GetButtonDown("Square")
-		   && rewiredplayer.GetButtonDown("Circle") && rewiredplayer.GetButtonDown("Triangle")
+		// The restart combo fires when Start goes down while X, Square, Circle and Triangle are
+		// all held.
+		if(rewiredplayer.GetButton("X") && rewiredplayer.GetButton("Square")
+		   && rewiredplayer.GetButton("Circle") && rewiredplayer.GetButton("Triangle")
 		   && rewiredplayer.GetButtonDown("Start")) {
 			Reset();
 		}

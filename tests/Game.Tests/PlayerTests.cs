@@ -180,6 +180,16 @@ public class PlayerTests
         Assert.Null(GameObject.Find("/Players").transform.Find("Player1ZombieNPCZombieNPC"));   // handed on once
     }
 
+    [Fact]
+    public void HoldingTheFaceButtonsThenStartRestartsAtTheSplash()
+    {
+        Join();
+        Play.Frame("X", "Square", "Circle", "Triangle");
+        Play.Frame("X", "Square", "Circle", "Triangle", "Start");
+        Play.Frame();
+        Assert.Equal(0, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
+    }
+
     static void Explode(GameObject player)
     {
         GameObject blast = new GameObject("Blast") { tag = "Explosion" };
