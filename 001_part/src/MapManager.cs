@@ -93,6 +93,7 @@ public class MapManager : MonoBehaviour
 
     void Start()
     {
+        ReadCSV();
         if(SceneManager.GetActiveScene().buildIndex == 2 && !world)
         {
             for(int i = 0; i < map.Length; i++)
