@@ -103,7 +103,7 @@ public class NPCController2 : MonoBehaviour {
 			Destroy(this.gameObject);
 		}
 		else
-		if(character==7 && CharacterSelect.nurse || character==7 && savednurse==false && SceneManager.GetActiveScene().buildIndex==2 || SceneManager.GetActiveScene().buildIndex>9)
+		if(character==7 && CharacterSelect.nurse || character==7 && savednurse==false && SceneManager.GetActiveScene().buildIndex==2 || character==7 && SceneManager.GetActiveScene().buildIndex>9)
 		{
 			Destroy(this.gameObject);
 		}
@@ -113,7 +113,7 @@ public class NPCController2 : MonoBehaviour {
 			Destroy(this.gameObject);
 		}
 		else
-		if(character==9 && CharacterSelect.gravedigger || character==9 && saveddigger==false && SceneManager.GetActiveScene().buildIndex==2 || SceneManager.GetActiveScene().buildIndex>9)
+		if(character==9 && CharacterSelect.gravedigger || character==9 && saveddigger==false && SceneManager.GetActiveScene().buildIndex==2 || character==9 && SceneManager.GetActiveScene().buildIndex>9)
 		{
 			Destroy(this.gameObject);
 		}
